@@ -1,0 +1,23 @@
+/*
+ * Sets this Image's colour to the shared RoofColours.roofColor every frame, so it follows any
+ * change.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CopyColours : MonoBehaviour
+{
+
+    private Image i;
+    // Use this for initialization
+    void Start()
+    {
+        i = GetComponent<Image>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        i.color = RoofColours.roofColor;
+    }
+}

@@ -1,0 +1,21 @@
+/*
+ * Rewrites this Text every frame with DownstairsRoomManager.generalCost, formatted by
+ * CurrencyConverter, so price changes show at once.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CopyPrices : MonoBehaviour {
+    private Text t;
+	// Use this for initialization
+	void Start () {
+        t = GetComponent<Text>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        
+            t.text = CurrencyConverter.Instance.GetCurrencyIntoString(DownstairsRoomManager.generalCost, false, false);
+        
+	}
+}

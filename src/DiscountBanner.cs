@@ -1,0 +1,32 @@
+/*
+ * Picks the banner sprite once at Start: s[1] while FestiveManager.whichFestive is nonzero,
+ * otherwise s[0]. Later changes are not picked up.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DiscountBanner : MonoBehaviour
+{
+
+    private Image i;
+    public Sprite[] s;
+    // Use this for initialization
+    void Start()
+    {
+        i = GetComponent<Image>();
+        if (FestiveManager.whichFestive != 0)
+        {
+            i.sprite = s[1];
+        }
+        else
+        {
+            i.sprite = s[0];
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

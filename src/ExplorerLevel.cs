@@ -1,0 +1,107 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class ExplorerLevel : MonoBehaviour
+
+{
+
+	public enum Country {CHINA, EGYPT, SPAIN, ENGLAND, AMERICA, RUSSIA, PERU, GREECE, ITALY, SECRET, DINO, RETRO};
+
+	Text Level;
+	int LevelNum;
+
+
+
+	public static bool check;
+
+	public Country country;
+	int[] levels = new int[16];
+
+
+	void OnEnable()
+
+	{
+
+		Level = GetComponent<Text> ();
+		check = true;
+		
+		
+	}
+
+	
+	// Update is called once per frame
+	void Update () 
+
+	{
+
+		if (check == true) {
+			switch (country) {
+			case Country.CHINA:
+				levels = PlayerPrefsX.GetIntArray ("ChinaGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+					
+			case Country.EGYPT:
+				levels = PlayerPrefsX.GetIntArray ("EgyptGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.SPAIN:
+				levels = PlayerPrefsX.GetIntArray ("SpainGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.ENGLAND:
+				levels = PlayerPrefsX.GetIntArray ("EnglandGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.AMERICA:
+				levels = PlayerPrefsX.GetIntArray ("AmericaGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.RUSSIA:
+				levels = PlayerPrefsX.GetIntArray ("RussiaGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.PERU:
+				levels = PlayerPrefsX.GetIntArray ("PeruGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.GREECE:
+				levels = PlayerPrefsX.GetIntArray ("GreeceGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+			case Country.ITALY:
+				levels = PlayerPrefsX.GetIntArray ("ItalyGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.SECRET:
+				levels = PlayerPrefsX.GetIntArray ("SkullGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.DINO:
+				levels = PlayerPrefsX.GetIntArray ("DinoGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+
+			case Country.RETRO:
+				levels = PlayerPrefsX.GetIntArray ("RetroGameLevelManagerSave");
+				LevelNum = levels [0];
+				break;
+			}
+
+				
+
+			Level.text = LevelNum.ToString ();
+				
+			check = false;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FontManager : MonoBehaviour 
+{
+	public Font smallfont;
+	public Font mediumfont;
+	public Font largefont;
+	public Font close;
+}

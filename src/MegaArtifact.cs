@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class MegaArtifact : MonoBehaviour
+{
+    public int SwitchedOn;
+
+    public GameObject Spotlight;
+
+    void Update()
+    {
+        if (SwitchedOn == 1)
+        {
+            Spotlight.SetActive(true);
+        }
+        else
+        {
+            Spotlight.SetActive(false);
+        }
+    }
+
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MegaButtonWorld : MonoBehaviour
+{
+    // This button needs to access the button in the worldscene as a component to enable and disable
+
+    Button b;
+
+    public Button worldButton;
+
+    void Start()
+    {
+        b = GetComponent<Button>();
+    }
+
+    void Update()
+    {
+        if (b.enabled)
+        {
+            worldButton.enabled = true;
+        }
+        else
+        {
+            worldButton.enabled = false;
+        }
+    }
+
+}

@@ -1,0 +1,178 @@
+/*
+ * Drives one visitor's speech bubble, choosing lines from the scene's SpeechManager. Each frame it
+ * picks a mode: hidden while exploring; curious lines while the MegaButton flag is set; scared
+ * lines while a burglar is stealing. Otherwise it shows an occasional line matched to the
+ * visitor's walk stage and to how many items have been found. The change flag records that a
+ * forced curious or scared line is up, so leaving that mode hides the bubble once.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SpeechBubble : MonoBehaviour
+{
+    private SpeechManager sm;
+    public Text ChildText;
+    private float timer;
+    public GameObject SpeechGO;
+    private Canvas c;
+    private int rndNum;
+    private bool change;
+    private float temptimer;
+    private CharacterMovement WTM;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        WTM = this.GetComponent<CharacterMovement>();
+        sm = GameObject.Find("GameManager").GetComponent<SpeechManager>();
+        // The first remark comes 20 to 59 seconds in; later gaps use 10 to 39.
+        rndNum = Random.Range(20,60);
+        SpeechGO.SetActive(false);
+        // The Canvas on SpeechGO's parent is toggled together with SpeechGO, so both must be on
+        // for the bubble to show.
+        c = SpeechGO.transform.parent.GetComponent<Canvas>();
+        c.enabled =false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(!GameManager.Exploring)
+        {
+            if(MegaButton.megabuttonactivated)
+            {
+                SpeechGO.SetActive(true);
+                c.enabled = true;
+                // Queued every frame while the flag is set; the first call, three seconds later,
+                // clears the shared static flag for every visitor.
+                Invoke("TurnOFF", 3);
+            
+                if(!change)
+                {
+                    // Random.Range with int bounds excludes the top, so any element can be picked;
+                    // an empty list would throw.
+                    ChildText.text = sm.CuriousSpeechList[Random.Range(0,sm.CuriousSpeechList.Length)];
+                    change = true;
+                }
+
+                if(timer >= 5)
+                {
+                    ChildText.text = sm.CuriousSpeechList[Random.Range(0,sm.CuriousSpeechList.Length)];
+                    timer = 0;
+                }
+                else
+                {
+                    timer += Time.deltaTime;
+                }
+            
+            }
+            
+            
+            else if(!Burglar.Stealing)
+            {
+                if(change)
+                {
+                    SpeechGO.SetActive(false);
+                    c.enabled =false;
+                    change = false;
+                }
+                
+                if(timer >= rndNum)
+                {
+                    // Behaviour 1 uses EnteringList, 2 uses SpeechList and 3 uses LeavingList,
+                    // with the disappointed lists when fewer than five items are found; any other
+                    // value reshows the previous text.
+                    if(WTM.Behaviour == 1)
+                    {
+                        ChildText.text = sm.EnteringList[Random.Range(0,sm.EnteringList.Length)];
+                    }
+                
+                    else if(WTM.Behaviour == 2)
+                    {
+                        if(ItemsFound.ItemsAmount < 5)
+                        {
+                             ChildText.text = sm.DissapointedList[Random.Range(0,sm.DissapointedList.Length)];
+                        }
+
+                        else
+                        {
+                            ChildText.text = sm.SpeechList[Random.Range(0,sm.SpeechList.Length)];
+                        }
+                    }
+
+                        
+                    
+                    else if(WTM.Behaviour == 3)
+                    {
+                        if(ItemsFound.ItemsAmount < 5)
+                        {
+                            ChildText.text = sm.LeavingDissapointedList[Random.Range(0,sm.LeavingDissapointedList.Length)];
+                        }
+
+                        else
+                        {
+                            ChildText.text = sm.LeavingList[Random.Range(0,sm.LeavingList.Length)];
+                        }
+                    }
+
+                
+
+                    SpeechGO.SetActive(true);
+                    c.enabled = true;
+                    timer = 0;
+                    // Hides this line after five seconds unless a burglar is stealing by then.
+                    Invoke("TurnOFF",5);
+                    rndNum = Random.Range(10,40);
+
+                }
+                else
+                {
+                    timer += Time.deltaTime;
+                }
+
+            }                
+                
+            else
+            {
+                SpeechGO.SetActive(true);
+                c.enabled = true;
+
+                if(!change)
+                {
+                    ChildText.text = sm.ScaredSpeechList[Random.Range(0,sm.ScaredSpeechList.Length)];
+                    change = true;
+                }
+
+                if(timer >= 5)
+                {
+                    ChildText.text = sm.ScaredSpeechList[Random.Range(0,sm.ScaredSpeechList.Length)];
+                    timer = 0;
+                }
+                else
+                {
+                    timer += Time.deltaTime;
+                }
+            }
+        }
+        else
+        {
+            SpeechGO.SetActive(false);
+        }
+
+    }   
+
+    void TurnOFF()
+    {
+        // Skipped during a theft so the scared bubble stays visible.
+        if(!Burglar.Stealing)
+            {
+            SpeechGO.SetActive(false);
+            c.enabled = false;
+            }
+        MegaButton.megabuttonactivated =false;
+    }
+
+
+
+
+}

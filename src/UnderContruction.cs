@@ -1,0 +1,77 @@
+using UnityEngine;
+using UnityEngine.UI;
+using PathologicalGames;
+using UnityEngine.SceneManagement;
+
+public class UnderContruction : MonoBehaviour {
+
+    public static int[] RoomConstructionStatus = new int[15];
+    public Image[] ConstructionRooms;
+    public int[] temprooms;
+    public Transform SmokePuff;
+    public GameObject ConstructionSoundGO;
+    Stats s;
+    public GameObject[] RoomsOpen;
+    // Use this for initialization
+    void Awake () {
+        s = GameObject.Find("GameManager").GetComponent<Stats>();
+        Invoke("PlayerPrefsCheck", 0.2f);
+        if (PlayerPrefs.HasKey("RoomConstructionStatus"))
+            RoomConstructionStatus = PlayerPrefsX.GetIntArray("RoomConstructionStatus");
+        else
+        {
+            for (int i = 0; i < 15; i++)
+            {
+                RoomConstructionStatus[i] = 0;
+            }
+            PlayerPrefsX.SetIntArray("RoomConstructionStatus", RoomConstructionStatus);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        temprooms = RoomConstructionStatus;
+        for (int i = 0; i < RoomsOpen.Length; i++)
+        {
+            if (RoomsOpen[i].activeInHierarchy)
+            {
+                if (RoomConstructionStatus[i] == 0) {
+                    ConstructionRooms[i].gameObject.SetActive(true);
+                }
+                else
+                {
+                    ConstructionRooms[i].gameObject.SetActive(false);
+                }
+            }
+        }
+    }
+
+    public void PlayerPrefsCheck()
+    {
+        if (PlayerPrefs.HasKey("RoomConstructionStatus"))
+        {
+            if (RoomConstructionStatus[0] > 1) 
+            {
+                AchievementHandler.WhichAchievement(20);
+            }
+            if (RoomConstructionStatus[0] > 1 && RoomConstructionStatus[1] > 1 && RoomConstructionStatus[2] > 1 && RoomConstructionStatus[3] > 1 && RoomConstructionStatus[4] > 1 && RoomConstructionStatus[5] > 1 && RoomConstructionStatus[6] > 1 && RoomConstructionStatus[7] > 1 && RoomConstructionStatus[8] > 1)
+            {
+                AchievementHandler.WhichAchievement(21);
+            }
+        }
+        s.UpdateAmounts();
+    }
+
+    void OnApplicationQuit()
+    {
+        PlayerPrefsX.SetIntArray("ConstructionRooms", RoomConstructionStatus);
+    }
+
+    void OnApplicationPause(bool pausedStatus){
+        if (pausedStatus == true)
+        {
+            PlayerPrefsX.SetIntArray("ConstructionRooms", RoomConstructionStatus);
+        }
+    }
+}

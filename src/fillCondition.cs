@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class fillCondition : MonoBehaviour
+{
+	private void Start()
+	{
+		this.s = base.GetComponent<Slider>();
+	}
+
+	private void Update()
+	{
+		if (this.s.value <= 7f)
+		{
+			this.fill.enabled = false;
+		}
+		else
+		{
+			this.fill.enabled = true;
+		}
+	}
+
+	public Image fill;
+
+	private Slider s;
+}
