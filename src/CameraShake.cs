@@ -41,7 +41,7 @@ public class CameraShake : MonoBehaviour
     {
              if (shakeDuration > 0)
                 {
-                  camTransform.localPosition = originalPos + Random.insideUnitCircle * shakeAmount;
+                  camTransform.localPosition = originalPos + (Vector3)Random.insideUnitCircle * shakeAmount;
 
                   shakeDuration -= Time.deltaTime * decreaseFactor;
                 }

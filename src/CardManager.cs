@@ -892,7 +892,7 @@ public class CardManager : MonoBehaviour {
         }
 
         FestiveManager.manualcheck = true;
-        if (FestiveManager.whichFestive == FestiveManager.Festive.Nothing)
+        if (FestiveManager.whichFestive == FestiveManager.Festive.Normal)
         {
 
            MusicController.MC.PlayMusic(0);

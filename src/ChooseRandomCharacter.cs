@@ -23,7 +23,7 @@ public class ChooseRandomCharacter : MonoBehaviour
         WorldPanel = GameObject.Find("PickupsWorldCanvas").transform;
         if (indy == false)
         {
-            if (FestiveManager.whichFestive == FestiveManager.Festive.None)
+            if (FestiveManager.whichFestive == FestiveManager.Festive.Normal)
             {
                 selfImage.sprite = CS.Characters[RandomCharacterID];
             }
@@ -58,7 +58,7 @@ public class ChooseRandomCharacter : MonoBehaviour
     {
         if (indy == true)
         {
-            if (FestiveManager.whichFestive == FestiveManager.Festive.None)
+            if (FestiveManager.whichFestive == FestiveManager.Festive.Normal)
             {
                 selfImage.sprite = indysprites[0];
             }

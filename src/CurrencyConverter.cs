@@ -21,7 +21,7 @@ public class CurrencyConverter : MonoBehaviour {
         }
     }
 
-    public string GetCurrencyIntoString(float valueToConvert, bool currencyPerMin , bool worldOption) {
+    public string GetCurrencyIntoString(float valueToConvert, bool currencyPerMin = false, bool worldOption = false) {
 
         string newValue;
         // The default style uses three decimals: 1500 gives "1.500" with no suffix, and 2500000

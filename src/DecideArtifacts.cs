@@ -217,7 +217,7 @@ public class DecideArtifacts : MonoBehaviour
 
     private void CheckingRare()
     {
-        if (FestiveManager.whichFestive == FestiveManager.Festive.none)
+        if (FestiveManager.whichFestive == FestiveManager.Festive.Normal)
         {
             CardManager.ItemID = 7;
         }

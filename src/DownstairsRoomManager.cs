@@ -227,7 +227,7 @@ public class DownstairsRoomManager : MonoBehaviour {
 
         // Without a festive season, PlayMusic(0) picks the track; Halloween and Christmas set the
         // audio source's clip directly to the first entry of their track list.
-        if (FestiveManager.whichFestive == FestiveManager.Festive.None) {
+        if (FestiveManager.whichFestive == FestiveManager.Festive.Normal) {
             MusicController.MC.PlayMusic(0);
         }
         else if (FestiveManager.whichFestive == FestiveManager.Festive.Halloween) {

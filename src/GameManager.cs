@@ -1407,7 +1407,7 @@ public class GameManager : MonoBehaviour
         {
             CloseMenus();
             FestiveManager.manualcheck = true;
-            if (FestiveManager.whichFestive == FestiveManager.Festive.None)
+            if (FestiveManager.whichFestive == FestiveManager.Festive.Normal)
             {
                 MusicController.MC.PlayMusic(0);
             }

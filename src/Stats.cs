@@ -130,7 +130,7 @@ public class Stats : MonoBehaviour {
             AchievementHandler.WhichAchievement(11);
         }
         if (UnderContruction.RoomConstructionStatus[0] == 1) {
-            ChinaCPM = ArrayFloatTotal(RoomSummary.chinaCPM);
+            ChinaCPM = ArrayFloatTotal(ItemsFound.chinaCPM);
             ChinaValue = ArrayFloatTotal(ItemsFound.chinaValue);
         }
         else
@@ -145,7 +145,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[1] == 1)
         {
-            EgyptCPM = ArrayFloatTotal(RoomSummary.EgyptCPM);
+            EgyptCPM = ArrayFloatTotal(ItemsFound.EgyptCPM);
             EgyptValue = ArrayFloatTotal(ItemsFound.EgyptValue);
         }
         else
@@ -160,7 +160,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[2] == 1)
         {
-            SpainCPM = ArrayFloatTotal(RoomSummary.SpainCPM);
+            SpainCPM = ArrayFloatTotal(ItemsFound.SpainCPM);
             SpainValue = ArrayFloatTotal(ItemsFound.SpainValue);
         }
         else
@@ -175,7 +175,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[3] == 1)
         {
-            EnglandCPM = ArrayFloatTotal(RoomSummary.EnglandCPM);
+            EnglandCPM = ArrayFloatTotal(ItemsFound.EnglandCPM);
             EnglandValue = ArrayFloatTotal(ItemsFound.EnglandValue);
         }
         else
@@ -190,7 +190,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[4] == 1)
         {
-            AmericaCPM = ArrayFloatTotal(RoomSummary.AmericaCPM);
+            AmericaCPM = ArrayFloatTotal(ItemsFound.AmericaCPM);
             AmericaValue = ArrayFloatTotal(ItemsFound.AmericaValue);
         }
         else
@@ -205,7 +205,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[5] == 1)
         {
-            RussiaCPM = ArrayFloatTotal(RoomSummary.RussiaCPM);
+            RussiaCPM = ArrayFloatTotal(ItemsFound.RussiaCPM);
             RussiaValue = ArrayFloatTotal(ItemsFound.RussiaValue);
         }
         else
@@ -220,7 +220,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[6] == 1)
         {
-            PeruCPM = ArrayFloatTotal(RoomSummary.PeruCPM);
+            PeruCPM = ArrayFloatTotal(ItemsFound.PeruCPM);
             PeruValue = ArrayFloatTotal(ItemsFound.PeruValue);
         }
         else
@@ -235,7 +235,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[7] == 1)
         {
-            GreeceCPM = ArrayFloatTotal(RoomSummary.GreeceCPM);
+            GreeceCPM = ArrayFloatTotal(ItemsFound.GreeceCPM);
             GreeceValue = ArrayFloatTotal(ItemsFound.GreeceValue);
         }
         else
@@ -250,7 +250,7 @@ public class Stats : MonoBehaviour {
         }
         if (UnderContruction.RoomConstructionStatus[8] == 1)
         {
-            ItalyCPM = ArrayFloatTotal(RoomSummary.ItalyCPM);
+            ItalyCPM = ArrayFloatTotal(ItemsFound.ItalyCPM);
             ItalyValue = ArrayFloatTotal(ItemsFound.ItalyValue);
         }
         else
@@ -261,7 +261,7 @@ public class Stats : MonoBehaviour {
         SkullItems = ArrayIntTotal(ItemsFound.SkullItems);
         if (UnderContruction.RoomConstructionStatus[9] == 1)
         {
-            SkullCPM = ArrayFloatTotal(RoomSummary.SkullCPM);
+            SkullCPM = ArrayFloatTotal(ItemsFound.SkullCPM);
             SkullValue = ArrayFloatTotal(ItemsFound.SkullValue);
         }
         else
@@ -272,7 +272,7 @@ public class Stats : MonoBehaviour {
         DinoItems = ArrayIntTotal(ItemsFound.DinoItems);
         if (UnderContruction.RoomConstructionStatus[10] == 1)
         {
-            DinoCPM = ArrayFloatTotal(RoomSummary.DinoCPM);
+            DinoCPM = ArrayFloatTotal(ItemsFound.DinoCPM);
             DinoValue = ArrayFloatTotal(ItemsFound.DinoValue);
         }
         else
@@ -283,7 +283,7 @@ public class Stats : MonoBehaviour {
         RetroItems = ArrayIntTotal(ItemsFound.RetroItems);
         if (UnderContruction.RoomConstructionStatus[11] == 1)
         {
-            RetroCPM = ArrayFloatTotal(RoomSummary.RetroCPM);
+            RetroCPM = ArrayFloatTotal(ItemsFound.RetroCPM);
             RetroValue = ArrayFloatTotal(ItemsFound.RetroValue);
         }
         else
