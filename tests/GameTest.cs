@@ -50,9 +50,10 @@ public abstract class GameTest : IDisposable
 		return value;
 	}
 
-	/// <summary>Loads the scene as a fresh start of the game would.</summary>
+	/// <summary>Saves the prefs that the test set and loads the scene as a fresh start of the game would.</summary>
 	protected static GameManager Start()
 	{
+		PlayerPrefs.Save();
 		Engine.Reset();
 		GameScene.Register();
 		UnityEngine.SceneManagement.SceneManager.LoadScene(GameScene.Name);
