@@ -143,7 +143,8 @@ namespace UnityEngine
 			}
 			foreach (FieldInfo f in InstanceFields(from.GetType()))
 			{
-				if (f.IsInitOnly) continue;
+				// The engine's own message state (awoken, started...) starts afresh on the copy.
+				if (f.IsInitOnly || (f.DeclaringType == typeof(Behaviour) && f.Name != "enabledField")) continue;
 				f.SetValue(to, CopyValue(f.GetValue(from), map));
 			}
 		}
