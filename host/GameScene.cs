@@ -94,9 +94,15 @@ public static class GameScene
 		var people = gm.GetComponent<SpawningPeopleManager>();
 		Transform museum = Make("Museum", null).transform;
 		people.SpawnPosition = Make("SpawnPosition", museum).transform;
+		people.SpawnPosition.position = new Vector3(-20f, 0f, 0f);
 		people.WalkTarget = Make("WalkTarget", museum).transform;
+		people.WalkTarget.position = new Vector3(0f, 4f, 0f);
 		people.CharacterParent = Make("Characters", museum).transform;
-		for (int i = 0; i < 42; i++) people.WalkTargets.Add(Make("WalkTarget" + i, museum).transform);
+		for (int i = 0; i < 42; i++)
+		{
+			people.WalkTargets.Add(Make("WalkTarget" + i, museum).transform);
+			people.WalkTargets[i].position = new Vector3(i % 7 - 3, 4 + i / 7, 0f);
+		}
 		GameObject person = Make("Person", prefabs, typeof(CharacterMovement));
 		person.GetComponent<CharacterMovement>().childsprite = Make("Sprite", person.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
 		people.PersonToSpawn = person.transform;
