@@ -33,6 +33,12 @@ public static class GameScene
 		return GameManager.GM;
 	}
 
+	/// <summary>Runs the player loop for the given seconds of game time, or until the game quits.</summary>
+	public static void Run(float seconds)
+	{
+		for (float t = 0f; t < seconds && !Engine.QuitRequested; t += FrameTime) Engine.Step(FrameTime);
+	}
+
 	static readonly List<GameObject> made = new List<GameObject>();
 
 	static GameObject Make(string name, Transform parent, params Type[] components)

@@ -3,16 +3,14 @@
 using System;
 using System.Globalization;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public static class Program
 {
 	public static int Main(string[] args)
 	{
 		float seconds = args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 60f;
-		GameScene.Register();
-		SceneManager.LoadScene(GameScene.Name);
-		for (float t = 0f; t < seconds && !Engine.QuitRequested; t += GameScene.FrameTime) Engine.Step(GameScene.FrameTime);
+		GameScene.Load();
+		GameScene.Run(seconds);
 		foreach (string line in GameScene.HudLines()) Console.WriteLine(line);
 		Engine.Quit();
 		return 0;

@@ -54,17 +54,10 @@ public abstract class GameTest : IDisposable
 	protected static GameManager Start()
 	{
 		PlayerPrefs.Save();
-		Engine.Reset();
-		GameScene.Register();
-		UnityEngine.SceneManagement.SceneManager.LoadScene(GameScene.Name);
-		return GameManager.GM;
+		return GameScene.Load();
 	}
 
-	/// <summary>Runs the player loop for the given seconds of game time.</summary>
-	protected static void Run(float seconds)
-	{
-		for (float t = 0f; t < seconds; t += GameScene.FrameTime) Engine.Step(GameScene.FrameTime);
-	}
+	protected static void Run(float seconds) { GameScene.Run(seconds); }
 
 	/// <summary>Runs frames until the condition holds, for at most the given seconds of game time.</summary>
 	protected static bool RunUntil(Func<bool> condition, float seconds)
