@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public static class GameScene
+public static partial class GameScene
 {
 	public const string Name = "Game";
 	public const float FrameTime = 1f / 30f;
@@ -112,6 +112,13 @@ public static class GameScene
 		GameObject person = Make("Person", prefabs, typeof(CharacterMovement));
 		person.GetComponent<CharacterMovement>().childsprite = Make("Sprite", person.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
 		people.PersonToSpawn = person.transform;
+
+		BuildMuseum(manager, hud, prefabs);
+		BuildExplore(manager, hud, prefabs);
+		BuildResearch(manager, hud, prefabs);
+		BuildVisits(manager, hud, prefabs);
+		BuildMenus(manager, hud, prefabs);
+		BuildEffects(manager, hud, prefabs);
 
 		foreach (MonoBehaviour script in made.ToList().SelectMany(go => go.GetComponents<MonoBehaviour>()))
 			if (script.GetType().Assembly == typeof(GameManager).Assembly) Fill(script);
