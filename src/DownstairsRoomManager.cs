@@ -145,6 +145,7 @@ public class DownstairsRoomManager : MonoBehaviour {
                     PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
                     ResearchBuilt = 1;
                     PlayerPrefs.SetInt("ResearchBuilt", ResearchBuilt);
+                    GameManager.ResearchBuilt = 1;
                     if (TutorialScript.TutorialStage11 == 0) {
                         GameManager.GM.ShowTutorial(11);
                     }

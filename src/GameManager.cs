@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
         Rated = PlayerPrefs.GetInt("Rated");
         timesgonetomusuem = PlayerPrefs.GetInt("timesgonetomusuem");
         megabarsspent = PlayerPrefs.GetInt("megabarsspent");
-        ReputationID = PlayerPrefs.GetInt("ReputationID");
+        ReputationID = PlayerPrefs.GetInt("GameManager.ReputationID");
         Vibration = PlayerPrefs.GetInt("Vibration");
 
         if(Vibration == 0)
