@@ -10,5 +10,87 @@ public static partial class GameScene
 {
 	static void BuildMuseum(GameManager manager, Transform hud, Transform prefabs)
 	{
+		GameObject gm = manager.gameObject;
+		gm.AddComponent<CharacterSprites>();
+
+		// Tap for coins, and the coin and bar pickups that visitors drop.
+		GameObject tap = Make("TapForCoins", hud, typeof(Image), typeof(Button), typeof(Click));
+		var click = tap.GetComponent<Click>();
+		click.gpc = Make("CoinsPerClick", tap.transform, typeof(Text)).GetComponent<Text>();
+		click.GPCGO = Make("CoinPopup", prefabs, typeof(Text)).transform;
+		manager.pickupCoin = Make("PickupCoin", prefabs, typeof(Image), typeof(Button), typeof(Animator), typeof(DestroyMe)).transform;
+		manager.pickupBroBar = Make("PickupBar", prefabs, typeof(Image), typeof(Button), typeof(Animator)).transform;
+		Transform person = gm.GetComponent<SpawningPeopleManager>().PersonToSpawn;
+		var looks = person.Find("Sprite").gameObject.AddComponent<ChooseRandomCharacter>();
+		looks.pickupCoin = manager.pickupCoin;
+		looks.pickupBroBar = manager.pickupBroBar;
+		looks.CoinMin = 20f;
+		looks.CoinMax = 100f;
+
+		// The rooms: three rooms of the ground floor, then one room per country, shown once its first artifact is found;
+		// each country room has the scaffolding of its construction.
+		var swipe = gm.GetComponent<SwipePanels>();
+		var building = gm.GetComponent<UnderContruction>();
+		swipe.CameraGO = GameObject.FindWithTag("MainCamera").transform;
+		swipe.RoomParent = Make("Rooms", null).transform;
+		swipe.PanelParent = Make("RoomPanels", hud).transform;
+		swipe.RoomsShown = new Transform[15];
+		building.RoomsOpen = new GameObject[12];
+		building.ConstructionRooms = new Image[12];
+		for (int i = 0; i < 15; i++)
+		{
+			GameObject room = Make(i < 3 ? "Room" + i : (ConstructionScript.CountryRoom)(i - 3) + "Room", swipe.RoomParent, typeof(TurnOnPanelInfo));
+			room.transform.position = new Vector3(i * 20f, 0f, 0f);
+			room.GetComponent<TurnOnPanelInfo>().targetpanel = Make(room.name + "Panel", swipe.PanelParent);
+			swipe.RoomsShown[i] = room.transform;
+			swipe.PanelPos.Add(room.transform);
+			if (i < 3) continue;
+			room.SetActive(false);
+			GameObject scaffolding = Make("Scaffolding", room.transform, typeof(Image), typeof(ConstructionScript));
+			scaffolding.SetActive(false);
+			var construction = scaffolding.GetComponent<ConstructionScript>();
+			construction.RoomID = i - 3;
+			construction.countryroom = (ConstructionScript.CountryRoom)(i - 3);
+			construction.SpeedUpButton = Make("SpeedUp", scaffolding.transform, typeof(Image), typeof(Button)).GetComponent<Button>();
+			construction.RoomTimerText = Make("RoomTimer", scaffolding.transform, typeof(Text)).GetComponent<Text>();
+			building.RoomsOpen[i - 3] = room;
+			building.ConstructionRooms[i - 3] = scaffolding.GetComponent<Image>();
+		}
+
+		// The museum upgrade and its stairs down.
+		GameObject upgrade = Make("MuseumUpgrade", hud, typeof(MuseumUpgradeManager));
+		var upgrades = upgrade.GetComponent<MuseumUpgradeManager>();
+		upgrades.UpgradeButton = Make("UpgradeButton", upgrade.transform, typeof(Image), typeof(Button)).GetComponent<Button>();
+		Make("Label", upgrades.UpgradeButton.transform, typeof(Text));
+		upgrades.UpgradePanel = Make("UpgradePanel", upgrade.transform);
+		upgrades.UpgradePanel.SetActive(false);
+		upgrades.Stairs = Make("Stairs", swipe.RoomParent.GetChild(2), typeof(Image), typeof(Button));
+		upgrades.upgradeparticle = Make("UpgradeParticle", prefabs).transform;
+
+		// Downstairs: the room shop and the rooms it builds.
+		GameObject downstairs = Make("Downstairs", null, typeof(DownstairsRoomManager));
+		downstairs.SetActive(false);
+		manager.Downstairs = downstairs;
+		var shop = downstairs.GetComponent<DownstairsRoomManager>();
+		shop.ResearchLabCost = 50000;
+		shop.TraineeCost = 50000;
+		shop.ArcadeCost = 50000;
+		swipe.RoomParentDownstairs = Make("RoomsDownstairs", downstairs.transform).transform;
+		foreach (string name in new[] { "ResearchRoom", "TraineeRoom", "ArcadeRoom" })
+		{
+			GameObject room = Make(name, swipe.RoomParentDownstairs);
+			room.SetActive(false);
+			typeof(DownstairsRoomManager).GetField(name).SetValue(shop, room);
+			swipe.PanelPos2.Add(room.transform);
+		}
+		shop.RoomBuildOptions = Make("RoomBuildOptions", swipe.RoomParentDownstairs);
+		swipe.PanelPos2.Add(shop.RoomBuildOptions.transform);
+		foreach (string name in new[] { "ResearchButton", "TraineeButton", "ArcadeButton" })
+		{
+			GameObject button = Make(name, shop.RoomBuildOptions.transform, typeof(Image), typeof(Button));
+			Make("Label", button.transform, typeof(Text));
+			typeof(DownstairsRoomManager).GetField(name).SetValue(shop, button.GetComponent<Button>());
+		}
+		Make("Price", shop.RoomBuildOptions.transform, typeof(Text), typeof(CopyPrices));
 	}
 }
