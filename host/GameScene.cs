@@ -19,6 +19,10 @@ public static partial class GameScene
 	static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int>
 	{
 		{ "Stats.Top", 5 }, { "Stats.Middle", 12 }, { "UnderContruction.RoomsOpen", 12 }, { "UnderContruction.ConstructionRooms", 12 },
+		{ "GameManager.MenuButtons", 35 },
+		{ "MagGlassHandler.BuyButtons", 7 }, { "MagGlassHandler.magGlassSprite", 7 }, { "MagGlassHandler.CostsToShow", 5 }, { "MAGInfo.magsprites", 6 },
+		{ "CraftNodesHandler.nodesprites", 7 }, { "SellNodeHandler.nodessprites", 7 }, { "MegaWheel.BigWheelSprites", 8 },
+		{ "StatueManager.Wood", 5 }, { "StatueManager.Stone", 5 }, { "StatueManager.Plastic", 5 }, { "StatueManager.GeneralSprites", 5 },
 	};
 	const int DefaultArraySize = 4;
 
@@ -54,7 +58,7 @@ public static partial class GameScene
 		Transform prefabs = Make("Prefabs", null).transform;
 		prefabs.gameObject.SetActive(false);
 		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
-		Make("CameraComponents", null, typeof(MusicController));
+		Make("CameraComponents", null, typeof(AudioSource), typeof(MusicController));
 		Make("EventSystem", null, typeof(EventSystem));
 		Transform hud = Make("HUD", null, typeof(Canvas), typeof(GraphicRaycaster)).transform;
 		Make("LoadScreen", hud, typeof(Animator));

@@ -26,4 +26,19 @@ public class ResearchVariables : MonoBehaviour
 		saved.CopyTo(ResearchItems, 0);
 		PowerNodeInserted = PlayerPrefs.GetInt("PowerNodeInserted");
 	}
+
+	/// <summary>
+	/// The machine's insert button: puts one power node (ResearchItems[5]) into an empty machine
+	/// and saves both.
+	/// </summary>
+	public void InsertPowerNode()
+	{
+		if (ResearchItems[5] > 0 && PowerNodeInserted == 0)
+		{
+			ResearchItems[5]--;
+			PowerNodeInserted = 1;
+			PlayerPrefsX.SetIntArray("ResearchItems", ResearchItems);
+			PlayerPrefs.SetInt("PowerNodeInserted", PowerNodeInserted);
+		}
+	}
 }
