@@ -215,10 +215,11 @@ public class CraftNodesHandler : MonoBehaviour
 
     /// <summary>
     /// Sells one item straight away rather than opening a screen, with the same checks as
-    /// SellIndividual.
+    /// SellIndividual, and hands the node on to SellNodeHandler for further sales.
     /// </summary>
     public void OpenSellScreen(int nodeID)
     {
+        SellNodeHandler.NodeID = nodeID;
         SellIndividual(nodeID);
     }
 }
