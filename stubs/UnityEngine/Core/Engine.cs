@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop (stand-in only, not a Unity API): keeps the live objects, sends
 // the script messages by reflection (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable,
-// OnDestroy, OnApplicationQuit...), runs Invoke and coroutines, destroys at the end of the frame and loads the
+// OnDestroy, OnGUI, OnApplicationQuit...), runs Invoke and coroutines, destroys at the end of the frame and loads the
 // scenes that a host registers. Engine.Step(dt) advances one frame; Engine.Quit() quits as the engine does.
 using System;
 using System.Collections;
@@ -327,7 +327,7 @@ namespace UnityEngine
 			if (!nested) EndDefer();
 		}
 
-		/// <summary>Advances one frame of dt seconds: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, end of frame, destroys.</summary>
+		/// <summary>Advances one frame of dt seconds: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, OnGUI, end of frame, destroys.</summary>
 		public static void Step(float dt)
 		{
 			inFrame = true;
@@ -343,6 +343,8 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines(false);
 			RunMessage("LateUpdate");
+			GUI.BeginPass();
+			RunMessage("OnGUI");
 			RunCoroutines(true);
 			RunDestroys();
 			inFrame = false;
@@ -375,6 +377,7 @@ namespace UnityEngine
 			Objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Errors.Clear();
 			deferred = null; pendingScene = null; inFrame = false; QuitRequested = false; ActiveScene = "";
 			Time.Reset();
+			GUI.Reset();
 			PlayerPrefs.Reload();
 		}
 	}
