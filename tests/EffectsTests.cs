@@ -5,10 +5,18 @@ using System.Linq;
 using EnergyBarToolkit;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
 using Xunit;
 
 public class EffectsTests : GameTest
 {
+	public EffectsTests()
+	{
+		Input.ResetInputAxes();
+		Input.mousePosition = default(Vector3);
+		VRInputModule.targetObject = VRInputModule.submittedObject = null;
+	}
+
 	static GameObject Make(string name, Transform parent, params Type[] components)
 	{
 		var go = new GameObject(name, components);
@@ -45,6 +53,50 @@ public class EffectsTests : GameTest
 		Assert.Equal(3f, Vector3.Distance(circling.position, new Vector3(1f, 2f, 3f)), 3);
 		Assert.Equal(2f, circling.position.y);
 		Assert.InRange(spawned.valueCurrent, 0, 100);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void UiExtensionsPlaceFollowAndSubmit()
+	{
+		GameObject group = Make("Accordion", null, typeof(Accordion));
+		Assert.NotNull(group.GetComponent<VerticalLayoutGroup>());
+		Assert.NotNull(group.GetComponent<ContentSizeFitter>());
+		Assert.NotNull(group.GetComponent<ToggleGroup>());
+
+		var from = Make("From", null).GetComponent<RectTransform>();
+		from.position = new Vector3(300f, 400f, 0f);
+		Transform canvas = Make("Canvas", null, typeof(Canvas)).transform;
+		canvas.position = new Vector3(50f, 60f, 0f);
+		var to = Make("To", canvas).GetComponent<RectTransform>();
+		to.anchoredPosition = new Vector2(100f, 50f);
+		to.sizeDelta = new Vector2(200f, 100f);
+		Assert.Equal(new Vector2(250f, 340f), from.switchToRectTransform(to));
+
+		Color color = Color.white;
+		object[] args = { color, new Color(1f, 1f, 1f, 0.5f) };
+		var setColor = typeof(Accordion).Assembly.GetType("UnityEngine.UI.Extensions.SetPropertyUtility").GetMethod("SetColor");
+		Assert.True((bool)setColor.Invoke(null, args));
+		Assert.Equal(0.5f, ((Color)args[0]).a);
+		Assert.False((bool)setColor.Invoke(null, args));
+
+		var cursor = Make("Cursor", null, typeof(VRCursor)).GetComponent<VRCursor>();
+		cursor.xSens = cursor.ySens = 0.01f;
+		var button = Make("VRButton", null, typeof(Collider)).GetComponent<Collider>();
+		Input.mousePosition = new Vector3(300f, 300f, 0f);
+		Run(0.1f);
+		Assert.Equal(new Vector3(3f, 2f, 0f), VRInputModule.cursorPosition);
+		cursor.SendMessage("OnTriggerEnter", button);
+		Input.SetMouseButton(0, true, true);
+		Run(0.1f);
+		Assert.Same(button.gameObject, VRInputModule.submittedObject);
+		Assert.Same(button.gameObject, VRInputModule.targetObject);
+
+		VRInputModule.submittedObject = null;
+		cursor.SendMessage("OnTriggerExit", button);
+		Run(0.1f);
+		Assert.Null(VRInputModule.targetObject);
+		Assert.Null(VRInputModule.submittedObject);
 		AssertNoErrors();
 	}
 }
