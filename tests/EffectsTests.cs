@@ -99,4 +99,20 @@ public class EffectsTests : GameTest
 		Assert.Null(VRInputModule.submittedObject);
 		AssertNoErrors();
 	}
+
+	[Fact]
+	public void DraggingTheHuePickerHandsTheColourToTheReceiver()
+	{
+		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+		Transform picker = Make("ColorPicker", null, typeof(ColorPicker)).transform;
+		GameObject hue = Make("Hue", picker, typeof(ColorHuePicker));
+		Make("Receiver", picker, typeof(ExampleColorReceiver));
+		Run(0.1f);
+		Assert.Equal(new[] { "#000000" }, GUI.Labels);
+
+		hue.SendMessage("OnDrag", new Vector3(0.5f, 0f, 0f));
+		Run(0.1f);
+		Assert.Equal(new[] { "#00FFFF" }, GUI.Labels);
+		AssertNoErrors();
+	}
 }
