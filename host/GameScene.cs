@@ -79,7 +79,7 @@ public static partial class GameScene
 		GameObject tutorial = Make("TutorialCanvas", hud, typeof(Animator), typeof(TutorialScript));
 		var ts = tutorial.GetComponent<TutorialScript>();
 		for (int stage = 1; stage <= 14; stage++)
-			typeof(TutorialScript).GetField("Message" + stage).SetValue(ts, new[] { "Tutorial stage " + stage });
+			typeof(TutorialScript).GetField("Message" + stage).SetValue(ts, Enumerable.Range(1, 7).Select(line => "Tutorial stage " + stage + (line > 1 ? " line " + line : "")).ToArray());
 		tutorial.SetActive(false);
 		manager.TutorialCanvas = tutorial;
 		manager.TS = ts;
