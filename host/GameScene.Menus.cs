@@ -26,7 +26,7 @@ public static partial class GameScene
 	static void BuildMenus(GameManager manager, Transform hud, Transform prefabs)
 	{
 		GameObject music = made.Find(go => go.name == "CameraComponents");
-		music.AddComponent<AudioSource>();
+		music.AddComponent<AudioSource>().loop = true;
 		music.tag = "Music";
 		made.Find(go => go.name == "LoadScreen").AddComponent<LoadScreen>();
 		made.Find(go => go.name == "DemoText").GetComponent<Text>().enabled = false;
@@ -58,8 +58,10 @@ public static partial class GameScene
 		MenusButton("CloseWorld", panel[1], typeof(DisableWorldMap)).GetComponent<DisableWorldMap>().WorldPanelOption = panel[1].gameObject;
 
 		// Options (2): sound and music, vibration, notifications; audio pop-up (23); reset prompt (10)
-		Make("SoundSlider", panel[2], typeof(Slider), typeof(ScrollbarHandler)).GetComponent<ScrollbarHandler>().sound = true;
-		Make("MusicSlider", panel[2], typeof(Slider), typeof(ScrollbarHandler));
+		foreach (string volume in new[] { "SoundSlider", "MusicSlider" })
+			MenusPart<Slider>(volume, panel[2]).maxValue = 10f;
+		panel[2].Find("SoundSlider").gameObject.AddComponent<ScrollbarHandler>().sound = true;
+		panel[2].Find("MusicSlider").gameObject.AddComponent<ScrollbarHandler>();
 		manager.VibrationButton = MenusPart<Text>("VibrationLabel", MenusButton("Vibration", panel[2]).transform);
 		manager.notifybuttontext = MenusPart<Text>("NotificationsLabel", MenusButton("Notifications", panel[2]).transform);
 		MenusWidget(panel[2].gameObject.AddComponent<wGameSettings>(), WidgetName.GameSetting, "m_closeButton");
@@ -78,7 +80,7 @@ public static partial class GameScene
 		panel[18].gameObject.AddComponent<Screenshot>().buttonShare = MenusButton("ShareButton", panel[18], typeof(CooldownButton)).GetComponent<Image>();
 		MenusButton("CreditsLink", panel[7], typeof(Credits)).GetComponent<Credits>().ingame = true;
 		foreach (float price in new[] { 0.99f, 4.99f, 9.99f })
-			MenusPart<DiscountCheck>("Price" + price, panel[5]).Price = price;
+			Make("Price" + price, panel[5], typeof(Text), typeof(DiscountCheck)).GetComponent<DiscountCheck>().Price = price;
 		MenusButton("BuyTokens", panel[26], typeof(LockedScript));
 
 		// Statistics (6): the totals, items per country, and a row per country that opens its own panel (25)
