@@ -1337,6 +1337,10 @@ public class GameManager : MonoBehaviour
         {
             TutorialScript.TutorialStage13 = PlayerPrefs.GetInt("TutorialStage13");
         }
+        if (PlayerPrefs.HasKey("TutorialStage14"))
+        {
+            TutorialScript.TutorialStage14 = PlayerPrefs.GetInt("TutorialStage14");
+        }
     }
 
 
