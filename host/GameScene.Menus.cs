@@ -49,11 +49,14 @@ public static partial class GameScene
 		guy.Message1 = new[] { "Dialogue line 1", "Dialogue line 2" };
 		guy.gameObject.SetActive(false);
 
-		// GameManager's panels, by the number its buttons open them with (MenuButtonsManager)
+		// GameManager's panels, by the number its buttons open them with (MenuButtonsManager); those another part made stay
 		Transform menus = Make("Menus", hud).transform;
-		manager.MenuButtons = Enumerable.Range(0, 35).Select(i => Make("Menu" + i, menus)).ToArray();
-		Transform[] panel = manager.MenuButtons.Select(m => m.transform).ToArray();
-		foreach (Transform p in panel) MenusPart<Text>("Label", MenusButton("Close", p, typeof(CloseButton)).transform);
+		GameObject[] panels = manager.MenuButtons;
+		Array.Resize(ref panels, Math.Max(35, panels.Length));
+		for (int i = 0; i < panels.Length; i++)
+			if (panels[i] == null) MenusPart<Text>("Label", MenusButton("Close", (panels[i] = Make("Menu" + i, menus)).transform, typeof(CloseButton)).transform);
+		manager.MenuButtons = panels;
+		Transform[] panel = panels.Select(m => m.transform).ToArray();
 		panel[2].Find("Close/Label").GetComponent<Text>().text = "BACK";
 		MenusButton("CloseWorld", panel[1], typeof(DisableWorldMap)).GetComponent<DisableWorldMap>().WorldPanelOption = panel[1].gameObject;
 
