@@ -26,7 +26,7 @@ public static partial class GameScene
 	static void BuildMenus(GameManager manager, Transform hud, Transform prefabs)
 	{
 		GameObject music = made.Find(go => go.name == "CameraComponents");
-		music.AddComponent<AudioSource>().loop = true;
+		music.GetComponent<AudioSource>().loop = true;
 		music.tag = "Music";
 		made.Find(go => go.name == "LoadScreen").AddComponent<LoadScreen>();
 		made.Find(go => go.name == "DemoText").GetComponent<Text>().enabled = false;
