@@ -10,5 +10,23 @@ public static partial class GameScene
 {
 	static void BuildEffects(GameManager manager, Transform hud, Transform prefabs)
 	{
+		GameObject cam = GameObject.FindWithTag("MainCamera");
+		cam.AddComponent<CameraShake>().camTransform = cam.transform;
+		GameObject explore = hud.Find("Explore").gameObject;
+		explore.AddComponent<flickerSprite>();
+		explore.AddComponent<TouchEffect>();
+		var touch = Make("TouchEffects", hud, typeof(TouchEffectManager)).GetComponent<TouchEffectManager>();
+		touch.EffectPrefab = Make("TouchEffect", prefabs, typeof(Image), typeof(Animator)).transform;
+		touch.frontcanvas = Make("FrontCanvas", null, typeof(Canvas)).transform;
+
+		var coins = Make("CoinEffects", hud, typeof(GenerateCoin)).GetComponent<GenerateCoin>();
+		coins.CoinPrefab = Make("FlyingCoin", prefabs, typeof(Image), typeof(Animator), typeof(DestroyMe)).transform;
+		coins.BarPrefab = Make("FlyingBar", prefabs, typeof(Image), typeof(Animator)).transform;
+		coins.ParentGO = Make("FlyingCurrency", hud).transform;
+		coins.SpawnPos = Make("CoinSpawn", hud).transform;
+		coins.Target = Make("CoinCounter", hud).transform;
+		coins.Target.position = new Vector3(-400f, 900f, 0f);
+		coins.Target2 = Make("BarCounter", hud).transform;
+		coins.Target2.position = new Vector3(400f, 900f, 0f);
 	}
 }

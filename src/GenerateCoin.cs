@@ -112,13 +112,13 @@ public class GenerateCoin : MonoBehaviour {
                     Actor goActor =  go.gameObject.AddComponent<Actor>();
                     // Bars take 1 second on an ease-in curve, starting from SpawnPos's local
                     // position plus an offset of up to 30.
-                    goActor.DoPositionTween(SpawnPos.localPosition + (Vector3)Random.insideUnitCircle * 30, Target.position, 1, 0, LeanTweenType.easeInExpo);
+                    goActor.DoPositionTween(SpawnPos.localPosition + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
                     go.transform.SetParent(ParentGO, false);
                 }
                 else
                 {
                     Actor goActor = go.gameObject.GetComponent<Actor>();
-                    goActor.DoPositionTween(SpawnPos.localPosition + (Vector3)Random.insideUnitCircle * 30, Target.position, 1, 0, LeanTweenType.easeInExpo);
+                    goActor.DoPositionTween(SpawnPos.localPosition + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
                     go.transform.SetParent(ParentGO, false);
                 }
             }

@@ -115,4 +115,48 @@ public class EffectsTests : GameTest
 		Assert.Equal(new[] { "#00FFFF" }, GUI.Labels);
 		AssertNoErrors();
 	}
+
+	[Fact]
+	public void TheGameSceneShakesTouchesFlickersAndFliesCoinsAndBars()
+	{
+		GameManager gm = Start();
+		Run(0.5f);
+		Transform cam = Camera.main.transform;
+		Vector3 rest = cam.localPosition;
+		cam.GetComponent<CameraShake>().shake();
+		Run(0.1f);
+		Assert.InRange(Vector3.Distance(rest, cam.localPosition), 0.0001f, 0.7f);
+		Run(1f);
+		Assert.Equal(rest, cam.localPosition);
+
+		gm.ExploreButton.onClick.Invoke();
+		Transform effect = TouchEffectManager.frontcanvasstatic.GetChild(0);
+		Assert.Equal(gm.ExploreButton.transform.position, effect.position);
+		Assert.Equal(gm.ExploreButton.GetComponent<RectTransform>().sizeDelta, effect.GetComponent<RectTransform>().sizeDelta);
+
+		var flicker = gm.ExploreButton.GetComponent<flickerSprite>();
+		Sprite first = gm.ExploreButton.GetComponent<Image>().sprite;
+		Run(0.6f);
+		Assert.NotSame(first, gm.ExploreButton.GetComponent<Image>().sprite);
+		Assert.Contains(gm.ExploreButton.GetComponent<Image>().sprite, new[] { flicker.original, flicker.Highlighted });
+
+		Transform coins = GameObject.Find("FlyingCurrency").transform;
+		float before = GameManager.currencyVariables[0];
+		for (int burst = 0; burst < 2; burst++)
+		{
+			GenerateCoin.spawncoins = true;
+			Run(2.1f);
+			Transform[] flying = coins.Cast<Transform>().Where(c => c.gameObject.activeSelf).ToArray();
+			Assert.Equal(10, flying.Length);
+			Assert.All(flying, c => Assert.Equal(GameObject.Find("CoinCounter").transform.position, c.position));
+			foreach (Transform c in flying) c.GetComponent<DestroyMe>().ItsDestroyTime();
+		}
+		Assert.Equal(before + 20f, GameManager.currencyVariables[0]);
+
+		GenerateCoin.whichone = 1;
+		GenerateCoin.spawncoins = true;
+		Run(1.1f);
+		Assert.Equal(GameObject.Find("BarCounter").transform.position, coins.Cast<Transform>().Single(c => c.name.StartsWith("FlyingBar")).position);
+		AssertNoErrors();
+	}
 }
