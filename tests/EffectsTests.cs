@@ -159,4 +159,101 @@ public class EffectsTests : GameTest
 		Assert.Equal(GameObject.Find("BarCounter").transform.position, coins.Cast<Transform>().Single(c => c.name.StartsWith("FlyingBar")).position);
 		AssertNoErrors();
 	}
+
+	[Fact]
+	public void EffectsMoveBlinkAndHideOnTheirObjects()
+	{
+		Run(0.1f);
+		float since = Time.time;
+		Transform scatter = Make("Scatter", null, typeof(ScatterEffect)).transform;
+		var turning = Make("Turning", null, typeof(Rotate)).GetComponent<Rotate>();
+		turning.foundScreen = true;
+		turning.speed = 90f;
+		Transform spin = Make("Spin", null, typeof(GOSpin)).transform;
+		Transform target = Make("Target", null).transform;
+		Transform follower = Make("Follower", null, typeof(moveposition)).transform;
+		follower.GetComponent<moveposition>().Target = target;
+		var sparkle = Make("Sparkle", null, typeof(SparkleScript)).GetComponent<SparkleScript>();
+		sparkle.Shine = Make("Shine", null);
+		sparkle.Shine.SetActive(false);
+		var blinking = Make("Blinking", null, typeof(Text), typeof(flicker)).GetComponent<flicker>();
+		blinking.red = Color.red;
+		GameObject banner = Make("Banner", null, typeof(Image));
+		var note = Make("Note", banner.transform, typeof(Text), typeof(TurnOffSelf)).GetComponent<Text>();
+
+		Run(0.04f);
+		Assert.True(scatter.position.y > 0f);
+		target.position = new Vector3(5f, 6f, 0f);
+		sparkle.ShowShine();
+		Assert.True(sparkle.Shine.activeSelf);
+		Run(0.6f);
+		Assert.Equal(new Vector3(5f, 6f, 0f), follower.position);
+		Assert.Equal(Color.red, blinking.GetComponent<Text>().color);
+		blinking.enabled = false;
+		Assert.Equal(Color.white, blinking.GetComponent<Text>().color);
+		Assert.True(banner.GetComponent<Image>().enabled);
+		Run(2.5f);
+		Assert.True(scatter.position.y < 0f);
+		Assert.Equal((Time.time - since) * 90f % 360f, turning.transform.eulerAngles.z, 0);
+		Assert.True(spin.eulerAngles.y > 0f);
+		Assert.InRange(spin.position.y, 0f, 0.5f);
+		Assert.False(sparkle.Shine.activeSelf);
+		Assert.False(note.enabled);
+		Assert.False(banner.GetComponent<Image>().enabled);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void LayoutEffectsFollowTheirSources()
+	{
+		var shadow = Make("Title", null, typeof(Text), typeof(TextShadow)).GetComponent<TextShadow>();
+		var shadowText = Make("Shadow", shadow.transform, typeof(Text)).GetComponent<Text>();
+		shadow.Text = "Museum";
+		var width = Make("Row", null, typeof(AdjustWidth)).GetComponent<AdjustWidth>();
+		width.ItemstoFindParent = Make("Items", null).transform;
+		for (int i = 0; i < 3; i++) Make("Item" + i, width.ItemstoFindParent);
+		width.ItemstoFindParent.GetChild(2).gameObject.SetActive(false);
+		width.t = Make("Item", null).GetComponent<RectTransform>();
+		var capped = Make("Capped", null, typeof(LayoutElementMaxSize)).GetComponent<LayoutElementMaxSize>();
+		capped.controllWidth = true;
+		capped.maxWidth = 200f;
+		capped.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 50f);
+		var slider = Make("Slider", null, typeof(Slider), typeof(fillCondition)).GetComponent<Slider>();
+		slider.GetComponent<fillCondition>().fill = Make("Fill", slider.transform, typeof(Image)).GetComponent<Image>();
+		slider.maxValue = 10f;
+		slider.value = 8f;
+		var fade = Make("Fade", null, typeof(CanvasGroup), typeof(copyCanvasGroup)).GetComponent<copyCanvasGroup>();
+		fade.CG = Make("Source", null, typeof(CanvasGroup)).GetComponent<CanvasGroup>();
+		fade.CG.alpha = 0.3f;
+		Run(0.1f);
+
+		Assert.Equal("Museum", shadow.GetComponent<Text>().text);
+		Assert.Equal("Museum", shadowText.text);
+		Assert.Equal(new Vector2(300f, 100f), width.GetComponent<RectTransform>().sizeDelta);
+		Assert.Equal(200f, capped.GetComponent<LayoutElement>().preferredWidth);
+		Assert.True(slider.GetComponent<fillCondition>().fill.enabled);
+		Assert.Equal(0.3f, fade.GetComponent<CanvasGroup>().alpha);
+
+		capped.GetComponent<RectTransform>().sizeDelta = new Vector2(150f, 50f);
+		slider.value = 7f;
+		Run(0.1f);
+		Assert.Equal(-1f, capped.GetComponent<LayoutElement>().preferredWidth);
+		Assert.False(slider.GetComponent<fillCondition>().fill.enabled);
+		AssertNoErrors();
+	}
+
+	[Theory]
+	[InlineData("7", 40f)]
+	[InlineData("123", 60f)]
+	[InlineData("", 0f)]
+	public void ACounterPanelWidensWithItsDigits(string count, float expected)
+	{
+		var width = Make("Counter", null, typeof(AdjustWidth)).GetComponent<AdjustWidth>();
+		width.counter = true;
+		width.rectWidth = 40f;
+		width.countertext = Make("Count", width.transform, typeof(Text)).GetComponent<Text>();
+		width.countertext.text = count;
+		Run(0.1f);
+		Assert.Equal(new Vector2(expected, 10f), width.GetComponent<RectTransform>().sizeDelta);
+	}
 }
