@@ -1,7 +1,6 @@
 /*
- * Logs this object's child count every frame. Once there are more than 300 children, every one is
- * destroyed, because Destroy takes effect only after the update and childCount stays above 300 for
- * the whole loop.
+ * Logs this object's child count every frame. Once there are more than 300 children, the oldest
+ * ones are destroyed, so that 300 stay.
  */
 using UnityEngine;
 
@@ -19,7 +18,7 @@ public class DestroyPool : MonoBehaviour {
         Debug.Log(transform.childCount);
         for (int i = 0; i < vic; i++)
         {
-            if (transform.childCount > 300)
+            if (vic - i > 300)
             {
                 Destroy(transform.GetChild(i).gameObject);
             }

@@ -1,5 +1,5 @@
 /*
- * Fills the guests list with the children of GuestParent, adding one per child until the list is
+ * Fills the guests list with the children of GuestParent, adding the next child until the list is
  * as long as the child count. Each frame it then orders the guests by their world y position.
  */
 using System.Collections.Generic;
@@ -24,13 +24,13 @@ public class TestLayers : MonoBehaviour
         {
             if (guests.Count < GuestParent.transform.childCount)
             {
-                guests.Add(GuestParent.transform.GetChild(i));
+                guests.Add(GuestParent.transform.GetChild(guests.Count));
             }
         }
 
         for (int i = 0; i < GuestParent.transform.childCount; i++)
         {
-            guests.OrderBy(guest => guest.transform.position.y).ToArray();
+            guests = guests.OrderBy(guest => guest.transform.position.y).ToList();
         }
     }
 }

@@ -256,4 +256,123 @@ public class EffectsTests : GameTest
 		Run(0.1f);
 		Assert.Equal(new Vector2(expected, 10f), width.GetComponent<RectTransform>().sizeDelta);
 	}
+
+	static Vector3[] Placed(string name)
+	{
+		return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == name).Select(t => t.position).ToArray();
+	}
+
+	[Fact]
+	public void TileMapBuildsItsGrid()
+	{
+		var map = Make("Map", null, typeof(TileMap)).GetComponent<TileMap>();
+		map.tileTypes = new[] { new TileType { tileVisualPrefab = Make("Floor", null) }, new TileType { tileVisualPrefab = Make("Wall", null) } };
+		Run(0.1f);
+
+		Assert.Equal(91, Placed("Floor(Clone)").Length);
+		Vector3[] walls = { new Vector3(4, 4, 0), new Vector3(5, 4, 0), new Vector3(6, 4, 0), new Vector3(7, 4, 0), new Vector3(8, 4, 0),
+			new Vector3(4, 5, 0), new Vector3(8, 5, 0), new Vector3(4, 6, 0), new Vector3(8, 6, 0) };
+		Assert.Equal(walls.OrderBy(v => v.x).ThenBy(v => v.y), Placed("Wall(Clone)").OrderBy(v => v.x).ThenBy(v => v.y));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void TrailerCameraWaitsThenPansToItsTargetAndZoomsOut()
+	{
+		var trailer = Make("TrailerCamera", null, typeof(Camera), typeof(TrailerMovement)).GetComponent<TrailerMovement>();
+		trailer.Target1 = Make("Museum", null).transform;
+		trailer.Target1.position = new Vector3(20f, 5f, 0f);
+		trailer.speed = 5f;
+		trailer.speechb = Make("Speech", null, typeof(Text)).GetComponent<Text>();
+		Run(3.9f);
+		Assert.Equal(new Vector3(30f, 5f, 0f), trailer.transform.position);
+		Assert.Equal(24f, trailer.GetComponent<Camera>().orthographicSize);
+		Assert.Equal("", trailer.speechb.text);
+
+		Run(2.1f);
+		Assert.NotEqual("", trailer.speechb.text);
+		Assert.InRange(trailer.GetComponent<Camera>().orthographicSize, 80f, 85f);
+		Assert.Equal(20f, trailer.transform.position.x, 0);
+		Assert.True(RunUntil(() => trailer.transform.position.x == 20f && trailer.GetComponent<Camera>().orthographicSize >= 85f, 1f));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void BallAimsAtTheMouseAndShowsItsPathWhilePulled()
+	{
+		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+		Transform sling = Make("Sling", null).transform;
+		var ball = Make("Aim", sling, typeof(BallToFire)).GetComponent<BallToFire>();
+		Make("BallToFire", sling);
+		ball.CirclePrefabAiming = Make("AimCircle", null, typeof(Image)).transform;
+		ball.TempBody = Make("TempBody", sling).transform;
+		ball.fireStrength = 1f;
+		Input.mousePosition = new Vector3(540f, 1160f, 0f);
+		Run(0.1f);
+		Assert.Equal(90f, ball.transform.eulerAngles.z, 3);
+		Assert.All(ball.argo, a => Assert.False(a.GetComponent<Image>().enabled));
+
+		ball.SendMessage("OnMouseDown");
+		Input.mousePosition = new Vector3(240f, 760f, 0f);
+		ball.SendMessage("OnMouseDrag");
+		Run(0.1f);
+		Vector3 pulled = Camera.main.ScreenToWorldPoint(new Vector3(240f, 760f, 0f));
+		Assert.Equal(pulled, ball.transform.position);
+		Assert.Equal(default(Vector3), ball.argo[0].position);
+		Assert.True(ball.argo[ball.samples - 1].position.y < 0f);
+		Assert.All(ball.argo, a => Assert.True(a.GetComponent<Image>().enabled));
+
+		ball.SendMessage("OnMouseUp");
+		Assert.Equal(default(Vector3), ball.transform.position);
+		Assert.All(ball.argo, a => Assert.False(a.GetComponent<Image>().enabled));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ScrollableListLaysItsItemsOutInColumns()
+	{
+		var list = Make("List", null, typeof(ScrollableList)).GetComponent<ScrollableList>();
+		list.ParentGO = Make("Content", null).transform;
+		list.ParentGO.GetComponent<RectTransform>().sizeDelta = new Vector2(300f, 100f);
+		list.itemPrefab = Make("Entry", null).transform;
+		list.itemCount = list.columnCount = 3;
+		Run(0.1f);
+
+		Assert.Equal(3, list.ParentGO.childCount);
+		for (int i = 0; i < 3; i++)
+		{
+			var item = list.ParentGO.GetChild(i).GetComponent<RectTransform>();
+			Assert.Equal("List item at (" + i + ",1)", item.name);
+			Assert.Equal(100f, item.offsetMax.x - item.offsetMin.x);
+			Assert.Equal(list.ParentGO.GetChild(0).GetComponent<RectTransform>().offsetMin.x + 100f * i, item.offsetMin.x);
+		}
+		AssertNoErrors();
+	}
+
+	[Theory]
+	[InlineData(305, 300)]
+	[InlineData(300, 300)]
+	public void DestroyPoolTrimsItsOldestChildrenToThreeHundred(int children, int left)
+	{
+		Transform pool = Make("Pool", null, typeof(DestroyPool)).transform;
+		for (int i = 0; i < children; i++) Make("Pooled" + i, pool);
+		Run(0.1f);
+		Assert.Equal(left, pool.childCount);
+		Assert.Equal("Pooled" + (children - left), pool.GetChild(0).name);
+	}
+
+	[Fact]
+	public void TestLayersOrdersTheGuestsByHeightAsTheyArrive()
+	{
+		var layers = Make("Layers", null, typeof(TestLayers)).GetComponent<TestLayers>();
+		layers.GuestParent = Make("Guests", null);
+		foreach (float y in new[] { 3f, 1f, 2f }) Make("Guest" + y, layers.GuestParent.transform).transform.position = new Vector3(0f, y, 0f);
+		Run(0.1f);
+		Assert.Equal(new[] { "Guest1", "Guest2", "Guest3" }, layers.guests.Select(g => g.name));
+
+		Make("Guest0", layers.GuestParent.transform);
+		Run(0.1f);
+		Assert.Equal(new[] { "Guest0", "Guest1", "Guest2", "Guest3" }, layers.guests.Select(g => g.name));
+		AssertNoErrors();
+	}
 }
