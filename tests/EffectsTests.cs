@@ -34,10 +34,15 @@ public class EffectsTests : GameTest
 		var loading = Make("Loading", null, typeof(FilledRenderer3D), typeof(LoadingScript)).GetComponent<FilledRenderer3D>();
 		Transform circling = Make("Circling", null, typeof(GoCircles)).transform;
 		circling.position = new Vector3(1f, 2f, 3f);
-		var spawned = Make("Spawned", null, typeof(EnergyBar)).GetComponent<EnergyBar>();
-		spawned.valueCurrent = 1000;
-		Make("Spawner", null, typeof(EnergyBarSpawnerUGUI), typeof(RandomInstantiatedValueChanger)).GetComponent<EnergyBarSpawnerUGUI>().instance = spawned;
+		GameObject spawner = Make("Spawner", null);
+		spawner.SetActive(false);
+		spawner.AddComponent<EnergyBarSpawnerUGUI>().barPrefab = Make("BarPrefab", null, typeof(EnergyBar)).GetComponent<EnergyBar>();
+		spawner.GetComponent<EnergyBarSpawnerUGUI>().barPrefab.valueCurrent = 1000;
+		spawner.AddComponent<RandomInstantiatedValueChanger>();
+		spawner.SetActive(true);
 		Run(0.1f);
+		EnergyBar spawned = spawner.GetComponentInChildren<EnergyBar>();
+		Assert.InRange(spawned.valueCurrent, 0, 100);
 
 		GUILayout.Drag(0, 0.25f);
 		Run(0.1f);
@@ -52,7 +57,6 @@ public class EffectsTests : GameTest
 		Assert.InRange(loading.radialOffset, 1.1f, 1.4f);
 		Assert.Equal(3f, Vector3.Distance(circling.position, new Vector3(1f, 2f, 3f)), 3);
 		Assert.Equal(2f, circling.position.y);
-		Assert.InRange(spawned.valueCurrent, 0, 100);
 		AssertNoErrors();
 	}
 

@@ -21,9 +21,15 @@ namespace EnergyBarToolkit
     {
     }
 
-    // Holds the bar instance it spawned (set by the scene here).
+    // Spawns a copy of barPrefab under itself when it wakes; instance is that copy.
     public class EnergyBarSpawnerUGUI : MonoBehaviour
     {
+        public EnergyBar barPrefab;
         public EnergyBar instance;
+
+        void Awake()
+        {
+            instance = Instantiate(barPrefab, transform);
+        }
     }
 }
