@@ -10,8 +10,10 @@ public static partial class GameScene
 {
 	static void BuildEffects(GameManager manager, Transform hud, Transform prefabs)
 	{
-		GameObject cam = GameObject.FindWithTag("MainCamera");
-		cam.AddComponent<CameraShake>().camTransform = cam.transform;
+		// The camera sits in the shaken rig, so that scripts that place the camera itself (ChristmasManager) still can.
+		Transform rig = GameObject.Find("CameraComponents").transform;
+		rig.gameObject.AddComponent<CameraShake>().camTransform = rig;
+		GameObject.FindWithTag("MainCamera").transform.SetParent(rig);
 		GameObject explore = hud.Find("Explore").gameObject;
 		explore.AddComponent<flickerSprite>();
 		explore.AddComponent<TouchEffect>();

@@ -126,12 +126,12 @@ public class EffectsTests : GameTest
 		GameManager gm = Start();
 		Run(0.5f);
 		Transform cam = Camera.main.transform;
-		Vector3 rest = cam.localPosition;
-		cam.GetComponent<CameraShake>().shake();
+		Vector3 rest = cam.position;
+		cam.GetComponentInParent<CameraShake>().shake();
 		Run(0.1f);
-		Assert.InRange(Vector3.Distance(rest, cam.localPosition), 0.0001f, 0.7f);
+		Assert.InRange(Vector3.Distance(rest, cam.position), 0.0001f, 0.7f);
 		Run(1f);
-		Assert.Equal(rest, cam.localPosition);
+		Assert.Equal(rest, cam.position);
 
 		gm.ExploreButton.onClick.Invoke();
 		Transform effect = TouchEffectManager.frontcanvasstatic.GetChild(0);
