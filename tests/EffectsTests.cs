@@ -261,6 +261,24 @@ public class EffectsTests : GameTest
 		Assert.Equal(new Vector2(expected, 10f), width.GetComponent<RectTransform>().sizeDelta);
 	}
 
+	[Theory]
+	[InlineData(false, 3.1f)]
+	[InlineData(true, 6.1f)]
+	public void OnlyAMegaNoteKeepsItsOwnShowingTime(bool meganeed, float hiddenAfter)
+	{
+		var note = Make("Note", null, typeof(Text), typeof(TurnOffSelf)).GetComponent<TurnOffSelf>();
+		note.meganeed = meganeed;
+		note.timer = 6f;
+		Run(hiddenAfter - 0.2f);
+		Assert.True(note.selfText.enabled);
+		Run(0.2f);
+		Assert.False(note.selfText.enabled);
+
+		note.selfText.enabled = true;
+		Run(hiddenAfter - 0.2f);
+		Assert.True(note.selfText.enabled);
+	}
+
 	static Vector3[] Placed(string name)
 	{
 		return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == name).Select(t => t.position).ToArray();
