@@ -12,7 +12,7 @@ public static partial class GameScene
 	{
 		// The camera sits in the shaken rig, so that scripts that place the camera itself (ChristmasManager) still can.
 		Transform rig = GameObject.Find("CameraComponents").transform;
-		rig.gameObject.AddComponent<CameraShake>().camTransform = rig;
+		rig.GetComponent<CameraShake>().camTransform = rig;
 		GameObject.FindWithTag("MainCamera").transform.SetParent(rig);
 		GameObject explore = hud.Find("Explore").gameObject;
 		explore.AddComponent<flickerSprite>();

@@ -86,7 +86,7 @@ public static partial class GameScene
 		cave.hour = 20;
 		cave.DigTargetAmount = 10;
 		cave.HasPickaxe = true;
-		cave.cs = GameObject.Find("Main Camera").GetComponent<CameraShake>();
+		cave.cs = GameObject.Find("CameraComponents").GetComponent<CameraShake>();
 		cave.ResultText = Make("DigResult", cave.transform, typeof(Text)).GetComponent<Text>();
 	}
 
