@@ -26,6 +26,14 @@ public static partial class GameScene
 		looks.pickupBroBar = manager.pickupBroBar;
 		looks.CoinMin = 20f;
 		looks.CoinMax = 100f;
+		person.gameObject.AddComponent<DynamicSortingLayer>();
+		var speech = person.gameObject.AddComponent<SpeechBubble>();
+		speech.SpeechGO = Make("Speech", Make("SpeechCanvas", person, typeof(Canvas)).transform);
+		speech.ChildText = Make("Line", speech.SpeechGO.transform, typeof(Text)).GetComponent<Text>();
+		var lines = gm.GetComponent<SpeechManager>();
+		foreach (var f in typeof(SpeechManager).GetFields()) f.SetValue(lines, new[] { f.Name.Replace("List", "") + " line" });
+		Make("GuestsNow", hud, typeof(Text), typeof(copystring));
+		Make("GuestsTotal", hud, typeof(Text), typeof(copystring)).GetComponent<copystring>().total = true;
 
 		// The rooms: three rooms of the ground floor, then one room per country, shown once its first artifact is found;
 		// each country room has the scaffolding of its construction.
@@ -34,7 +42,10 @@ public static partial class GameScene
 		swipe.CameraGO = GameObject.FindWithTag("MainCamera").transform;
 		swipe.RoomParent = Make("Rooms", null).transform;
 		swipe.PanelParent = Make("RoomPanels", hud).transform;
+		swipe.speed = 100f;
 		swipe.RoomsShown = new Transform[15];
+		var menu = Make("RoomMenu", hud, typeof(HorizontalSize)).GetComponent<HorizontalSize>();
+		menu.Active = new[] { Color.white, Color.grey };
 		building.RoomsOpen = new GameObject[12];
 		building.ConstructionRooms = new Image[12];
 		for (int i = 0; i < 15; i++)
@@ -44,6 +55,11 @@ public static partial class GameScene
 			room.GetComponent<TurnOnPanelInfo>().targetpanel = Make(room.name + "Panel", swipe.PanelParent);
 			swipe.RoomsShown[i] = room.transform;
 			swipe.PanelPos.Add(room.transform);
+			menu.MenuPanels.Add(Make(room.name + "Tab", menu.transform, typeof(Image)).GetComponent<Image>());
+			var walls = room.AddComponent<SpriteManager>();
+			walls.selfimage = room.AddComponent<Image>();
+			walls.RoofImage = Make("Roof", room.transform, typeof(Image), typeof(CopyColours)).GetComponent<Image>();
+			room.AddComponent<CheckLeft>().PrevImage = Make("LockedLeft", room.transform, typeof(Image)).GetComponent<Image>();
 			if (i < 3) continue;
 			room.SetActive(false);
 			GameObject scaffolding = Make("Scaffolding", room.transform, typeof(Image), typeof(ConstructionScript));
@@ -57,6 +73,13 @@ public static partial class GameScene
 			building.ConstructionRooms[i - 3] = scaffolding.GetComponent<Image>();
 		}
 
+		Transform lobby = swipe.RoomParent.GetChild(2);
+		GameObject door = Make("MuseumDoor", lobby, typeof(Image), typeof(MuseumDoor));
+		door.GetComponent<MuseumDoor>().selfanim = Make("DoorAnimation", door.transform, typeof(Animator)).GetComponent<Animator>();
+		Make("Shine", door.GetComponent<MuseumDoor>().selfanim.transform);
+		var statue = Make("RatingStatue", lobby, typeof(Image), typeof(Shadow), typeof(ChangeStatue)).GetComponent<ChangeStatue>();
+		statue.Statues = Enumerable.Range(0, 5).Select(i => new Sprite()).ToArray();
+
 		// The museum upgrade and its stairs down.
 		GameObject upgrade = Make("MuseumUpgrade", hud, typeof(MuseumUpgradeManager));
 		var upgrades = upgrade.GetComponent<MuseumUpgradeManager>();
@@ -64,7 +87,7 @@ public static partial class GameScene
 		Make("Label", upgrades.UpgradeButton.transform, typeof(Text));
 		upgrades.UpgradePanel = Make("UpgradePanel", upgrade.transform);
 		upgrades.UpgradePanel.SetActive(false);
-		upgrades.Stairs = Make("Stairs", swipe.RoomParent.GetChild(2), typeof(Image), typeof(Button));
+		upgrades.Stairs = Make("Stairs", lobby, typeof(Image), typeof(Button));
 		upgrades.upgradeparticle = Make("UpgradeParticle", prefabs).transform;
 
 		// Downstairs: the room shop and the rooms it builds.
