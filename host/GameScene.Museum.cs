@@ -12,6 +12,7 @@ public static partial class GameScene
 	{
 		GameObject gm = manager.gameObject;
 		gm.AddComponent<CharacterSprites>();
+		gm.AddComponent<WorkerManager>();
 
 		// Tap for coins, and the coin and bar pickups that visitors drop.
 		GameObject tap = Make("TapForCoins", hud, typeof(Image), typeof(Button), typeof(Click));
@@ -40,11 +41,13 @@ public static partial class GameScene
 		var swipe = gm.GetComponent<SwipePanels>();
 		var building = gm.GetComponent<UnderContruction>();
 		swipe.CameraGO = GameObject.FindWithTag("MainCamera").transform;
-		swipe.RoomParent = Make("Rooms", null).transform;
+		swipe.RoomParent = Make("Rooms", null, typeof(Canvas), typeof(turnoffCanvas), typeof(ArtifactsInMuseum)).transform;
+		Make("FloorColourWheel", hud, typeof(FloorColours)).SetActive(false);
 		swipe.PanelParent = Make("RoomPanels", hud).transform;
 		swipe.speed = 100f;
 		swipe.RoomsShown = new Transform[15];
-		var menu = Make("RoomMenu", hud, typeof(HorizontalSize)).GetComponent<HorizontalSize>();
+		var menu = Make("RoomMenu", hud, typeof(Canvas), typeof(HorizontalSize)).GetComponent<HorizontalSize>();
+		Make("CanvasManager", hud, typeof(CanvasManager)).GetComponent<CanvasManager>().MenuCanvases = new[] { menu.GetComponent<Canvas>() };
 		menu.Active = new[] { Color.white, Color.grey };
 		building.RoomsOpen = new GameObject[12];
 		building.ConstructionRooms = new Image[12];
@@ -77,6 +80,8 @@ public static partial class GameScene
 		GameObject door = Make("MuseumDoor", lobby, typeof(Image), typeof(MuseumDoor));
 		door.GetComponent<MuseumDoor>().selfanim = Make("DoorAnimation", door.transform, typeof(Animator)).GetComponent<Animator>();
 		Make("Shine", door.GetComponent<MuseumDoor>().selfanim.transform);
+		door.GetComponent<MuseumDoor>().selfanim.gameObject.AddComponent<turnoffanim>();
+		swipe.RoomParent.GetComponent<ArtifactsInMuseum>().artifactsWithScript = new[] { Make("Artifact", lobby, typeof(Image), typeof(ArtifactImage)).GetComponent<ArtifactImage>() };
 		var statue = Make("RatingStatue", lobby, typeof(Image), typeof(Shadow), typeof(ChangeStatue)).GetComponent<ChangeStatue>();
 		statue.Statues = Enumerable.Range(0, 5).Select(i => new Sprite()).ToArray();
 
@@ -88,6 +93,7 @@ public static partial class GameScene
 		upgrades.UpgradePanel = Make("UpgradePanel", upgrade.transform);
 		upgrades.UpgradePanel.SetActive(false);
 		upgrades.Stairs = Make("Stairs", lobby, typeof(Image), typeof(Button));
+		Make("DownstairsButton", hud, typeof(Image), typeof(Button), typeof(CheckTargetisOn)).GetComponent<CheckTargetisOn>().TargetGO = upgrades.Stairs;
 		upgrades.upgradeparticle = Make("UpgradeParticle", prefabs).transform;
 
 		// Downstairs: the room shop and the rooms it builds.
