@@ -82,6 +82,11 @@ public class DownstairsRoomManager : MonoBehaviour {
             TraineeButton.transform.GetChild(0).GetComponent<Text>().text = "BUILT";
             TraineeRoom.SetActive(true);
         }
+        if (ArcadeBuilt > 0) {
+            ArcadeButton.interactable = false;
+            ArcadeButton.transform.GetChild(0).GetComponent<Text>().text = "BUILT";
+            ArcadeRoom.SetActive(true);
+        }
     }
     /// <summary>
     /// Only records the choice; no money is taken until BuyRoom or BuyRoomUsingBars is called.
