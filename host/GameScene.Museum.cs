@@ -28,6 +28,9 @@ public static partial class GameScene
 		looks.CoinMin = 20f;
 		looks.CoinMax = 100f;
 		person.gameObject.AddComponent<DynamicSortingLayer>();
+		var walk = person.gameObject.AddComponent<WalkCycleScript>();
+		walk.childSprite = looks.GetComponent<SpriteRenderer>();
+		walk.location = WalkCycleScript.Location.Roaming;
 		var speech = person.gameObject.AddComponent<SpeechBubble>();
 		speech.SpeechGO = Make("Speech", Make("SpeechCanvas", person, typeof(Canvas)).transform);
 		speech.ChildText = Make("Line", speech.SpeechGO.transform, typeof(Text)).GetComponent<Text>();
