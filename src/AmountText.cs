@@ -25,6 +25,12 @@ public class AmountText : MonoBehaviour
 		artifact.selftext = GetComponent<Text>();
 	}
 
+	// Handed on as the label shows too, so the label's first frame already reads the found card.
+	void OnEnable()
+	{
+		Update();
+	}
+
 	void Update()
 	{
 		artifact.ID = ID;

@@ -51,15 +51,15 @@ public class Background : MonoBehaviour
         {
             selfImage.sprite = backgroundsprites[8];
         }
-        else if (countryname.text == "SKULL ISLAND")
+        else if (countryname.text == "SKULL")
         {
             selfImage.sprite = backgroundsprites[9];
         }
-        else if (countryname.text == "JURASSIC ISLAND")
+        else if (countryname.text == "JURASSIC")
         {
             selfImage.sprite = backgroundsprites[10];
         }
-        else if (countryname.text == "RETRO ISLAND")
+        else if (countryname.text == "RETRO")
         {
             selfImage.sprite = backgroundsprites[11];
         }

@@ -123,7 +123,7 @@ public class CorrectMatch : MonoBehaviour {
             CardManager.CM.Invoke("showFoundItem", 1f);
             CardManager.tempCardModel.GiftItem();
             LevelManager.artifactsFound++;
-            PlayerPrefs.SetInt("artifactsFound", LevelManager.artifactsFound);
+            PlayerPrefs.SetInt(CardHandler.whichcountry + "artifactsFound", LevelManager.artifactsFound);
             Stats.check = true;
 
             if (TutorialScript.TutorialStage14 == 0)

@@ -49,6 +49,8 @@ public class CountryLevels : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        ExperienceCheck();
+
         // Experience is written in one batch every three seconds, so gains since the last write
         // are not yet saved; levels and targets are saved at the moment of a level-up.
         if(timer >= 3)

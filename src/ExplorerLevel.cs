@@ -38,61 +38,61 @@ public class ExplorerLevel : MonoBehaviour
 		if (check == true) {
 			switch (country) {
 			case Country.CHINA:
-				levels = PlayerPrefsX.GetIntArray ("ChinaGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("ChinaGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 					
 			case Country.EGYPT:
-				levels = PlayerPrefsX.GetIntArray ("EgyptGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("EgyptGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.SPAIN:
-				levels = PlayerPrefsX.GetIntArray ("SpainGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("SpainGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.ENGLAND:
-				levels = PlayerPrefsX.GetIntArray ("EnglandGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("EnglandGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.AMERICA:
-				levels = PlayerPrefsX.GetIntArray ("AmericaGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("AmericaGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.RUSSIA:
-				levels = PlayerPrefsX.GetIntArray ("RussiaGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("RussiaGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.PERU:
-				levels = PlayerPrefsX.GetIntArray ("PeruGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("PeruGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.GREECE:
-				levels = PlayerPrefsX.GetIntArray ("GreeceGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("GreeceGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 			case Country.ITALY:
-				levels = PlayerPrefsX.GetIntArray ("ItalyGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("ItalyGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.SECRET:
-				levels = PlayerPrefsX.GetIntArray ("SkullGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("SkullGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.DINO:
-				levels = PlayerPrefsX.GetIntArray ("DinoGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("DinoGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 
 			case Country.RETRO:
-				levels = PlayerPrefsX.GetIntArray ("RetroGameLevelManagerSave");
+				levels = PlayerPrefsX.GetIntArray ("RetroGameLevelManagerSave", 0, 1);
 				LevelNum = levels [0];
 				break;
 			}

@@ -22,6 +22,15 @@ public static class PlayerPrefsX
         return result;
     }
 
+    // A missing key gives defaultSize copies of defaultValue.
+    public static int[] GetIntArray(string key, int defaultValue, int defaultSize)
+    {
+        if (PlayerPrefs.HasKey(key)) return GetIntArray(key);
+        int[] result = new int[defaultSize];
+        for (int i = 0; i < defaultSize; i++) result[i] = defaultValue;
+        return result;
+    }
+
     public static bool SetFloatArray(string key, float[] floatArray)
     {
         PlayerPrefs.SetString(key, Join(floatArray, v => v.ToString("R", CultureInfo.InvariantCulture)));
