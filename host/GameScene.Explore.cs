@@ -133,6 +133,12 @@ public static partial class GameScene
 		lockedScreen.MuseumValueRequirementLeftText = Part<Text>("ValueLeft", lockedScreen.transform, typeof(flicker));
 		lockedScreen.UnlockButton = Part<Button>("Unlock", lockedScreen.transform);
 		lockedScreen.BarUnlock = Part<Button>("BarUnlock", lockedScreen.transform);
+		foreach (string error in new[] { "GeneralErrorText", "ArtifactsErrorText", "ValueErrorText" })
+		{
+			var text = Part<Text>(error, lockedScreen.transform);
+			text.gameObject.SetActive(false);
+			typeof(LockedScreenInfo).GetField(error).SetValue(lockedScreen, text);
+		}
 		lockedScreen.gameObject.SetActive(false);
 		manager.LockedCountryScreenGO = lockedScreen.gameObject;
 

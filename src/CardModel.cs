@@ -466,6 +466,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.chinaItems[ItemID] += 1;
                 ItemsFound.chinaValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.chinaCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("chinaItems", ItemsFound.chinaItems);
                 PlayerPrefsX.SetFloatArray("chinaCPM", ItemsFound.chinaCPM);
@@ -500,6 +501,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.EgyptItems[ItemID] += 1;
                 ItemsFound.EgyptValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.EgyptCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("EgyptItems", ItemsFound.EgyptItems);
                 PlayerPrefsX.SetFloatArray("EgyptCPM", ItemsFound.EgyptCPM);
@@ -533,6 +535,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.SpainItems[ItemID] += 1;
                 ItemsFound.SpainValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.SpainCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("SpainItems", ItemsFound.SpainItems);
                 PlayerPrefsX.SetFloatArray("SpainCPM", ItemsFound.SpainCPM);
@@ -566,6 +569,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.EnglandItems[ItemID] += 1;
                 ItemsFound.EnglandValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.EnglandCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("EnglandItems", ItemsFound.EnglandItems);
                 PlayerPrefsX.SetFloatArray("EnglandCPM", ItemsFound.EnglandCPM);
@@ -599,6 +603,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.AmericaItems[ItemID] += 1;
                 ItemsFound.AmericaValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.AmericaCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("AmericaItems", ItemsFound.AmericaItems);
                 PlayerPrefsX.SetFloatArray("AmericaCPM", ItemsFound.AmericaCPM);
@@ -632,6 +637,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.RussiaItems[ItemID] += 1;
                 ItemsFound.RussiaValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.RussiaCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("RussiaItems", ItemsFound.RussiaItems);
                 PlayerPrefsX.SetFloatArray("RussiaCPM", ItemsFound.RussiaCPM);
@@ -665,6 +671,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.PeruItems[ItemID] += 1;
                 ItemsFound.PeruValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.PeruCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("PeruItems", ItemsFound.PeruItems);
                 PlayerPrefsX.SetFloatArray("PeruCPM", ItemsFound.PeruCPM);
@@ -698,6 +705,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.GreeceItems[ItemID] += 1;
                 ItemsFound.GreeceValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.GreeceCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("GreeceItems", ItemsFound.GreeceItems);
                 PlayerPrefsX.SetFloatArray("GreeceCPM", ItemsFound.GreeceCPM);
@@ -731,6 +739,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.ItalyItems[ItemID] += 1;
                 ItemsFound.ItalyValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.ItalyCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("ItalyItems", ItemsFound.ItalyItems);
                 PlayerPrefsX.SetFloatArray("ItalyCPM", ItemsFound.ItalyCPM);
@@ -764,6 +773,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.SkullItems[ItemID] += 1;
                 ItemsFound.SkullValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.SkullCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("SkullItems", ItemsFound.SkullItems);
                 PlayerPrefsX.SetFloatArray("SkullCPM", ItemsFound.SkullCPM);
@@ -797,6 +807,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.DinoItems[ItemID] += 1;
                 ItemsFound.DinoValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.DinoCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("DinoItems", ItemsFound.DinoItems);
                 PlayerPrefsX.SetFloatArray("DinoCPM", ItemsFound.DinoCPM);
@@ -830,6 +841,7 @@ public class CardModel : MonoBehaviour
             {
                 ItemsFound.RetroItems[ItemID] += 1;
                 ItemsFound.RetroValue[ItemID] += RewardManager.ItemValue[cardIndex];
+                ItemsFound.RetroCPM[ItemID] += RewardManager.CPM[cardIndex];
 
                 PlayerPrefsX.SetIntArray("RetroItems", ItemsFound.RetroItems);
                 PlayerPrefsX.SetFloatArray("RetroCPM", ItemsFound.RetroCPM);
