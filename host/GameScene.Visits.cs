@@ -10,5 +10,62 @@ public static partial class GameScene
 {
 	static void BuildVisits(GameManager manager, Transform hud, Transform prefabs)
 	{
+		Transform street = Make("Visitors", null).transform;
+		manager.minimumValueForBurglar = 2;
+		manager.minimumRatingForInvestor = 3;
+		manager.minimumValueForCelebrity = 4;
+
+		// Burglar: walks from the street to the entrance and maybe to a room; the caught panels pay the bar or the fine.
+		GameObject burglar = Make("Burglar", street, typeof(SpriteRenderer), typeof(Burglar));
+		var thief = burglar.GetComponent<Burglar>();
+		thief.sr = burglar.GetComponent<SpriteRenderer>();
+		thief.ResetPosition = VisitPoint("BurglarStart", street, -20f, -2f);
+		thief.Entrance = VisitPoint("BurglarEntrance", street, -12f, -2f);
+		for (int i = 0; i < 4; i++) thief.targets.Add(VisitPoint("BurglarTarget" + i, street, 2f * i - 3f, 2f));
+		thief.CatchPanel = new[] { VisitPanel("BurglarCaughtPanel", hud), VisitPanel("BurglarInnocentPanel", hud) };
+		manager.Fine = Make("Fine", thief.CatchPanel[1].transform, typeof(Text)).GetComponent<Text>();
+		burglar.SetActive(false);
+		manager.Burglar = burglar;
+
+		// Investor: walks in and opens his offer (Yes / No).
+		GameObject investor = Make("Investor", street, typeof(SpriteRenderer), typeof(Investor));
+		var offer = investor.GetComponent<Investor>();
+		offer.sr = investor.GetComponent<SpriteRenderer>();
+		offer.ResetPosition = VisitPoint("InvestorStart", street, -20f, 0f);
+		offer.target = VisitPoint("InvestorTarget", street, -6f, 0f);
+		offer.CatchPanel = VisitPanel("InvestorPanel", hud);
+		offer.Offer = Make("Offer", offer.CatchPanel.transform, typeof(Text)).GetComponent<Text>();
+		offer.BroBarCostText = Make("BarCost", offer.CatchPanel.transform, typeof(Text)).GetComponent<Text>();
+		investor.SetActive(false);
+		manager.Investor = investor;
+
+		// Celebrity: the manager stays in the street; the celebrity walks in, the paparazzo asks for a picture.
+		GameObject celebrities = Make("CelebrityManager", street, typeof(CelebrityManager));
+		var celebrity = celebrities.GetComponent<CelebrityManager>();
+		celebrity.Celebrity = Make("Celebrity", celebrities.transform, typeof(SpriteRenderer));
+		celebrity.CelebSprite = celebrity.Celebrity.GetComponent<SpriteRenderer>();
+		celebrity.Paparazzi = Make("Paparazzi", celebrities.transform);
+		celebrity.Paparazzi.SetActive(false);
+		celebrity.ResetPosition = VisitPoint("CelebrityStart", street, -20f, 1f);
+		celebrity.target = VisitPoint("CelebrityTarget", street, -4f, 1f);
+		celebrity.ObjectivePanel = new[] { "PictureObjective", "Donation", "PictureMissed", "PictureTaken" }.Select(n => VisitPanel(n + "Panel", hud)).ToArray();
+		celebrity.Offer = Make("Offer", celebrity.ObjectivePanel[1].transform, typeof(Text)).GetComponent<Text>();
+		celebrity.Celebrity.SetActive(false);
+		manager.Celebrity = celebrity.Celebrity;
+	}
+
+	static Transform VisitPoint(string name, Transform parent, float x, float y)
+	{
+		Transform point = Make(name, parent).transform;
+		point.position = new Vector3(x, y, 0f);
+		return point;
+	}
+
+	/// <summary>An object that the scene starts hidden.</summary>
+	static GameObject VisitPanel(string name, Transform parent, params Type[] components)
+	{
+		GameObject panel = Make(name, parent, components);
+		panel.SetActive(false);
+		return panel;
 	}
 }

@@ -19,6 +19,7 @@ public static partial class GameScene
 	static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int>
 	{
 		{ "Stats.Top", 5 }, { "Stats.Middle", 12 }, { "UnderContruction.RoomsOpen", 12 }, { "UnderContruction.ConstructionRooms", 12 },
+		{ "GameManager.MenuButtons", 35 },
 	};
 	const int DefaultArraySize = 4;
 

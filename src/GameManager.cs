@@ -462,7 +462,7 @@ public class GameManager : MonoBehaviour
                 InvestorHandler();
             }
         }
-        if (MuseumRating >= minimumRatingForInvestor)
+        if (MuseumRating >= minimumValueForCelebrity)
         {
             if (Celebrity)
             {
@@ -1132,6 +1132,7 @@ public class GameManager : MonoBehaviour
 
         MuseumValue = PlayerPrefs.GetFloat("MuseumValue");
         MuseumRating = PlayerPrefs.GetFloat("MuseumRating");
+        Karma = PlayerPrefs.GetInt("Karma");
         CoinPerMinTimer = PlayerPrefs.GetFloat("CoinPerMinTimer"); //coinpermin
     }
 
@@ -1237,9 +1238,6 @@ public class GameManager : MonoBehaviour
 
     void ShowCharacters()
     {
-        Investor.SetActive(true);
-        Celebrity.SetActive(true);
-        Burglar.SetActive(true);
         Guests.SetActive(true);
     }
 

@@ -133,7 +133,8 @@ public class Investor : MonoBehaviour
             Behaviour = 2;
             CatchPanel.SetActive(false);
             GameManager.currencyVariables[1] -= brobarCost;
-            GameManager.currencyVariables[2] += percentage;
+            ItemsFound.GemsCoinsPerminute += percentage;
+            PlayerPrefs.SetFloat("GemsCoinsPerminute", ItemsFound.GemsCoinsPerminute);
             PlayerPrefs.SetFloat("BroBars", GameManager.currencyVariables[1]);
             PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
             // Each accepted deal doubles the cost: 1, 2, 4, 8.

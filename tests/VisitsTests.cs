@@ -1,0 +1,179 @@
+// Visits, events and quests: the burglar, the investor and the celebrity that GameManager sends in, the seasonal
+// event, the dog and temple quests, and the secret islands that the mega artifacts' switches unlock.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class VisitsTests : GameTest
+{
+	/// <summary>Starts a museum of the given rating with the given coins and bars.</summary>
+	static GameManager StartMuseum(float rating, float coins = 1000f, float bars = 0f)
+	{
+		PlayerPrefs.SetFloat("MuseumRating", rating);
+		PlayerPrefsX.SetFloatArray("CurrencyVariables", new[] { coins, bars, 0, 0, 0, 0 });
+		return Start();
+	}
+
+	[Fact]
+	public void ABurglarCaughtStealingRaisesKarmaAndPaysABar()
+	{
+		GameManager gm = StartMuseum(2f);
+		Burglar burglar = gm.Burglar.GetComponent<Burglar>();
+		Assert.True(RunUntil(() => Burglar.Stealing, 300f));
+		burglar.Catch();
+		Run(1.5f);
+
+		Assert.Equal(1, GameManager.Karma);
+		Assert.True(burglar.CatchPanel[0].activeSelf);
+		gm.CollectBroRewardFromBurglar();
+		Assert.Equal(1f, GameManager.currencyVariables[1]);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ABurglarCaughtInnocentLowersKarmaForGoodAndCostsATenthOfTheCoins()
+	{
+		GameManager gm = StartMuseum(2f, 1000f);
+		Burglar burglar = gm.Burglar.GetComponent<Burglar>();
+		Assert.True(RunUntil(() => gm.Burglar.activeSelf, 20f));
+		Run(2.5f);
+		burglar.Catch();
+		Run(1.5f);
+
+		Assert.Equal(-1, GameManager.Karma);
+		Assert.True(burglar.CatchPanel[1].activeSelf);
+		Assert.Equal("- 100", gm.Fine.text);
+		float coins = GameManager.currencyVariables[0];
+		gm.PayFine();
+		Assert.Equal(coins - 100f, GameManager.currencyVariables[0]);
+		AssertNoErrors();
+
+		Engine.Quit();
+		Start();
+		Assert.Equal(-1, GameManager.Karma);
+	}
+
+	[Theory]
+	[InlineData(1f, false, false, false)]
+	[InlineData(2f, true, false, false)]
+	[InlineData(3f, true, true, false)]
+	[InlineData(4f, true, true, true)]
+	public void EachVisitorComesOnlyToAMuseumRatedHighEnough(float rating, bool burglar, bool investor, bool celebrity)
+	{
+		GameManager gm = StartMuseum(rating);
+		bool sawBurglar = false, sawInvestor = false, sawCelebrity = false;
+		for (float t = 0f; t < 20f; t += GameScene.FrameTime)
+		{
+			Engine.Step(GameScene.FrameTime);
+			sawBurglar |= gm.Burglar.activeSelf;
+			sawInvestor |= gm.Investor.activeSelf;
+			sawCelebrity |= gm.Celebrity.activeSelf;
+		}
+		Assert.Equal(new[] { burglar, investor, celebrity }, new[] { sawBurglar, sawInvestor, sawCelebrity });
+	}
+
+	[Fact]
+	public void YesPaysTheInvestorBarsForCoinsPerMinuteAndDoublesHisPrice()
+	{
+		GameManager gm = StartMuseum(3f, 10000f, 3f);
+		Investor investor = gm.Investor.GetComponent<Investor>();
+		Assert.True(RunUntil(() => investor.CatchPanel.activeSelf, 30f));
+		Assert.Equal("+ 50/min", investor.Offer.text);
+		investor.Yes();
+		Run(1f);
+
+		Assert.False(investor.CatchPanel.activeSelf);
+		Assert.Equal(2f, GameManager.currencyVariables[1]);
+		Assert.Equal(50f, GameManager.currencyVariables[2]);
+		Assert.Equal("50", gm.CoinsPerMinDisplay.text);
+		Assert.True(RunUntil(() => !gm.Investor.activeSelf, 5f));
+		AssertNoErrors();
+
+		Engine.Quit();
+		investor = Start().Investor.GetComponent<Investor>();
+		Assert.True(RunUntil(() => investor.CatchPanel.activeSelf, 30f));
+		Assert.Equal("- 2", investor.BroBarCostText.text);
+		Assert.Equal(50f, GameManager.currencyVariables[2]);
+	}
+
+	[Fact]
+	public void WithoutBarsYesOpensTheBarShopAndNoSendsTheInvestorAway()
+	{
+		GameManager gm = StartMuseum(3f, 10000f, 0f);
+		Investor investor = gm.Investor.GetComponent<Investor>();
+		Assert.True(RunUntil(() => investor.CatchPanel.activeSelf, 30f));
+		investor.Yes();
+		Assert.True(gm.MenuButtons[5].activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("BroBarCost"));
+		Run(1f);
+		Assert.True(investor.CatchPanel.activeSelf);
+
+		investor.No();
+		Assert.True(RunUntil(() => !gm.Investor.activeSelf, 5f));
+		Assert.Equal(0f, GameManager.currencyVariables[2]);
+		AssertNoErrors();
+	}
+
+	static CelebrityManager CelebrityArrives()
+	{
+		CelebrityManager celebrity = UnityEngine.Object.FindObjectOfType<CelebrityManager>();
+		Assert.True(RunUntil(() => celebrity.Paparazzi.activeSelf, 30f));
+		return celebrity;
+	}
+
+	[Theory]
+	[InlineData(2, 1)]
+	[InlineData(0, 0)]
+	public void APictureOfTheCelebrityCostsKarmaAndEarnsABar(int karma, int karmaAfter)
+	{
+		PlayerPrefs.SetInt("Karma", karma);
+		GameManager gm = StartMuseum(4f);
+		CelebrityManager celebrity = CelebrityArrives();
+		celebrity.PictureObjective();
+		Assert.True(celebrity.ObjectivePanel[0].activeSelf);
+		celebrity.Yes();
+		celebrity.TakePicture();
+
+		Assert.Equal(karmaAfter, GameManager.Karma);
+		Assert.True(celebrity.ObjectivePanel[3].activeSelf);
+		celebrity.FinishObjective();
+		Assert.Equal(1f, GameManager.currencyVariables[1]);
+		Assert.True(RunUntil(() => !gm.Celebrity.activeSelf, 10f));
+		Assert.False(celebrity.Paparazzi.activeSelf);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void LeavingTheCelebrityAloneRaisesKarmaAndHerDonationGrowsWithIt()
+	{
+		PlayerPrefs.SetInt("Karma", 3);
+		GameManager gm = StartMuseum(4f, 1000f);
+		CelebrityManager celebrity = CelebrityArrives();
+		celebrity.No();
+
+		Assert.Equal(4, GameManager.Karma);
+		Assert.True(celebrity.ObjectivePanel[1].activeSelf);
+		Assert.Equal("+ 50", celebrity.Offer.text);
+		float coins = GameManager.currencyVariables[0];
+		celebrity.CollectDonation();
+		Assert.Equal(coins + 50 * 4, GameManager.currencyVariables[0]);
+		Assert.False(gm.Celebrity.activeSelf);
+		Assert.Equal(4, PlayerPrefs.GetInt("Karma"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ASaidYesButMissedPictureShowsItsPanelWhenTheCelebrityLeaves()
+	{
+		GameManager gm = StartMuseum(4f);
+		CelebrityManager celebrity = CelebrityArrives();
+		celebrity.Yes();
+
+		Assert.True(RunUntil(() => !gm.Celebrity.activeSelf, 30f));
+		Assert.True(celebrity.ObjectivePanel[2].activeSelf);
+		AssertNoErrors();
+	}
+
+}
