@@ -52,6 +52,27 @@ public static partial class GameScene
 		celebrity.Offer = Make("Offer", celebrity.ObjectivePanel[1].transform, typeof(Text)).GetComponent<Text>();
 		celebrity.Celebrity.SetActive(false);
 		manager.Celebrity = celebrity.Celebrity;
+
+		// Seasonal event: the manager themes the museum; ten festive items lie in the museum; Santa's grotto at Christmas.
+		GameObject festive = Make("FestiveManager", hud, typeof(FestiveManager));
+		var season = festive.GetComponent<FestiveManager>();
+		season.festcolors = season.festiveColours = new[] { new Color(1f, 0.5f, 0f), Color.red, Color.magenta };
+		GameObject intro = VisitPanel("FestiveIntroPanel", hud, typeof(Image), typeof(FestiveIntroPanel));
+		intro.GetComponent<FestiveIntroPanel>().intro = true;
+		intro.GetComponent<FestiveIntroPanel>().background = intro.GetComponent<Image>();
+		intro.GetComponent<FestiveIntroPanel>().FestiveColours = season.festcolors;
+		season.Intros = new[] { intro };
+		Transform items = Make("FestiveItems", street).transform;
+		for (int i = 0; i < 10; i++)
+			season.Collectioningame.Add(Make("FestiveItem" + i, items, typeof(Image), typeof(Button), typeof(FestiveItem)).GetComponent<Image>());
+		Make("FestiveTutorial", hud, typeof(Image), typeof(FestiveTutorial));
+		Make("DiscountBanner", hud, typeof(Image), typeof(DiscountBanner));
+		season.SantasGrotto = VisitPanel("SantasGrotto", street, typeof(Gotosanta));
+		GameObject grotto = Make("Grotto", null, typeof(ChristmasManager), typeof(ElfManager));
+		grotto.transform.position = new Vector3(0f, -30f, 0f);
+		grotto.GetComponent<ChristmasManager>().Parent = grotto.transform;
+		grotto.SetActive(false);
+		season.SantasGrotto.GetComponent<Gotosanta>().SantasGrotto = grotto;
 	}
 
 	static Transform VisitPoint(string name, Transform parent, float x, float y)

@@ -55,7 +55,7 @@ public static partial class GameScene
 		Transform prefabs = Make("Prefabs", null).transform;
 		prefabs.gameObject.SetActive(false);
 		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
-		Make("CameraComponents", null, typeof(MusicController));
+		Make("CameraComponents", null, typeof(AudioSource), typeof(MusicController));
 		Make("EventSystem", null, typeof(EventSystem));
 		Transform hud = Make("HUD", null, typeof(Canvas), typeof(GraphicRaycaster)).transform;
 		Make("LoadScreen", hud, typeof(Animator));

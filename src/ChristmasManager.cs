@@ -43,6 +43,8 @@ public class ChristmasManager : MonoBehaviour
     private void Left()
     {
         GameManager.ShowWorldTrigger = true;
+        transform.gameObject.SetActive(false);
+        DownstairsRoomManager.amDownstairs = false;
         GameManager.Exploring = false;
         LoadScreenAnim.SetTrigger("HideWhite");
         GameManager.HearMusic = true;

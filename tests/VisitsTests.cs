@@ -6,8 +6,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class VisitsTests : GameTest
+public class VisitsTests : GameTest, IDisposable
 {
+	void IDisposable.Dispose()
+	{
+		UnbiasedTime.Fixed = null;
+		Dispose();
+	}
+
 	/// <summary>Starts a museum of the given rating with the given coins and bars.</summary>
 	static GameManager StartMuseum(float rating, float coins = 1000f, float bars = 0f)
 	{
@@ -176,4 +182,97 @@ public class VisitsTests : GameTest
 		AssertNoErrors();
 	}
 
+	static FestiveManager StartSeason(DateTime date)
+	{
+		UnbiasedTime.Fixed = date;
+		PlayerPrefs.SetInt("TutorialStage4", 1);
+		Start();
+		Run(0.5f);
+		return UnityEngine.Object.FindObjectOfType<FestiveManager>();
+	}
+
+	[Theory]
+	[InlineData("2026-10-30", FestiveManager.Festive.Halloween)]
+	[InlineData("2026-12-18", FestiveManager.Festive.Christmas)]
+	[InlineData("2027-02-14", FestiveManager.Festive.Valentines)]
+	[InlineData("2026-07-01", FestiveManager.Festive.Normal)]
+	[InlineData("2026-12-31", FestiveManager.Festive.Normal)]
+	public void TheDatePicksTheSeasonThatThemesTheMuseum(string date, FestiveManager.Festive season)
+	{
+		FestiveManager festive = StartSeason(DateTime.Parse(date));
+		bool festiveSeason = season != FestiveManager.Festive.Normal;
+
+		Assert.Equal(season, FestiveManager.whichFestive);
+		Assert.Equal(festiveSeason, festive.overlay.gameObject.activeSelf);
+		Assert.Equal(festiveSeason, festive.Intros[0].activeSelf);
+		Assert.Equal(festiveSeason, festive.Collectioningame[0].gameObject.activeSelf);
+		Assert.Equal(season == FestiveManager.Festive.Christmas, festive.SantasGrotto.activeSelf);
+		DiscountBanner banner = UnityEngine.Object.FindObjectOfType<DiscountBanner>();
+		Assert.Same(banner.s[festiveSeason ? 1 : 0], banner.GetComponent<Image>().sprite);
+		AudioClip music = MusicController.MC.AS.clip;
+		Assert.Equal(season == FestiveManager.Festive.Halloween, music == MusicController.MC.HorrorTrack[0]);
+		Assert.Equal(season == FestiveManager.Festive.Christmas, music == MusicController.MC.XmasTrack[0]);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void TenFestiveItemsFoundOpenTheRewardAndItIsPaidOnce()
+	{
+		FestiveManager festive = StartSeason(new DateTime(2026, 12, 18));
+		GameManager gm = GameManager.GM;
+		foreach (Image item in festive.Collectioningame)
+		{
+			item.GetComponent<Button>().onClick.Invoke();
+			Run(0.1f);
+		}
+
+		Assert.Equal("10/10", festive.FestiveItemAmount.text);
+		Assert.False(festive.Collectioningame[9].gameObject.activeSelf);
+		Assert.True(gm.MenuButtons[29].activeSelf);
+		festive.RewardBar();
+		Run(2.5f);
+		Assert.Equal(10f, GameManager.currencyVariables[1]);
+		Assert.False(gm.MenuButtons[29].activeSelf);
+		AssertNoErrors();
+
+		Engine.Quit();
+		festive = StartSeason(new DateTime(2026, 12, 19));
+		Assert.Equal("10/10", festive.FestiveItemAmount.text);
+		Assert.False(festive.Collectioningame[0].gameObject.activeSelf);
+		Assert.False(GameManager.GM.MenuButtons[29].activeSelf);
+	}
+
+	[Fact]
+	public void TheGemRewardAddsFiftyCoinsAMinute()
+	{
+		FestiveManager festive = StartSeason(new DateTime(2026, 10, 30));
+		festive.RewardGem();
+		Run(0.5f);
+
+		Assert.Equal(50f, GameManager.currencyVariables[2]);
+		Assert.Equal(1, PlayerPrefs.GetInt("CollectedReward"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void SantasGrottoIsVisitedAndLeftForTheMuseum()
+	{
+		FestiveManager festive = StartSeason(new DateTime(2026, 12, 18));
+		GameManager gm = GameManager.GM;
+		festive.SantasGrotto.GetComponent<Gotosanta>().Press();
+		Run(2.5f);
+		GameObject grotto = festive.SantasGrotto.GetComponent<Gotosanta>().SantasGrotto;
+
+		Assert.True(grotto.activeSelf);
+		Assert.True(GameManager.Exploring);
+		Assert.False(gm.MainMenuHUDOnly.activeSelf);
+		grotto.GetComponent<ChristmasManager>().Museum();
+		Run(2.5f);
+
+		Assert.False(grotto.activeSelf);
+		Assert.False(GameManager.Exploring);
+		Assert.False(DownstairsRoomManager.amDownstairs);
+		Assert.True(gm.MainMenuHUDOnly.activeSelf);
+		AssertNoErrors();
+	}
 }
