@@ -11,6 +11,7 @@ public static partial class GameScene
 	static void BuildVisits(GameManager manager, Transform hud, Transform prefabs)
 	{
 		Transform street = Make("Visitors", null).transform;
+		Transform map = GameObject.Find("WorldMenuCanvas").transform;
 		manager.minimumValueForBurglar = 2;
 		manager.minimumRatingForInvestor = 3;
 		manager.minimumValueForCelebrity = 4;
@@ -73,6 +74,40 @@ public static partial class GameScene
 		grotto.GetComponent<ChristmasManager>().Parent = grotto.transform;
 		grotto.SetActive(false);
 		season.SantasGrotto.GetComponent<Gotosanta>().SantasGrotto = grotto;
+
+		// Dog quest: the owner's two talks.
+		GameObject dogQuest = Make("DogQuest", street, typeof(DogQuestManager));
+		var dog = dogQuest.GetComponent<DogQuestManager>();
+		dog.DialogueScreen = VisitPanel("DogDialogue", hud);
+		dog.DialogueText = Make("Text", dog.DialogueScreen.transform, typeof(Text)).GetComponent<Text>();
+		dog.textotshow = new[] { "Dog talk 1", "Dog talk 2", "Dog talk 3" };
+		dog.textotshowFoundDog = new[] { "Dog found 1", "Dog found 2", "Dog found 3" };
+		dog.dog = VisitPanel("Dog", street);
+
+		// Temple quest: the dialogue, the temple's book and shard slots, its door and token, the island it opens.
+		GameObject templeQuest = Make("TempleQuest", street, typeof(TempleQuestManager));
+		var quest = templeQuest.GetComponent<TempleQuestManager>();
+		quest.DialogueScreen = VisitPanel("TempleDialogue", hud);
+		Make("Text", quest.DialogueScreen.transform, typeof(Text));
+		quest.textotshow = new[] { "Temple talk 1", "Temple talk 2", "Temple talk 3" };
+		GameObject temple = Make("Temple", street, typeof(Temple));
+		temple.GetComponent<Temple>().HiddenDoor = Make("HiddenDoor", temple.transform, typeof(Animator)).GetComponent<Animator>();
+		temple.GetComponent<Temple>().ActivateButton = VisitPanel("ActivateTempleButton", temple.transform, typeof(Button));
+		temple.GetComponent<Temple>().TempleToken = Make("TempleToken", temple.transform, typeof(Button));
+		manager.NintendoIsland = VisitPanel("TempleIsland", map);
+
+		// Secret islands: the nine mega artifacts' switches, and the two islands on the map.
+		Transform megas = Make("MegaArtifacts", street).transform;
+		foreach (string country in new[] { "china", "egypt", "spain", "england", "america", "russia", "peru", "greece", "italy" })
+		{
+			GameObject mega = Make(country, megas, typeof(MegaArtifact), typeof(MegaSwitch));
+			mega.GetComponent<MegaSwitch>().MA = mega.GetComponent<MegaArtifact>();
+		}
+		var sequence = manager.GetComponent<SkullSequence>();
+		sequence.SkullIslandGO = Make("SkullIsland", map, typeof(SkullIsland));
+		sequence.DinoIslandGO = Make("DinoIsland", map, typeof(DinoIsland));
+		Make("SkullIslandButton", sequence.SkullIslandGO.transform, typeof(Button));
+		Make("DinoIslandButton", sequence.DinoIslandGO.transform, typeof(Button));
 	}
 
 	static Transform VisitPoint(string name, Transform parent, float x, float y)

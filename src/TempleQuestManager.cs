@@ -46,7 +46,7 @@ public class TempleQuestManager : MonoBehaviour
         }
         FinishedDialogue = PlayerPrefs.GetInt("TempleFinishedDialogue");
         FoundAllShards = PlayerPrefs.GetInt("FoundAllShards");
-        DialogueText = DialogueScreen.GetComponentInChildren<Text>();
+        DialogueText = DialogueScreen.GetComponentInChildren<Text>(true);
     }
 
     // Update is called once per frame

@@ -275,4 +275,103 @@ public class VisitsTests : GameTest, IDisposable
 		Assert.True(gm.MainMenuHUDOnly.activeSelf);
 		AssertNoErrors();
 	}
+
+	/// <summary>Opens a dialogue, checks its first line and pages through its three lines to the end.</summary>
+	static void Talk(Action open, Action next, Text text, GameObject screen, string firstLine)
+	{
+		open();
+		Run(0.1f);
+		Assert.Equal(firstLine, text.text);
+		for (int i = 0; i < 3; i++) { next(); Run(0.1f); }
+		Assert.False(screen.activeSelf);
+	}
+
+	[Fact]
+	public void TheDogOwnersFirstTalkLetsTheDogDropAndTheSecondPaysOnceItIsFound()
+	{
+		Start();
+		DogQuestManager dog = UnityEngine.Object.FindObjectOfType<DogQuestManager>();
+		Talk(dog.OpenDialogue, dog.NextText, dog.DialogueText, dog.DialogueScreen, "Dog talk 1");
+		Assert.Equal(1, DogQuestManager.DogActivated);
+		dog.OpenDialogue();
+		Assert.False(dog.DialogueScreen.activeSelf);
+
+		DogQuestManager.FoundDog = 1;
+		PlayerPrefs.SetInt("FoundDog", 1);
+		Run(0.1f);
+		Assert.True(dog.dog.activeSelf);
+		Assert.Equal(0, DogQuestManager.DogActivated);
+		Talk(dog.OpenDialogue, dog.NextText, dog.DialogueText, dog.DialogueScreen, "Dog found 1");
+		Run(1.5f);
+
+		Assert.Equal(5f, GameManager.currencyVariables[1]);
+		dog.OpenDialogue();
+		Assert.False(dog.DialogueScreen.activeSelf);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheTempleQuestIsTalkedUpFilledWithItsItemsAndOpensTheSecretIsland()
+	{
+		GameManager gm = Start();
+		TempleQuestManager quest = UnityEngine.Object.FindObjectOfType<TempleQuestManager>();
+		Talk(quest.OpenDialogue, quest.NextText, quest.DialogueText, quest.DialogueScreen, "Temple talk 1");
+		Assert.Equal(1, TempleQuestManager.TempleQuestActivated);
+
+		Engine.Quit();
+		PlayerPrefsX.SetIntArray("TempleBookID", new[] { 1, 1, 1, 1 });
+		PlayerPrefsX.SetIntArray("TempleShardID", new[] { 1, 1, 1, 1 });
+		gm = Start();
+		Run(0.5f);
+		Temple temple = UnityEngine.Object.FindObjectOfType<Temple>();
+		Assert.Equal(1, TempleQuestManager.TempleQuestActivated);
+		Assert.True(temple.GreenBooksToShow[1].activeSelf && temple.YellowShardsToShow[1].activeSelf);
+		Assert.True(temple.ActivateButton.activeSelf);
+		temple.ActivateTempleDoor();
+		Run(0.1f);
+		Assert.True(temple.HiddenDoor.GetBool("Open"));
+
+		temple.TakeTempleToken();
+		Run(0.5f);
+		Assert.True(gm.NintendoIsland.activeSelf);
+		Assert.False(temple.TempleToken.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("TempleToken"));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheTempleDoorStaysHiddenUntilAllFourShardsAreFound()
+	{
+		PlayerPrefsX.SetIntArray("TempleShardID", new[] { 1, 1, 0, 1 });
+		Start();
+		Run(0.5f);
+		Temple temple = UnityEngine.Object.FindObjectOfType<Temple>();
+
+		Assert.False(temple.ActivateButton.activeSelf);
+		Assert.False(temple.PurpleShardsToShow[0].activeSelf);
+		Assert.Equal(0, TempleQuestManager.FoundAllShards);
+	}
+
+	const string SkullOrder = "greece england italy spain egypt peru america china russia";
+	const string DinoOrder = "china america russia egypt england italy spain peru greece";
+
+	[Theory]
+	[InlineData(SkullOrder, true, false)]
+	[InlineData(DinoOrder, false, true)]
+	[InlineData("greece " + SkullOrder, false, false)]
+	[InlineData("china england italy spain egypt peru america greece russia", false, false)]
+	public void TheRightSequenceOfMegaArtifactsUnlocksASecretIsland(string presses, bool skull, bool dino)
+	{
+		Start();
+		Run(0.5f);
+		foreach (string country in presses.Split(' ')) GameObject.Find(country).GetComponent<MegaSwitch>().press();
+		Run(0.5f);
+
+		Assert.True(GameObject.Find("russia").GetComponent<MegaArtifact>().Spotlight.activeSelf);
+		Assert.Equal(skull, GameObject.Find("SkullIsland").transform.GetChild(0).gameObject.activeSelf);
+		Assert.Equal(dino, GameObject.Find("DinoIsland").transform.GetChild(0).gameObject.activeSelf);
+		Assert.Equal(skull ? 1 : 0, PlayerPrefs.GetInt("SkullUnlocked"));
+		Assert.Equal(dino ? 1 : 0, PlayerPrefs.GetInt("DinoUnlocked"));
+		AssertNoErrors();
+	}
 }
