@@ -15,7 +15,6 @@ public static partial class GameScene
 		rig.GetComponent<CameraShake>().camTransform = rig;
 		GameObject.FindWithTag("MainCamera").transform.SetParent(rig);
 		GameObject explore = hud.Find("Explore").gameObject;
-		explore.AddComponent<flickerSprite>();
 		explore.AddComponent<TouchEffect>();
 		var touch = Make("TouchEffects", hud, typeof(TouchEffectManager)).GetComponent<TouchEffectManager>();
 		touch.EffectPrefab = Make("TouchEffect", prefabs, typeof(Image), typeof(Animator)).transform;
