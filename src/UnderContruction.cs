@@ -51,11 +51,11 @@ public class UnderContruction : MonoBehaviour {
     {
         if (PlayerPrefs.HasKey("RoomConstructionStatus"))
         {
-            if (RoomConstructionStatus[0] > 1) 
+            if (RoomConstructionStatus[0] > 0) 
             {
                 AchievementHandler.WhichAchievement(20);
             }
-            if (RoomConstructionStatus[0] > 1 && RoomConstructionStatus[1] > 1 && RoomConstructionStatus[2] > 1 && RoomConstructionStatus[3] > 1 && RoomConstructionStatus[4] > 1 && RoomConstructionStatus[5] > 1 && RoomConstructionStatus[6] > 1 && RoomConstructionStatus[7] > 1 && RoomConstructionStatus[8] > 1)
+            if (RoomConstructionStatus[0] > 0 && RoomConstructionStatus[1] > 0 && RoomConstructionStatus[2] > 0 && RoomConstructionStatus[3] > 0 && RoomConstructionStatus[4] > 0 && RoomConstructionStatus[5] > 0 && RoomConstructionStatus[6] > 0 && RoomConstructionStatus[7] > 0 && RoomConstructionStatus[8] > 0)
             {
                 AchievementHandler.WhichAchievement(21);
             }
