@@ -108,15 +108,17 @@ public static partial class GameScene
 		shop.TraineeCost = 50000;
 		shop.ArcadeCost = 50000;
 		swipe.RoomParentDownstairs = Make("RoomsDownstairs", downstairs.transform).transform;
+		shop.RoomBuildOptions = Make("RoomBuildOptions", swipe.RoomParentDownstairs);
+		shop.RoomBuildOptions.transform.position = new Vector3(0f, -30f, 0f);
+		swipe.PanelPos2.Add(shop.RoomBuildOptions.transform);
 		foreach (string name in new[] { "ResearchRoom", "TraineeRoom", "ArcadeRoom" })
 		{
 			GameObject room = Make(name, swipe.RoomParentDownstairs);
 			room.SetActive(false);
+			room.transform.position = new Vector3(swipe.PanelPos2.Count * 20f, -30f, 0f);
 			typeof(DownstairsRoomManager).GetField(name).SetValue(shop, room);
 			swipe.PanelPos2.Add(room.transform);
 		}
-		shop.RoomBuildOptions = Make("RoomBuildOptions", swipe.RoomParentDownstairs);
-		swipe.PanelPos2.Add(shop.RoomBuildOptions.transform);
 		foreach (string name in new[] { "ResearchButton", "TraineeButton", "ArcadeButton" })
 		{
 			GameObject button = Make(name, shop.RoomBuildOptions.transform, typeof(Image), typeof(Button));
