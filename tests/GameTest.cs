@@ -24,6 +24,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Engine.Reset();
+		UnbiasedTime.Fixed = null;
 		if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
 	}
 

@@ -6,14 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class VisitsTests : GameTest, IDisposable
+public class VisitsTests : GameTest
 {
-	void IDisposable.Dispose()
-	{
-		UnbiasedTime.Fixed = null;
-		Dispose();
-	}
-
 	/// <summary>Starts a museum of the given rating with the given coins and bars.</summary>
 	static GameManager StartMuseum(float rating, float coins = 1000f, float bars = 0f)
 	{
