@@ -127,7 +127,7 @@ public class ExplorerExperience : MonoBehaviour
 		emitterAnim.SetTrigger ("Play");
 
 		// Reward
-		GameManager.currencyVariables[1]++;
+		GameManager.currencyVariables[1] += i;
 		PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
 
 		emitter.SetParent(Reward.Bar.gameObject.transform.parent, false);

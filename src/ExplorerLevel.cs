@@ -100,8 +100,12 @@ public class ExplorerLevel : MonoBehaviour
 				
 
 			Level.text = LevelNum.ToString ();
-				
-			check = false;
 		}
+	}
+
+	// Lowered once every label has read the raised flag this frame.
+	void LateUpdate ()
+	{
+		check = false;
 	}
 }
