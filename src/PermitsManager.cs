@@ -1,7 +1,8 @@
 /*
  * Sits on GameManager. Keeps one permit flag per explorer rank: LockedButtonScript sets a rank's
  * flag to 1 while the country that needs that rank is unlocked. Raising check (after experience
- * gains and unlocks) makes the next Update redraw the permit counts on the permits panel.
+ * gains and unlocks) makes the next LateUpdate, after the buttons have set their flags, redraw the
+ * permit counts on the permits panel.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,7 +22,7 @@ public class PermitsManager : MonoBehaviour
 	/// </summary>
 	public Text[] PermitAmounts;
 
-	void Update()
+	void LateUpdate()
 	{
 		if (check)
 		{
