@@ -10,19 +10,18 @@ using UnityEngine.UI;
 
 public static partial class GameScene
 {
-	/// <summary>The countries in the game's order (China to Retro), as the scripts' save keys name them.</summary>
-	public static readonly string[] Countries = { "China", "Egypt", "Spain", "England", "America", "Russia", "Peru", "Greece", "Italy", "Skull", "Dino", "Retro" };
-	static readonly string[] countryLabels = { "CHINA", "EGYPT", "SPAIN", "ENGLAND", "AMERICA", "RUSSIA", "PERU", "GREECE", "ITALY", "SKULL ISLAND", "JURASSIC ISLAND", "RETRO ISLAND" };
-	/// <summary>Faces and items of a country's cards, by card index (0 blank to 29 the last quest item).</summary>
-	const int CardKinds = 30;
-
-	static T Part<T>(string name, Transform parent, params Type[] more) where T : Component
-	{
-		return Make(name, parent, more.Concat(new[] { typeof(T) }).ToArray()).GetComponent<T>();
-	}
-
 	static void BuildExplore(GameManager manager, Transform hud, Transform prefabs)
 	{
+		// The countries in the game's order (China to Retro), as the scripts' save keys name them, and the map's labels.
+		string[] countries = { "China", "Egypt", "Spain", "England", "America", "Russia", "Peru", "Greece", "Italy", "Skull", "Dino", "Retro" };
+		string[] countryLabels = { "CHINA", "EGYPT", "SPAIN", "ENGLAND", "AMERICA", "RUSSIA", "PERU", "GREECE", "ITALY", "SKULL ISLAND", "JURASSIC ISLAND", "RETRO ISLAND" };
+		// Faces and items of a country's cards, by card index (0 blank to 29 the last quest item).
+		const int CardKinds = 30;
+		T Part<T>(string name, Transform parent, params Type[] more) where T : Component
+		{
+			return Make(name, parent, more.Concat(new[] { typeof(T) }).ToArray()).GetComponent<T>();
+		}
+
 		GameObject explore = hud.Find("Explore").gameObject;
 		explore.AddComponent<flickerSprite>();
 		Make("Label", explore.transform, typeof(Text));
@@ -41,7 +40,7 @@ public static partial class GameScene
 		handler.CountryNameGO = Part<Text>("CountryName", country.transform);
 		var backdrop = Part<Background>("Backdrop", country.transform, typeof(Image));
 		backdrop.countryname = handler.CountryNameGO;
-		backdrop.backgroundsprites = Countries.Select(c => new Sprite()).ToArray();
+		backdrop.backgroundsprites = countries.Select(c => new Sprite()).ToArray();
 		Part<DecideColor>("CountryColour", country.transform, typeof(Image));
 
 		GameObject game = Make("CardGame", country.transform, typeof(RewardManager), typeof(DecideArtifacts), typeof(CorrectMatch), typeof(CardManager));
@@ -87,9 +86,9 @@ public static partial class GameScene
 		Transform map = Make("WorldMap", worldCanvas, typeof(LockedCountries)).transform;
 		var es = manager.GetComponent<ExploreScript>();
 		var locks = new List<GameObject>();
-		for (int i = 0; i < Countries.Length; i++)
+		for (int i = 0; i < countries.Length; i++)
 		{
-			string name = Countries[i];
+			string name = countries[i];
 			bool island = i >= 9;
 			var button = Part<WorldButtonsCheck>(name + "Info", map, typeof(Image), typeof(Button));
 			Make("Name", button.transform, typeof(Text));
@@ -154,14 +153,14 @@ public static partial class GameScene
 		levels.LevelUPs = Enumerable.Range(0, 7).Select(i => Part<Animator>("RegionLevelUp" + i, regions.transform)).ToArray();
 		levels.AS = Enumerable.Range(0, 7).Select(i => Part<AudioSource>("RegionAudio" + i, regions.transform)).ToArray();
 		GameObject stats = Make("CountryLevelsStats", hud, typeof(CountryExplorerLevelsStats));
-		stats.GetComponent<CountryExplorerLevelsStats>().EB = Enumerable.Range(0, 12).Select(i => Part<EnergyBar>(Countries[i] + "Bar", stats.transform, typeof(FilledRendererUGUI))).ToArray();
+		stats.GetComponent<CountryExplorerLevelsStats>().EB = Enumerable.Range(0, 12).Select(i => Part<EnergyBar>(countries[i] + "Bar", stats.transform, typeof(FilledRendererUGUI))).ToArray();
 		stats.SetActive(false);
-		worldCanvas.GetComponent<CountryMegas>().Megas = Enumerable.Range(0, 9).Select(i => Make(Countries[i] + "Mega", worldCanvas)).ToArray();
+		worldCanvas.GetComponent<CountryMegas>().Megas = Enumerable.Range(0, 9).Select(i => Make(countries[i] + "Mega", worldCanvas)).ToArray();
 		foreach (GameObject mega in worldCanvas.GetComponent<CountryMegas>().Megas) mega.SetActive(false);
 		Transform collection = Make("Collection", hud).transform;
 		for (int i = 0; i < 9; i++)
 		{
-			var panel = Part<CountryPanelHandler>(Countries[i] + "Panel", collection);
+			var panel = Part<CountryPanelHandler>(countries[i] + "Panel", collection);
 			panel.CountryID = i;
 			var amount = Part<CountryPanelInfoScript>("Artifacts", panel.transform, typeof(Text), typeof(CheckingHowMuch));
 			amount.vt = CountryPanelInfoScript.ValueType.artifacts;
