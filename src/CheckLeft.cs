@@ -36,7 +36,7 @@ public class CheckLeft : MonoBehaviour
         Transform Container = transform.parent;
         int count = Container.childCount;
 
-        for (int curRoom = 0; curRoom < count - 1; curRoom++)
+        for (int curRoom = 0; curRoom < count; curRoom++)
         {
             if (Container.GetChild(curRoom) == room && room != Container.GetChild(0))
             {
