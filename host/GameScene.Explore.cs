@@ -140,6 +140,13 @@ public static partial class GameScene
 		}
 		lockedScreen.gameObject.SetActive(false);
 		manager.LockedCountryScreenGO = lockedScreen.gameObject;
+		// GameManager's menus: the map is the panel its world button opens (1); CloseMenus closes the travel and locked screens, after the others' panels.
+		GameObject[] menus = manager.MenuButtons;
+		Array.Resize(ref menus, 37);
+		menus[1] = map.gameObject;
+		menus[35] = travel.gameObject;
+		menus[36] = lockedScreen.gameObject;
+		manager.MenuButtons = menus;
 
 		// Explorer progress and the collection panels.
 		Part<ExplorerExperience>("ExplorerRank", hud);
