@@ -173,7 +173,6 @@ public static partial class GameScene
 			amount.vt = CountryPanelInfoScript.ValueType.artifacts;
 			amount.CountryParent = panel;
 			amount.GetComponent<CheckingHowMuch>().whichcountry = (CheckingHowMuch.Country)i;
-			Part<MegaArtifact>("MegaArtifact", panel.transform);
 		}
 	}
 }
