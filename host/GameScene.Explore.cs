@@ -17,10 +17,6 @@ public static partial class GameScene
 		string[] countryLabels = { "CHINA", "EGYPT", "SPAIN", "ENGLAND", "AMERICA", "RUSSIA", "PERU", "GREECE", "ITALY", "SKULL ISLAND", "JURASSIC ISLAND", "RETRO ISLAND" };
 		// Faces and items of a country's cards, by card index (0 blank to 29 the last quest item).
 		const int CardKinds = 30;
-		T Part<T>(string name, Transform parent, params Type[] more) where T : Component
-		{
-			return Make(name, parent, more.Concat(new[] { typeof(T) }).ToArray()).GetComponent<T>();
-		}
 
 		GameObject explore = hud.Find("Explore").gameObject;
 		explore.AddComponent<flickerSprite>();

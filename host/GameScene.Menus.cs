@@ -18,11 +18,6 @@ public static partial class GameScene
 		return Make(name, parent, new[] { typeof(Image), typeof(Button) }.Concat(components).ToArray());
 	}
 
-	static T MenusPart<T>(string name, Transform parent) where T : Component
-	{
-		return Make(name, parent, typeof(T)).GetComponent<T>();
-	}
-
 	static void BuildMenus(GameManager manager, Transform hud, Transform prefabs)
 	{
 		GameObject music = made.Find(go => go.name == "CameraComponents");
@@ -39,7 +34,7 @@ public static partial class GameScene
 		Make("ConstructionSound", hud, typeof(AudioSource), typeof(constructionSound));
 		Make("MenuTitle", hud, typeof(Text), typeof(LocalizedText)).GetComponent<LocalizedText>().localizedKey = "MENU_TITLE";
 		Make("FPS", hud, typeof(Text), typeof(FPS));
-		MenusButton("SkipButton", hud, typeof(skipAnim)).GetComponent<skipAnim>().anim = MenusPart<Animator>("Intro", hud);
+		MenusButton("SkipButton", hud, typeof(skipAnim)).GetComponent<skipAnim>().anim = Part<Animator>("Intro", hud);
 		Make("Restart", hud, typeof(GoToStart)).SetActive(false);
 		MenusButton("MenuBackground", hud, typeof(Animator), typeof(MenuButtonsCheck)).GetComponent<MenuButtonsCheck>().GM = manager;
 
@@ -54,7 +49,7 @@ public static partial class GameScene
 		GameObject[] panels = manager.MenuButtons;
 		Array.Resize(ref panels, Math.Max(35, panels.Length));
 		for (int i = 0; i < panels.Length; i++)
-			if (panels[i] == null) MenusPart<Text>("Label", MenusButton("Close", (panels[i] = Make("Menu" + i, menus)).transform, typeof(CloseButton)).transform);
+			if (panels[i] == null) Part<Text>("Label", MenusButton("Close", (panels[i] = Make("Menu" + i, menus)).transform, typeof(CloseButton)).transform);
 		manager.MenuButtons = panels;
 		Transform[] panel = panels.Select(m => m.transform).ToArray();
 		panel[2].Find("Close/Label").GetComponent<Text>().text = "BACK";
@@ -62,11 +57,11 @@ public static partial class GameScene
 
 		// Options (2): sound and music, vibration, notifications; audio pop-up (23); reset prompt (10)
 		foreach (string volume in new[] { "SoundSlider", "MusicSlider" })
-			MenusPart<Slider>(volume, panel[2]).maxValue = 10f;
+			Part<Slider>(volume, panel[2]).maxValue = 10f;
 		panel[2].Find("SoundSlider").gameObject.AddComponent<ScrollbarHandler>().sound = true;
 		panel[2].Find("MusicSlider").gameObject.AddComponent<ScrollbarHandler>();
-		manager.VibrationButton = MenusPart<Text>("VibrationLabel", MenusButton("Vibration", panel[2]).transform);
-		manager.notifybuttontext = MenusPart<Text>("NotificationsLabel", MenusButton("Notifications", panel[2]).transform);
+		manager.VibrationButton = Part<Text>("VibrationLabel", MenusButton("Vibration", panel[2]).transform);
+		manager.notifybuttontext = Part<Text>("NotificationsLabel", MenusButton("Notifications", panel[2]).transform);
 		MenusWidget(panel[2].gameObject.AddComponent<wGameSettings>(), WidgetName.GameSetting, "m_closeButton");
 		MenusWidget(panel[23].gameObject.AddComponent<wAudioSettings>(), WidgetName.AudioSetting, "m_closeButton");
 		MenusWidget(panel[10].gameObject.AddComponent<wSaveChanges>(), WidgetName.SaveSetting, "m_noButton");
@@ -89,10 +84,10 @@ public static partial class GameScene
 		// Statistics (6): the totals, items per country, and a row per country that opens its own panel (25)
 		var stats = manager.GetComponent<Stats>();
 		Transform screens = Make("StatScreens", panel[6]).transform;
-		var statScreens = MenusPart<Dropdown>("StatsDropdown", panel[6]).gameObject.AddComponent<ChangeStatsScreen>();
+		var statScreens = Part<Dropdown>("StatsDropdown", panel[6]).gameObject.AddComponent<ChangeStatsScreen>();
 		statScreens.StatScreens = new[] { Make("Totals", screens), Make("Countries", screens) };
-		stats.Top = Enumerable.Range(0, 5).Select(i => MenusPart<Text>("Top" + i, statScreens.StatScreens[0].transform)).ToArray();
-		stats.Middle = Enumerable.Range(0, 12).Select(i => MenusPart<Text>("Items", Make("Row" + i, statScreens.StatScreens[0].transform).transform)).ToArray();
+		stats.Top = Enumerable.Range(0, 5).Select(i => Part<Text>("Top" + i, statScreens.StatScreens[0].transform)).ToArray();
+		stats.Middle = Enumerable.Range(0, 12).Select(i => Part<Text>("Items", Make("Row" + i, statScreens.StatScreens[0].transform).transform)).ToArray();
 		for (int i = 0; i < 12; i++)
 		{
 			GameObject row = MenusButton("Country" + i, statScreens.StatScreens[1].transform, typeof(CountryPanelHandler), typeof(OpenStats));
@@ -102,7 +97,7 @@ public static partial class GameScene
 		CountryPanelHandler chosen = panel[25].gameObject.AddComponent<CountryPanelHandler>();
 		MenusCountryLabels(chosen, 0);
 		Slider slider = Make("ArtifactSlider", panel[25], typeof(Slider), typeof(updateValue)).GetComponent<Slider>();
-		slider.image = MenusPart<Image>("Fill", slider.transform);
+		slider.image = Part<Image>("Fill", slider.transform);
 		slider.GetComponent<updateValue>().target = panel[25].Find("artifacts").GetComponent<Text>();
 		slider.GetComponent<updateValue>().ArtifactIDinList = 1;
 		Make("Text", Make("MuseumRate", panel[25], typeof(MuseumRateCheck)).transform, typeof(Text));
@@ -129,7 +124,7 @@ public static partial class GameScene
 		manager.ArtifactsPanel.SetActive(false);
 		var book = Make("Book", hud, typeof(BookPagesHandler)).GetComponent<BookPagesHandler>();
 		book.OpenPage = Make("Page", book.transform);
-		book.BookPage = MenusPart<Image>("PageImage", book.OpenPage.transform);
+		book.BookPage = Part<Image>("PageImage", book.OpenPage.transform);
 		book.OpenPage.SetActive(false);
 		manager.badgesPanel = Make("Badges", hud, typeof(BadgesInfo));
 		manager.badgesPanel.SetActive(false);

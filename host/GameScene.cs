@@ -53,6 +53,12 @@ public static partial class GameScene
 		return go;
 	}
 
+	/// <summary>Makes an object with the given components and component T, and gives T.</summary>
+	static T Part<T>(string name, Transform parent, params Type[] more) where T : Component
+	{
+		return Make(name, parent, more.Concat(new[] { typeof(T) }).ToArray()).GetComponent<T>();
+	}
+
 	static void Build()
 	{
 		Transform prefabs = Make("Prefabs", null).transform;

@@ -58,6 +58,8 @@ public abstract class GameTest : IDisposable
 		return GameScene.Load();
 	}
 
+	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
 	protected static void Run(float seconds) { GameScene.Run(seconds); }
 
 	/// <summary>Runs frames until the condition holds, for at most the given seconds of game time.</summary>
