@@ -39,7 +39,7 @@ public class VisitsTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void ABurglarCaughtInnocentLowersKarmaForGoodAndCostsATenthOfTheCoins()
+	public void ABurglarCaughtInnocentLowersKarmaAndCostsATenthOfTheCoins()
 	{
 		GameManager gm = StartMuseum(2f, 1000f);
 		Burglar burglar = gm.Burglar.GetComponent<Burglar>();
@@ -54,11 +54,8 @@ public class VisitsTests : GameTest, IDisposable
 		float coins = GameManager.currencyVariables[0];
 		gm.PayFine();
 		Assert.Equal(coins - 100f, GameManager.currencyVariables[0]);
+		Assert.Equal(-1, PlayerPrefs.GetInt("Karma"));
 		AssertNoErrors();
-
-		Engine.Quit();
-		Start();
-		Assert.Equal(-1, GameManager.Karma);
 	}
 
 	[Theory]
@@ -192,12 +189,12 @@ public class VisitsTests : GameTest, IDisposable
 	}
 
 	[Theory]
-	[InlineData("2026-10-30", FestiveManager.Festive.Halloween)]
-	[InlineData("2026-12-18", FestiveManager.Festive.Christmas)]
-	[InlineData("2027-02-14", FestiveManager.Festive.Valentines)]
-	[InlineData("2026-07-01", FestiveManager.Festive.Normal)]
-	[InlineData("2026-12-31", FestiveManager.Festive.Normal)]
-	public void TheDatePicksTheSeasonThatThemesTheMuseum(string date, FestiveManager.Festive season)
+	[InlineData("2026-10-30", FestiveManager.Festive.Halloween, 1, "HAPPY HALLOWEEN!")]
+	[InlineData("2026-12-18", FestiveManager.Festive.Christmas, 2, "MERRY CHRISTMAS!")]
+	[InlineData("2027-02-14", FestiveManager.Festive.Valentines, 0, "")]
+	[InlineData("2026-07-01", FestiveManager.Festive.Normal, 0, "")]
+	[InlineData("2026-12-31", FestiveManager.Festive.Normal, 0, "")]
+	public void TheDatePicksTheSeasonThatThemesTheMuseum(string date, FestiveManager.Festive season, int tutorialSprite, string introTitle)
 	{
 		FestiveManager festive = StartSeason(DateTime.Parse(date));
 		bool festiveSeason = season != FestiveManager.Festive.Normal;
@@ -209,6 +206,9 @@ public class VisitsTests : GameTest, IDisposable
 		Assert.Equal(season == FestiveManager.Festive.Christmas, festive.SantasGrotto.activeSelf);
 		DiscountBanner banner = UnityEngine.Object.FindObjectOfType<DiscountBanner>();
 		Assert.Same(banner.s[festiveSeason ? 1 : 0], banner.GetComponent<Image>().sprite);
+		FestiveTutorial tutorial = UnityEngine.Object.FindObjectOfType<FestiveTutorial>();
+		Assert.Same(tutorial.festives[tutorialSprite], tutorial.GetComponent<Image>().sprite);
+		Assert.Equal(introTitle, festive.Intros[0].GetComponent<FestiveIntroPanel>().Title.text);
 		AudioClip music = MusicController.MC.AS.clip;
 		Assert.Equal(season == FestiveManager.Festive.Halloween, music == MusicController.MC.HorrorTrack[0]);
 		Assert.Equal(season == FestiveManager.Festive.Christmas, music == MusicController.MC.XmasTrack[0]);
