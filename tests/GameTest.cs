@@ -58,6 +58,12 @@ public abstract class GameTest : IDisposable
 		return GameScene.Load();
 	}
 
+	/// <summary>Saves the coins, bars and tokens that the game loads (currency slots 0, 1 and 4).</summary>
+	protected static void SaveCurrency(float coins, float bars, float tokens = 0f)
+	{
+		PlayerPrefsX.SetFloatArray("CurrencyVariables", new[] { coins, bars, 0f, 0f, tokens, 0f });
+	}
+
 	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
 	protected static void Run(float seconds) { GameScene.Run(seconds); }

@@ -12,7 +12,7 @@ public class VisitsTests : GameTest
 	static GameManager StartMuseum(float rating, float coins = 1000f, float bars = 0f)
 	{
 		PlayerPrefs.SetFloat("MuseumRating", rating);
-		PlayerPrefsX.SetFloatArray("CurrencyVariables", new[] { coins, bars, 0, 0, 0, 0 });
+		SaveCurrency(coins, bars);
 		return Start();
 	}
 
