@@ -24,7 +24,9 @@ public static partial class GameScene
 		mag.NodeCost = new[] { 10000f, 5f };
 		mag.GemCost = new[] { 50000f, 10f };
 		mag.TokenCost = new[] { 50000f, 10f };
+		mag.BuyButtons = Enumerable.Range(0, 7).Select(i => Make("Buy" + i, lab, typeof(Image), typeof(Button))).ToArray();
 		mag.ActivateButtons = Enumerable.Range(0, 7).Select(i => Make("Activate" + i, lab, typeof(Image), typeof(Button))).ToArray();
+		foreach (GameObject activate in mag.ActivateButtons) activate.SetActive(false);
 		mag.Timer = Make("MagTimer", Make("Frame", Make("MagTimerPanel", lab).transform).transform, typeof(Text)).GetComponent<Text>();
 		mag.NoPowerNodeInserted = ErrorText("NoPowerNodeInserted", lab);
 		mag.NotEnoughBlueprints = ErrorText("NotEnoughBlueprints", lab);

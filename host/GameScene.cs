@@ -20,7 +20,7 @@ public static partial class GameScene
 	{
 		{ "Stats.Top", 5 }, { "Stats.Middle", 12 }, { "UnderContruction.RoomsOpen", 12 }, { "UnderContruction.ConstructionRooms", 12 },
 		{ "GameManager.MenuButtons", 35 },
-		{ "MagGlassHandler.BuyButtons", 7 }, { "MagGlassHandler.magGlassSprite", 7 }, { "MagGlassHandler.CostsToShow", 5 }, { "MAGInfo.magsprites", 6 },
+		{ "MagGlassHandler.magGlassSprite", 7 }, { "MagGlassHandler.CostsToShow", 5 }, { "MAGInfo.magsprites", 6 },
 		{ "CraftNodesHandler.nodesprites", 7 }, { "SellNodeHandler.nodessprites", 7 }, { "MegaWheel.BigWheelSprites", 8 },
 		{ "StatueManager.Wood", 5 }, { "StatueManager.Stone", 5 }, { "StatueManager.Plastic", 5 }, { "StatueManager.GeneralSprites", 5 },
 	};
