@@ -62,7 +62,7 @@ public static partial class GameScene
 		Make("CoinExchange", shops, typeof(ExchangeCoinToken));
 
 		var wheel = Make("PrizeWheel", shops, typeof(MegaWheel)).GetComponent<MegaWheel>();
-		wheel.spinspeed = -360f;
+		wheel.spinspeed = -405f;
 		wheel.col = new[] { Color.green, Color.red };
 		wheel.bttn = Make("SpinButton", wheel.transform, typeof(Image), typeof(Button)).GetComponent<Button>();
 
