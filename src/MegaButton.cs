@@ -55,7 +55,7 @@ public class MegaButton : MonoBehaviour {
 
 
     public static bool megabuttonactivated;
-    public static bool once;
+    public bool once;
 
     public string timestring;
 
@@ -109,6 +109,14 @@ public class MegaButton : MonoBehaviour {
 	
 	void Update () 
     {
+        if (UnbiasedTime.Instance.Now() < RealTimeScript.MegaButtonTimer)
+        {
+            DeActivate();
+        }
+        else
+        {
+            Activate();
+        }
 
        
         if (megatimer > 0)

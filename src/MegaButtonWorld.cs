@@ -16,13 +16,13 @@ public class MegaButtonWorld : MonoBehaviour
 
     void Update()
     {
-        if (b.enabled)
+        if (b.interactable)
         {
-            worldButton.enabled = true;
+            worldButton.interactable = true;
         }
         else
         {
-            worldButton.enabled = false;
+            worldButton.interactable = false;
         }
     }
 
