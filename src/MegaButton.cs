@@ -98,7 +98,6 @@ public class MegaButton : MonoBehaviour {
        
         if (once == false)
         {
-            CameraShake.shakeDuration = .5f;
             MegaButtonImage.interactable = false;
             megabuttonactivated = false;
             once = true;
