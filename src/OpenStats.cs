@@ -1,6 +1,6 @@
 /*
- * Button handler that stores this object's RoomID in RoomSummary before opening the country
- * statistics panel.
+ * Button handler that stores this object's RoomID in RoomSummary and hands the country statistics
+ * panel's CountryPanelHandler the matching land index (RoomID - 1) before opening that panel.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,6 +21,7 @@ public class OpenStats : MonoBehaviour
     {
 
         RoomSummary.RoomID = RoomID;
+        GameManager.GM.MenuButtons[25].GetComponent<CountryPanelHandler>().CountryID = RoomID - 1;
         GameManager.GM.CountryStatsPanel();
 
     }
