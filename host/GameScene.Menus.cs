@@ -120,7 +120,11 @@ public static partial class GameScene
 		wcd.gameObject.SetActive(false);
 		manager.ArtifactsPanel = Make("Artifacts", hud);
 		foreach (OpenArtifactScreen.WhichCountry country in Enum.GetValues(typeof(OpenArtifactScreen.WhichCountry)))
-			MenusButton(country.ToString(), manager.ArtifactsPanel.transform, typeof(OpenArtifactScreen)).GetComponent<OpenArtifactScreen>().WCD = wcd;
+		{
+			var open = MenusButton(country.ToString(), manager.ArtifactsPanel.transform, typeof(OpenArtifactScreen)).GetComponent<OpenArtifactScreen>();
+			open.WCD = wcd;
+			open.country = country;
+		}
 		manager.ArtifactsPanel.SetActive(false);
 		var book = Make("Book", hud, typeof(BookPagesHandler)).GetComponent<BookPagesHandler>();
 		book.OpenPage = Make("Page", book.transform);
