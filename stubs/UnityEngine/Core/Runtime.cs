@@ -42,13 +42,13 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		/// <summary>The folder named by the UNITY_PERSISTENT_DATA_PATH environment variable, else ./PersistentData.</summary>
+		/// <summary>The folder named by the UNITY_PERSISTENT_DATA_PATH environment variable, else ./PersistentData; made when missing, as the engine's always exists.</summary>
 		public static string persistentDataPath
 		{
 			get
 			{
 				string path = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
-				return string.IsNullOrEmpty(path) ? Path.Combine(Directory.GetCurrentDirectory(), "PersistentData") : path;
+				return Directory.CreateDirectory(string.IsNullOrEmpty(path) ? Path.Combine(Directory.GetCurrentDirectory(), "PersistentData") : path).FullName;
 			}
 		}
 
@@ -129,7 +129,6 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			Directory.CreateDirectory(Application.persistentDataPath);
 			var sb = new StringBuilder();
 			foreach (var pair in Values)
 			{
