@@ -71,15 +71,15 @@ public class SampleTimer : MonoBehaviour {
     void calculateTimeDifference()
     {
         difference = UnbiasedTime.Instance.Now() - currentTime;
-        hours = difference.Hours;
+        hours = (int)difference.TotalHours;
         minutes = difference.Minutes;
 
         if(GameManager.currencyVariables[2] > 0)                //checks to see if player has corpo
         {
             switch ((int)GameManager.GM.TimeOpenFor) {
                 case 30:
-                    if (minutes > 0 && GameManager.currencyVariables[2] > 0) {
-                        GameManager.GM.MinutesDifference = minutes;
+                    if (difference.TotalMinutes >= 1 && GameManager.currencyVariables[2] > 0) {
+                        GameManager.GM.MinutesDifference = (hours * 60) + minutes;
                         if (GameManager.GM.MinutesDifference > (int)GameManager.GM.TimeOpenFor)      //makes sure the minutes difference is no greater than the time open for
                         {
                             GameManager.GM.MinutesDifference = (int)GameManager.GM.TimeOpenFor;
@@ -101,7 +101,7 @@ public class SampleTimer : MonoBehaviour {
                         GameManager.GM.MinutesDifference = (int)GameManager.GM.TimeOpenFor;
                     }
 
-                    if (minutes > 0 && GameManager.currencyVariables[2] > 0) {
+                    if (difference.TotalMinutes >= 1 && GameManager.currencyVariables[2] > 0) {
                         GameManager.GM.CoinsGatheredWhileAway();
                     }
                     break;
@@ -120,7 +120,7 @@ public class SampleTimer : MonoBehaviour {
                     {
                         GameManager.GM.MinutesDifference = (int)GameManager.GM.TimeOpenFor;
                     }
-                    if (minutes > 0 && GameManager.currencyVariables[2] > 0) {
+                    if (difference.TotalMinutes >= 1 && GameManager.currencyVariables[2] > 0) {
                         GameManager.GM.CoinsGatheredWhileAway();
                     }
                     break;
@@ -140,7 +140,7 @@ public class SampleTimer : MonoBehaviour {
                     {
                         GameManager.GM.MinutesDifference = (int)GameManager.GM.TimeOpenFor;
                     }
-                    if (minutes > 0) {
+                    if (difference.TotalMinutes >= 1) {
                         GameManager.GM.CoinsGatheredWhileAway();
                     }
                     break;
