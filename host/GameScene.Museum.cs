@@ -20,7 +20,8 @@ public static partial class GameScene
 		click.gpc = Make("CoinsPerClick", tap.transform, typeof(Text)).GetComponent<Text>();
 		click.GPCGO = Make("CoinPopup", prefabs, typeof(Text)).transform;
 		manager.pickupCoin = Make("PickupCoin", prefabs, typeof(Image), typeof(Button), typeof(Animator), typeof(DestroyMe)).transform;
-		manager.pickupBroBar = Make("PickupBar", prefabs, typeof(Image), typeof(Button), typeof(Animator)).transform;
+		manager.pickupBroBar = Make("PickupBar", prefabs, typeof(Image), typeof(Button), typeof(Animator), typeof(DestroyMe)).transform;
+		manager.pickupBroBar.GetComponent<DestroyMe>().CurrencyID = 1;
 		Transform person = gm.GetComponent<SpawningPeopleManager>().PersonToSpawn;
 		var looks = person.Find("Sprite").gameObject.AddComponent<ChooseRandomCharacter>();
 		looks.pickupCoin = manager.pickupCoin;

@@ -1,6 +1,6 @@
 /*
- * When a flying coin finishes, it goes back to its pool, the reward sound plays, the first
- * currency value goes up by one, and the new total is passed to GameManager.
+ * When a flying coin finishes, it goes back to its pool, the reward sound plays, the currency
+ * value at CurrencyID (0, coins, by default) goes up by one, and the coin total is passed to GameManager.
  */
 using UnityEngine;
 
@@ -8,6 +8,7 @@ public class DestroyMe : MonoBehaviour
 {
 
 	AudioSource CoinAudio;
+	public int CurrencyID;
 
 	void Start()
 	{
@@ -18,7 +19,7 @@ public class DestroyMe : MonoBehaviour
 	{
 		this.Recycle();
 		CoinAudio.Play();
-		GameManager.currencyVariables[0]++;
+		GameManager.currencyVariables[CurrencyID]++;
 		GameManager.GM.WithheldCoinAmount(GameManager.currencyVariables[0]);
 
 	}
