@@ -26,6 +26,9 @@ public static partial class GameScene
 	};
 	const int DefaultArraySize = 4;
 
+	/// <summary>References that the scripts set themselves, by "Component.field": Fill leaves them unset.</summary>
+	static readonly HashSet<string> setByGame = new HashSet<string> { "SpriteManager.NextRoom" };
+
 	public static void Register() { Engine.RegisterScene(Name, Build); }
 
 	/// <summary>Forgets the running scene and prefs (the data folder is left as it is) and loads "Game" afresh.</summary>
@@ -141,7 +144,8 @@ public static partial class GameScene
 		Transform holder = null;
 		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 		{
-			if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.FieldType.Assembly == typeof(GameManager).Assembly) continue;
+			if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.FieldType.Assembly == typeof(GameManager).Assembly
+				|| setByGame.Contains(script.GetType().Name + "." + f.Name)) continue;
 			Type t = f.FieldType;
 			object value = f.GetValue(script);
 			if (t.IsArray && Placeholder(t.GetElementType()) && ((Array)value).Length == 0)
