@@ -60,6 +60,7 @@ public static partial class GameScene
 			GameObject room = Make(i < 3 ? "Room" + i : (ConstructionScript.CountryRoom)(i - 3) + "Room", swipe.RoomParent, typeof(TurnOnPanelInfo));
 			room.transform.position = new Vector3(i * 20f, 0f, 0f);
 			room.GetComponent<TurnOnPanelInfo>().targetpanel = Make(room.name + "Panel", swipe.PanelParent);
+			room.GetComponent<TurnOnPanelInfo>().targetpanel.SetActive(false);
 			swipe.RoomsShown[i] = room.transform;
 			swipe.PanelPos.Add(room.transform);
 			menu.MenuPanels.Add(Make(room.name + "Tab", menu.transform, typeof(Image)).GetComponent<Image>());
