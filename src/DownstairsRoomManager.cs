@@ -249,6 +249,7 @@ public class DownstairsRoomManager : MonoBehaviour {
         // Cleared before SP.UpdatePanel runs, so the panel update happens with the flag already
         // false.
         amDownstairs = false;
+        SwipePanels.CamPosID = 2;
         SP.UpdatePanel();
     }
 }

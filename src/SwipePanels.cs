@@ -149,7 +149,7 @@ public class SwipePanels : MonoBehaviour {
 
     void ShowCountryPanel()
     {
-        if (RoomPanels.Count > 0)
+        if (RoomPanels.Count > 0 && !DownstairsRoomManager.amDownstairs)
         {
             if (CamPosID >= 3)
             {
