@@ -20,7 +20,8 @@ public static partial class GameScene
 		click.gpc = Make("CoinsPerClick", tap.transform, typeof(Text)).GetComponent<Text>();
 		click.GPCGO = Make("CoinPopup", prefabs, typeof(Text)).transform;
 		manager.pickupCoin = Make("PickupCoin", prefabs, typeof(Image), typeof(Button), typeof(Animator), typeof(DestroyMe)).transform;
-		manager.pickupBroBar = Make("PickupBar", prefabs, typeof(Image), typeof(Button), typeof(Animator)).transform;
+		manager.pickupBroBar = Make("PickupBar", prefabs, typeof(Image), typeof(Button), typeof(Animator), typeof(DestroyMe)).transform;
+		manager.pickupBroBar.GetComponent<DestroyMe>().CurrencyID = 1;
 		Transform person = gm.GetComponent<SpawningPeopleManager>().PersonToSpawn;
 		var looks = person.Find("Sprite").gameObject.AddComponent<ChooseRandomCharacter>();
 		looks.pickupCoin = manager.pickupCoin;
@@ -59,6 +60,7 @@ public static partial class GameScene
 			GameObject room = Make(i < 3 ? "Room" + i : (ConstructionScript.CountryRoom)(i - 3) + "Room", swipe.RoomParent, typeof(TurnOnPanelInfo));
 			room.transform.position = new Vector3(i * 20f, 0f, 0f);
 			room.GetComponent<TurnOnPanelInfo>().targetpanel = Make(room.name + "Panel", swipe.PanelParent);
+			room.GetComponent<TurnOnPanelInfo>().targetpanel.SetActive(false);
 			swipe.RoomsShown[i] = room.transform;
 			swipe.PanelPos.Add(room.transform);
 			menu.MenuPanels.Add(Make(room.name + "Tab", menu.transform, typeof(Image)).GetComponent<Image>());
