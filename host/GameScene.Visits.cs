@@ -53,6 +53,8 @@ public static partial class GameScene
 		celebrity.Offer = Make("Offer", celebrity.ObjectivePanel[1].transform, typeof(Text)).GetComponent<Text>();
 		celebrity.Celebrity.SetActive(false);
 		manager.Celebrity = celebrity.Celebrity;
+		// GameManager's menus: CloseMenus closes the burglar's caught panels and the celebrity's objective panels too.
+		manager.MenuButtons = manager.MenuButtons.Concat(thief.CatchPanel).Concat(celebrity.ObjectivePanel).ToArray();
 
 		// Seasonal event: the manager themes the museum; ten festive items lie in the museum; Santa's grotto at Christmas.
 		GameObject festive = Make("FestiveManager", hud, typeof(FestiveManager));

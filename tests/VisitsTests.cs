@@ -28,6 +28,8 @@ public class VisitsTests : GameTest
 		Assert.Equal(1, GameManager.Karma);
 		Assert.True(burglar.CatchPanel[0].activeSelf);
 		gm.CollectBroRewardFromBurglar();
+		Run(0.5f);
+		Assert.False(burglar.CatchPanel[0].activeSelf);
 		Assert.Equal(1f, GameManager.currencyVariables[1]);
 		AssertNoErrors();
 	}
@@ -47,6 +49,8 @@ public class VisitsTests : GameTest
 		Assert.Equal("- 100", gm.Fine.text);
 		float coins = GameManager.currencyVariables[0];
 		gm.PayFine();
+		Run(0.5f);
+		Assert.False(burglar.CatchPanel[1].activeSelf);
 		Assert.Equal(coins - 100f, GameManager.currencyVariables[0]);
 		Assert.Equal(-1, PlayerPrefs.GetInt("Karma"));
 		AssertNoErrors();
