@@ -52,6 +52,8 @@ public class CelebrityManager : MonoBehaviour
             if (enable == true)
             {
                 CelebBehaviour = 1;
+                roaming = false;
+                roamingTimer = 0;
                 CelebWalkTarget = target;
                 CelebSprite.sprite = Celebs[Random.Range(0, Celebs.Length)];
                 Move();
@@ -205,6 +207,9 @@ public class CelebrityManager : MonoBehaviour
         GameManager.currencyVariables[1]++;
         PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
         CelebBehaviour = 3;
+        roaming = false;
+        CelebWalkTarget = ResetPosition;
+        Move();
         Paparazzi.SetActive(false);
     }
 }

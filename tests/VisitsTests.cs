@@ -132,16 +132,22 @@ public class VisitsTests : GameTest
 		PlayerPrefs.SetInt("Karma", karma);
 		GameManager gm = StartMuseum(4f);
 		CelebrityManager celebrity = CelebrityArrives();
+		Run(2f);
 		celebrity.PictureObjective();
 		Assert.True(celebrity.ObjectivePanel[0].activeSelf);
+		Run(2f);
 		celebrity.Yes();
+		Run(1f);
 		celebrity.TakePicture();
 
 		Assert.Equal(karmaAfter, GameManager.Karma);
 		Assert.True(celebrity.ObjectivePanel[3].activeSelf);
+		Run(2f);
 		celebrity.FinishObjective();
+		Assert.False(celebrity.ObjectivePanel[3].activeSelf);
 		Assert.Equal(1f, GameManager.currencyVariables[1]);
 		Assert.True(RunUntil(() => !gm.Celebrity.activeSelf, 10f));
+		Assert.True(Vector2.Distance(gm.Celebrity.transform.position, celebrity.ResetPosition.position) < .1f);
 		Assert.False(celebrity.Paparazzi.activeSelf);
 		AssertNoErrors();
 	}
@@ -152,16 +158,20 @@ public class VisitsTests : GameTest
 		PlayerPrefs.SetInt("Karma", 3);
 		GameManager gm = StartMuseum(4f, 1000f);
 		CelebrityManager celebrity = CelebrityArrives();
+		Run(2f);
 		celebrity.No();
 
 		Assert.Equal(4, GameManager.Karma);
 		Assert.True(celebrity.ObjectivePanel[1].activeSelf);
 		Assert.Equal("+ 50", celebrity.Offer.text);
+		Run(1f);
 		float coins = GameManager.currencyVariables[0];
 		celebrity.CollectDonation();
 		Assert.Equal(coins + 50 * 4, GameManager.currencyVariables[0]);
 		Assert.False(gm.Celebrity.activeSelf);
+		Assert.False(celebrity.ObjectivePanel[1].activeSelf);
 		Assert.Equal(4, PlayerPrefs.GetInt("Karma"));
+		Assert.True(RunUntil(() => celebrity.Paparazzi.activeSelf, 30f));
 		AssertNoErrors();
 	}
 
