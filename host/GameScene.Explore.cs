@@ -100,6 +100,7 @@ public static partial class GameScene
 			button.MuseumValueRequirement = i == 0 ? 0 : 150 * Mathf.Pow(4, i - 1);
 			button.LockedScreenCoinCost = i == 0 ? 0 : 3000 * Mathf.Pow(3, i - 1);
 			int cost = island ? 1 : (int)(100 * Mathf.Pow(2, i));
+			button.CoinCost = cost;
 			typeof(ExploreScript).GetField(name + "Cost").SetValue(es, cost);
 			typeof(ExploreScript).GetField(name + "CostAdd").SetValue(es, island ? 1 : cost / 2);
 			typeof(ExploreScript).GetField(name + "CostMax").SetValue(es, island ? 5 : cost * 10);
