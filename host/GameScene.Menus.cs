@@ -81,6 +81,9 @@ public static partial class GameScene
 			Make("Price" + price, panel[5], typeof(Text), typeof(DiscountCheck)).GetComponent<DiscountCheck>().Price = price;
 		MenusButton("BuyTokens", panel[26], typeof(LockedScript));
 
+		// Permits (22): a count per explorer rank, the ranks that the locked country buttons set
+		manager.GetComponent<PermitsManager>().PermitAmounts = Enumerable.Range(0, PermitsManager.Permits.Length).Select(i => Part<Text>("Permits" + i, panel[22])).ToArray();
+
 		// Statistics (6): the totals, items per country, and a row per country that opens its own panel (25)
 		var stats = manager.GetComponent<Stats>();
 		Transform screens = Make("StatScreens", panel[6]).transform;
