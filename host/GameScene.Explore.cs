@@ -158,6 +158,7 @@ public static partial class GameScene
 		levels.AS = Enumerable.Range(0, 7).Select(i => Part<AudioSource>("RegionAudio" + i, regions.transform)).ToArray();
 		GameObject stats = Make("CountryLevelsStats", hud, typeof(CountryExplorerLevelsStats));
 		stats.GetComponent<CountryExplorerLevelsStats>().EB = Enumerable.Range(0, 12).Select(i => Part<EnergyBar>(countries[i] + "Bar", stats.transform, typeof(FilledRendererUGUI))).ToArray();
+		foreach (EnergyBar bar in stats.GetComponent<CountryExplorerLevelsStats>().EB) bar.valueMax = 25;
 		stats.SetActive(false);
 		worldCanvas.GetComponent<CountryMegas>().Megas = Enumerable.Range(0, 9).Select(i => Make(countries[i] + "Mega", worldCanvas)).ToArray();
 		foreach (GameObject mega in worldCanvas.GetComponent<CountryMegas>().Megas) mega.SetActive(false);
