@@ -100,6 +100,7 @@ public static partial class GameScene
 			button.MuseumValueRequirement = i == 0 ? 0 : 150 * Mathf.Pow(4, i - 1);
 			button.LockedScreenCoinCost = i == 0 ? 0 : 3000 * Mathf.Pow(3, i - 1);
 			int cost = island ? 1 : (int)(100 * Mathf.Pow(2, i));
+			button.CoinCost = cost;
 			typeof(ExploreScript).GetField(name + "Cost").SetValue(es, cost);
 			typeof(ExploreScript).GetField(name + "CostAdd").SetValue(es, island ? 1 : cost / 2);
 			typeof(ExploreScript).GetField(name + "CostMax").SetValue(es, island ? 5 : cost * 10);
@@ -126,6 +127,7 @@ public static partial class GameScene
 		lockedScreen.ArtifactRequirementText = Part<Text>("Artifacts", lockedScreen.transform, typeof(Animator));
 		lockedScreen.MuseumValueRequirementText = Part<Text>("Value", lockedScreen.transform, typeof(Animator));
 		lockedScreen.MuseumValueRequirementLeftText = Part<Text>("ValueLeft", lockedScreen.transform, typeof(flicker));
+		foreach (Text blinking in new[] { cm.AttemptsText, cm.FoundItemAmountText.GetComponent<Text>(), lockedScreen.MuseumValueRequirementLeftText }) blinking.GetComponent<flicker>().red = Color.red;
 		lockedScreen.UnlockButton = Part<Button>("Unlock", lockedScreen.transform);
 		lockedScreen.BarUnlock = Part<Button>("BarUnlock", lockedScreen.transform);
 		foreach (string error in new[] { "GeneralErrorText", "ArtifactsErrorText", "ValueErrorText" })
@@ -157,6 +159,7 @@ public static partial class GameScene
 		levels.AS = Enumerable.Range(0, 7).Select(i => Part<AudioSource>("RegionAudio" + i, regions.transform)).ToArray();
 		GameObject stats = Make("CountryLevelsStats", hud, typeof(CountryExplorerLevelsStats));
 		stats.GetComponent<CountryExplorerLevelsStats>().EB = Enumerable.Range(0, 12).Select(i => Part<EnergyBar>(countries[i] + "Bar", stats.transform, typeof(FilledRendererUGUI))).ToArray();
+		foreach (EnergyBar bar in stats.GetComponent<CountryExplorerLevelsStats>().EB) bar.valueMax = 25;
 		stats.SetActive(false);
 		worldCanvas.GetComponent<CountryMegas>().Megas = Enumerable.Range(0, 9).Select(i => Make(countries[i] + "Mega", worldCanvas)).ToArray();
 		foreach (GameObject mega in worldCanvas.GetComponent<CountryMegas>().Megas) mega.SetActive(false);
