@@ -73,6 +73,7 @@ public static partial class GameScene
 
 		// The coin rush: the mega button and its timer, the coin-per-minute bar.
 		var rush = Make("MegaButton", hud, typeof(MegaButton)).GetComponent<MegaButton>();
+		manager.MegaButtonGO = rush.gameObject;
 		rush.EB = Make("MegaBar", rush.transform, typeof(EnergyBar), typeof(FilledRendererUGUI)).GetComponent<EnergyBar>();
 		rush.TimerHUD = Make("MegaTimer", Make("Frame", Make("MegaTimerPanel", hud).transform).transform, typeof(Text)).GetComponent<Text>();
 		rush.MegaButtonImage = Make("MegaButtonImage", rush.transform, typeof(Image), typeof(Button), typeof(MegaButtonWorld)).GetComponent<Button>();
