@@ -54,6 +54,7 @@ public class CelebrityManager : MonoBehaviour
                 CelebBehaviour = 1;
                 roaming = false;
                 roamingTimer = 0;
+                pictureTaken = false;
                 CelebWalkTarget = target;
                 CelebSprite.sprite = Celebs[Random.Range(0, Celebs.Length)];
                 Move();

@@ -176,10 +176,20 @@ public class VisitsTests : GameTest
 	}
 
 	[Fact]
-	public void ASaidYesButMissedPictureShowsItsPanelWhenTheCelebrityLeaves()
+	public void ASaidYesButMissedPictureShowsItsPanelWhenTheCelebrityLeavesAfterAnEarlierPicture()
 	{
+		PlayerPrefs.SetInt("Karma", 3);
 		GameManager gm = StartMuseum(4f);
 		CelebrityManager celebrity = CelebrityArrives();
+		celebrity.Yes();
+		Run(1f);
+		celebrity.TakePicture();
+		Run(1f);
+		celebrity.FinishObjective();
+		Assert.True(RunUntil(() => !gm.Celebrity.activeSelf, 10f));
+		Assert.False(celebrity.ObjectivePanel[2].activeSelf);
+
+		CelebrityArrives();
 		celebrity.Yes();
 
 		Assert.True(RunUntil(() => !gm.Celebrity.activeSelf, 30f));
