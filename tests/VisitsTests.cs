@@ -49,9 +49,9 @@ public class VisitsTests : GameTest
 		Assert.Equal("- 100", gm.Fine.text);
 		float coins = GameManager.currencyVariables[0];
 		gm.PayFine();
+		Assert.Equal(coins - 100f, GameManager.currencyVariables[0]);
 		Run(0.5f);
 		Assert.False(burglar.CatchPanel[1].activeSelf);
-		Assert.Equal(coins - 100f, GameManager.currencyVariables[0]);
 		Assert.Equal(-1, PlayerPrefs.GetInt("Karma"));
 		AssertNoErrors();
 	}
