@@ -13,7 +13,7 @@ public class GameControl : MonoBehaviour
 
     public void Save()
     {
-        using (FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open))
+        using (FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Create))
         {
             PlayerData data = new PlayerData();
         }
