@@ -60,7 +60,7 @@ public class GameManager : MonoBehaviour
     public Sprite[] ConditionSprites;     //condition 0 to 10 sprites in an array
 
     private int CoinsToCollect;                                 //How much the player will earn when opening the building
-    private int fine;
+    private long fine;
     private int randomBroBarChance;
 
     [Header("Floats")]
@@ -1160,7 +1160,7 @@ public class GameManager : MonoBehaviour
             BurgleTimer += Time.deltaTime;
         }
 
-        fine = (int)currencyVariables[0] / 10;
+        fine = (long)currencyVariables[0] / 10;
         if (Fine)
         {
             Fine.text = "- " + CurrencyConverter.Instance.GetCurrencyIntoString(fine, false, false);

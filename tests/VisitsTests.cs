@@ -34,10 +34,12 @@ public class VisitsTests : GameTest
 		AssertNoErrors();
 	}
 
-	[Fact]
-	public void ABurglarCaughtInnocentLowersKarmaAndCostsATenthOfTheCoins()
+	[Theory]
+	[InlineData(1000f, "- 100", 100f)]
+	[InlineData(1e10f, "- 1.000b", 1e9f)]
+	public void ABurglarCaughtInnocentLowersKarmaAndCostsATenthOfTheCoins(float savedCoins, string fineText, float fine)
 	{
-		GameManager gm = StartMuseum(2f, 1000f);
+		GameManager gm = StartMuseum(2f, savedCoins);
 		Burglar burglar = gm.Burglar.GetComponent<Burglar>();
 		Assert.True(RunUntil(() => gm.Burglar.activeSelf, 20f));
 		Run(2.5f);
@@ -46,10 +48,10 @@ public class VisitsTests : GameTest
 
 		Assert.Equal(-1, GameManager.Karma);
 		Assert.True(burglar.CatchPanel[1].activeSelf);
-		Assert.Equal("- 100", gm.Fine.text);
+		Assert.Equal(fineText, gm.Fine.text);
 		float coins = GameManager.currencyVariables[0];
 		gm.PayFine();
-		Assert.Equal(coins - 100f, GameManager.currencyVariables[0]);
+		Assert.Equal(coins - fine, GameManager.currencyVariables[0]);
 		Run(0.5f);
 		Assert.False(burglar.CatchPanel[1].activeSelf);
 		Assert.Equal(-1, PlayerPrefs.GetInt("Karma"));
