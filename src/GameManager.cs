@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
     [Header("Sprite Array")]
     public Sprite[] ConditionSprites;     //condition 0 to 10 sprites in an array
 
-    private int CoinsToCollect;                                 //How much the player will earn when opening the building
+    private long CoinsToCollect;                                //How much the player will earn when opening the building
     private long fine;
     private int randomBroBarChance;
 
@@ -648,7 +648,7 @@ public class GameManager : MonoBehaviour
 
     public void CoinsGatheredWhileAway()
     {
-        CoinsToCollect = MinutesDifference * (int)currencyVariables[2];
+        CoinsToCollect = MinutesDifference * (long)currencyVariables[2];
         if (CoinsToCollectText)
         {
             CoinsToCollectText.text = CurrencyConverter.Instance.GetCurrencyIntoString(CoinsToCollect, false, true);
