@@ -601,7 +601,7 @@ public class GameManager : MonoBehaviour
 
             //check to see if the player has played the game over a minute
         }
-        else if (RealTimeScript.difference.Minutes >= 1 && currencyVariables[2] > 0)
+        else if (RealTimeScript.difference.TotalMinutes >= 1 && currencyVariables[2] > 0)
         {
             CoinsGatheredWhileAway();
         }
@@ -640,7 +640,7 @@ public class GameManager : MonoBehaviour
         CollectGOs[0].SetActive(false);
         GameObject.Find("Pickups2").GetComponent<AudioSource>().Play();
 
-        if (RealTimeScript.difference.Minutes >= 1 && currencyVariables[2] > 0)
+        if (RealTimeScript.difference.TotalMinutes >= 1 && currencyVariables[2] > 0)
         {
             CoinsGatheredWhileAway();
         }
