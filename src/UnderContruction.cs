@@ -65,13 +65,13 @@ public class UnderContruction : MonoBehaviour {
 
     void OnApplicationQuit()
     {
-        PlayerPrefsX.SetIntArray("ConstructionRooms", RoomConstructionStatus);
+        PlayerPrefsX.SetIntArray("RoomConstructionStatus", RoomConstructionStatus);
     }
 
     void OnApplicationPause(bool pausedStatus){
         if (pausedStatus == true)
         {
-            PlayerPrefsX.SetIntArray("ConstructionRooms", RoomConstructionStatus);
+            PlayerPrefsX.SetIntArray("RoomConstructionStatus", RoomConstructionStatus);
         }
     }
 }
