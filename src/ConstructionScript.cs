@@ -182,16 +182,16 @@ public class ConstructionScript : MonoBehaviour
             // Hours is only the hours part of the span: 1h 5m 30s left shows "1h 5m 30s", and 5m
             // 30s left takes the else branch and shows "5m 30s".
             if (RoomTimedifference.Hours > 0) {
-                newText = string.Format("{0}{1}{2:D2}"
+                newText = string.Format("{0}{1}{2:D2}s"
                                         , RoomTimedifference.Hours + "h "
                                         , RoomTimedifference.Minutes + "m "
-                                        , RoomTimedifference.Seconds + "s"
+                                        , RoomTimedifference.Seconds
                                       );
             } else {
-                newText = string.Format("{0}{1}{2:D2}"
+                newText = string.Format("{0}{1}{2:D2}s"
                                         , string.Empty
                                         , RoomTimedifference.Minutes + "m "
-                                        , RoomTimedifference.Seconds + "s"
+                                        , RoomTimedifference.Seconds
                                       );
             }
             RoomTimerText.text = newText;
