@@ -110,15 +110,15 @@ public class GenerateCoin : MonoBehaviour {
                 if (!go.gameObject.GetComponent<Actor>())
                 {
                     Actor goActor =  go.gameObject.AddComponent<Actor>();
-                    // Bars take 1 second on an ease-in curve, starting from SpawnPos's local
-                    // position plus an offset of up to 30.
-                    goActor.DoPositionTween(SpawnPos.localPosition + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
+                    // Bars take 1 second on an ease-in curve, starting from the spawn point
+                    // plus an offset of up to 30.
+                    goActor.DoPositionTween((Vector3)screenPos + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
                     go.transform.SetParent(ParentGO, false);
                 }
                 else
                 {
                     Actor goActor = go.gameObject.GetComponent<Actor>();
-                    goActor.DoPositionTween(SpawnPos.localPosition + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
+                    goActor.DoPositionTween((Vector3)screenPos + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
                     go.transform.SetParent(ParentGO, false);
                 }
             }
