@@ -59,8 +59,8 @@ public class GameManager : MonoBehaviour
     [Header("Sprite Array")]
     public Sprite[] ConditionSprites;     //condition 0 to 10 sprites in an array
 
-    private int CoinsToCollect;                                 //How much the player will earn when opening the building
-    private int fine;
+    private long CoinsToCollect;                                //How much the player will earn when opening the building
+    private long fine;
     private int randomBroBarChance;
 
     [Header("Floats")]
@@ -601,7 +601,7 @@ public class GameManager : MonoBehaviour
 
             //check to see if the player has played the game over a minute
         }
-        else if (RealTimeScript.difference.Minutes >= 1 && currencyVariables[2] > 0)
+        else if (RealTimeScript.difference.TotalMinutes >= 1 && currencyVariables[2] > 0)
         {
             CoinsGatheredWhileAway();
         }
@@ -640,7 +640,7 @@ public class GameManager : MonoBehaviour
         CollectGOs[0].SetActive(false);
         GameObject.Find("Pickups2").GetComponent<AudioSource>().Play();
 
-        if (RealTimeScript.difference.Minutes >= 1 && currencyVariables[2] > 0)
+        if (RealTimeScript.difference.TotalMinutes >= 1 && currencyVariables[2] > 0)
         {
             CoinsGatheredWhileAway();
         }
@@ -648,7 +648,7 @@ public class GameManager : MonoBehaviour
 
     public void CoinsGatheredWhileAway()
     {
-        CoinsToCollect = MinutesDifference * (int)currencyVariables[2];
+        CoinsToCollect = MinutesDifference * (long)currencyVariables[2];
         if (CoinsToCollectText)
         {
             CoinsToCollectText.text = CurrencyConverter.Instance.GetCurrencyIntoString(CoinsToCollect, false, true);
@@ -1160,7 +1160,7 @@ public class GameManager : MonoBehaviour
             BurgleTimer += Time.deltaTime;
         }
 
-        fine = (int)currencyVariables[0] / 10;
+        fine = (long)currencyVariables[0] / 10;
         if (Fine)
         {
             Fine.text = "- " + CurrencyConverter.Instance.GetCurrencyIntoString(fine, false, false);
