@@ -41,8 +41,8 @@ public class WalkToMuseum : MonoBehaviour
     // Roaming behaviour variables
     private float roamingTimer;
     /// <summary>
-    /// When true, Update skips path following and WalkCycle moves the guest instead; state 3 clears
-    /// it.
+    /// When true, Update skips path following and WalkCycle moves the guest instead; walking in from
+    /// StartEvent and state 3 clear it.
     /// </summary>
     private bool roaming;
 
@@ -86,10 +86,13 @@ public class WalkToMuseum : MonoBehaviour
     public int roomID;
 
     /// <summary>
-    /// Points at a transform rather than a copy, so moving TargetPosition moves the shared target
-    /// object itself.
+    /// Points at a transform rather than a copy: OwnTarget while walking in or roaming, so the
+    /// shared walk targets stay where they are, and ResetPosition when leaving.
     /// </summary>
     private Transform TargetPosition;
+
+    // This guest's own target object, made once in Awake and moved to each spot it heads for
+    private Transform OwnTarget;
 
     /// <summary>
     /// Looks up scene objects by name, so EntryDoor and GameManager must exist when the guest is
@@ -102,6 +105,7 @@ public class WalkToMuseum : MonoBehaviour
         R = GameManager.GMGO.GetComponent<Reward>();
         SPM = GameObject.Find("GameManager").GetComponent<SpawningPeopleManager>();
         WCS = GetComponent<WalkCycleScript>();
+        OwnTarget = new GameObject("temp").transform;
         UpdatingWalkTargets();
         ResetPosition = SPM.SpawnPosition;
 
@@ -148,20 +152,18 @@ public class WalkToMuseum : MonoBehaviour
         if (!alreadyinside)
         {
 
-            // TargetPosition aliases the chosen shared walk target, so the random offset of up to
-            // 1 unit moves that target object itself, and later picks of the same target add
-            // further offsets.
-            TargetPosition = CelebWalkTarget;
+            // The guest's own target is put within 1 unit of the chosen shared walk target, which
+            // stays where it is, and the guest follows the path there.
+            TargetPosition = OwnTarget;
             TargetPosition.position = CelebWalkTarget.position + (Vector3)Random.insideUnitCircle * 1;
             CelebBehaviour = 1;
+            roaming = false;
         }
         else
         {
-            // A guest already inside gets a new empty GameObject as its own target, within 1 unit
-            // of where it stands. It is counted at once, without the entry coin, and starts
-            // roaming in state 2.
-            GameObject TargetObj = new GameObject("temp");
-            CelebWalkTarget = TargetObj.transform;
+            // A guest already inside gets its own target, within 1 unit of where it stands. It is
+            // counted at once, without the entry coin, and starts roaming in state 2.
+            CelebWalkTarget = OwnTarget;
             TargetPosition = CelebWalkTarget;
             TargetPosition.position = transform.position + (Vector3)Random.insideUnitCircle * 1;
             GuestCount.CurrentGuestAmount++;
@@ -182,9 +184,10 @@ public class WalkToMuseum : MonoBehaviour
         // Update Waker Targets
         UpdatingWalkTargets();
 
-        TargetPosition = CelebWalkTarget;
+        TargetPosition = OwnTarget;
         TargetPosition.position = CelebWalkTarget.position + (Vector3)Random.insideUnitCircle * 1;
         CelebBehaviour = 1;
+        roaming = false;
     }
 
     private void Update()
