@@ -169,6 +169,7 @@ public class WalkToMuseum : MonoBehaviour
             GuestCount.CurrentGuestAmount++;
             GuestCount.TotalGuestAmount[0]++;
             GuestCount.updateGuests = true;
+            GiftOnce = true;
             CelebBehaviour = 2;
             roaming = true;
             alreadyinside = false;
@@ -286,8 +287,9 @@ public class WalkToMuseum : MonoBehaviour
                 // To reset to selected respawn point, then recycle gameobject back to pool
                 if (Vector2.Distance(transform.position, TargetPosition.position) < 2)
                 {
-                    // Only the current count is lowered, and it never goes below zero.
-                    if (GuestCount.CurrentGuestAmount > 0)
+                    // Only the current count is lowered, for a guest that was counted in, and it
+                    // never goes below zero.
+                    if (GiftOnce && GuestCount.CurrentGuestAmount > 0)
                     {
                         GuestCount.CurrentGuestAmount -= 1;
                     }
