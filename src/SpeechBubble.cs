@@ -43,9 +43,14 @@ public class SpeechBubble : MonoBehaviour
             {
                 SpeechGO.SetActive(true);
                 c.enabled = true;
-                // Queued every frame while the flag is set; the first call, three seconds later,
-                // clears the shared static flag for every visitor.
-                Invoke("TurnOFF", 3);
+                // Queued once per visitor, when its curious line first comes up or when none is
+                // pending, in place of a routine hide still pending; the first call, three seconds
+                // later, clears the shared static flag for every visitor.
+                if(!change || !IsInvoking("TurnOFF"))
+                {
+                    CancelInvoke("TurnOFF");
+                    Invoke("TurnOFF", 3);
+                }
             
                 if(!change)
                 {
