@@ -37,6 +37,7 @@ public class SpriteManager : MonoBehaviour
             Transform parent = this.transform.parent;
             int numberOfChildren = parent.childCount;
             int cindex;
+            NextRoom = null;
 
             for(int i = 0; i < numberOfChildren; i++)
                 {
@@ -61,8 +62,7 @@ public class SpriteManager : MonoBehaviour
 
     void CheckLocked()
     {
-            // GetNext never clears NextRoom, so once set it stays set even if that room is later
-            // deactivated.
+            // GetNext clears NextRoom first, so it is null once no active room follows.
             if(NextRoom ==null)
                 {
                     selfimage.sprite = s[0];
