@@ -333,10 +333,10 @@ public class CardManager : MonoBehaviour {
                      cm.rotatetohalf = true;
                     cm.TutorialSign = false;
                     cm.ToggleFace(true);
-                    Invoke("RestarOptions", 2f);
                 }
                
             }
+            Invoke("RestarOptions", 2f);
         }
         else
         {
