@@ -366,7 +366,7 @@ public class CardModel : MonoBehaviour
                 treasuretype = Treasure.Gem;
                 rarity = Rarity.FESTIVE;
                 CM.ItemPlate.color = CM.rarityColor[3];
-                CardManager.ItemName = RewardManager.itemnames[10];
+                CardManager.ItemName = "TOKEN";
                 break; //Basic Tokens
 
             case 12:
@@ -390,9 +390,9 @@ public class CardModel : MonoBehaviour
                 break;
             case 21:
                 treasuretype = Treasure.Treasure;
-                rarity = Rarity.FESTIVE;
+                rarity = Rarity.QUEST;
                 CM.ItemPlate.color = Color.white;
-                CardManager.ItemName = "Cupid's Arrow";
+                CardManager.ItemName = "Dog";
                 break;
         }//switch
     }
@@ -487,6 +487,7 @@ public class CardModel : MonoBehaviour
                     rewardedCoins = 400;
                 
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness= Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -521,6 +522,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 600;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -555,6 +557,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 800;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -589,6 +592,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 1000;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -623,6 +627,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 1200;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -657,6 +662,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 1400;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -691,6 +697,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 1600;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -725,6 +732,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 1800;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -759,6 +767,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 2000;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -793,6 +802,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 10000;
  
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -827,6 +837,7 @@ public class CardModel : MonoBehaviour
                 else if (ItemID == 7)
                     rewardedCoins = 10000;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
@@ -861,6 +872,7 @@ public class CardModel : MonoBehaviour
                 else if( ItemID == 7)
                     rewardedCoins = 10000;
 
+                AmountToGive = rewardedCoins/10;
                 int rewardedCoinsAfterRandomness = Random.Range(rewardedCoins - AmountToGive, rewardedCoins + AmountToGive);
                 actualrewardCoins = rewardedCoinsAfterRandomness;
                 GameManager.currencyVariables[0] += actualrewardCoins;
