@@ -85,7 +85,7 @@ public class CorrectMatch : MonoBehaviour {
         }
         else
         {
-            if (CardManager.CM.SecondCard.cardIndex > 13)
+            if (CardManager.CM.SecondCard.cardIndex > 13 && CardManager.CM.SecondCard.cardIndex != 21)
             {
                 CardManager.CM.NewItemsText.SetActive(true);
             }
