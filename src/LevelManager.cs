@@ -570,9 +570,9 @@ public class LevelManager : MonoBehaviour {
 			RewardArrayAmount[6].text = amount.ToString();
 		break;
 		case 7:
-			ResearchReward(amount-1, 4);	
+			ResearchReward(Mathf.Max(amount-1, 1), 4);	
 			RewardArray[7].SetActive(true);
-			RewardArrayAmount[7].text = (amount-1).ToString();
+			RewardArrayAmount[7].text = Mathf.Max(amount-1, 1).ToString();
 		break;
 		}
 	}
