@@ -68,7 +68,6 @@ public class RewardManager : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        updatedetails();
         chm[0] = TravelInfo.CoinCost / 2;
         chm[1] = TravelInfo.CoinCost; //coinspawn amounts for coin spawns in each country
         egm[0] = TravelInfo.CoinCost / 2; //min and max for coin spawn rate
@@ -98,6 +97,7 @@ public class RewardManager : MonoBehaviour {
 
         rem[0] = 40000; //min and max for coin spawn rate
         rem[1] = 60000;
+        updatedetails();
     }
 
     public void updatedetails() {
