@@ -113,7 +113,7 @@ public class LootCrateManager : MonoBehaviour
         }
         else if (RandomizedChance > 70 && RandomizedChance <= 80)
         {
-            int TokenReward = Mathf.CeilToInt(Random.Range(1,2));
+            int TokenReward = Mathf.CeilToInt(Random.Range(1,3));
             GameManager.currencyVariables[4] += TokenReward;
             PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
             RewardHandler.RewardToken(TokenReward);
