@@ -25,10 +25,10 @@ public class Credits : MonoBehaviour
     {
         Application.OpenURL("https://links.example/credits");
 
-        if (ingame)
+        if (ingame && !IsInvoking("GiftMegaBar"))
         {
-            // Invoke calls by method name, so renaming GiftMegaBar stops the grant; each call
-            // schedules one bar.
+            // Invoke calls by method name, so renaming GiftMegaBar stops the grant; a click while a
+            // bar is already scheduled schedules none.
             Invoke("GiftMegaBar", 1f);
         }
     }
