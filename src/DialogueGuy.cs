@@ -25,7 +25,7 @@ public class DialogueGuy : MonoBehaviour {
     public Button TutButton;
     private Animator anim;
     // Use this for initialization
-    void Enable()
+    void OnEnable()
     {
         MessageID = 0;
         inTutorial = true;
