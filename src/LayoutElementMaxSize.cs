@@ -32,7 +32,7 @@ public class LayoutElementMaxSize : MonoBehaviour
                 layoutElement.preferredHeight = -1;
                 layoutElement.CalculateLayoutInputHorizontal();
                 layoutElement.CalculateLayoutInputVertical();
-                if (rectransform.rect.height >= maxHight)
+                if (LayoutUtility.GetPreferredHeight(rectransform) >= maxHight)
                 {
                     layoutElement.preferredHeight = maxHight;
                 }
@@ -40,7 +40,8 @@ public class LayoutElementMaxSize : MonoBehaviour
 
             if (controllWidth)
             {
-                if (rectransform.rect.width >= maxWidth)
+                layoutElement.preferredWidth = -1;
+                if (LayoutUtility.GetPreferredWidth(rectransform) >= maxWidth)
                 {
                     layoutElement.preferredWidth = maxWidth;
                 }
