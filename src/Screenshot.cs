@@ -60,6 +60,7 @@ public class Screenshot : MonoBehaviour {
         screenTexture.Apply();
 
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         // Named by local time to the second, so two captures within one second write the same
         // file.
         string destination = System.IO.Path.Combine(Application.persistentDataPath, DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
@@ -77,8 +78,8 @@ public class Screenshot : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "MEGA MUSEUM");
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), textToShare);
-			// This replaces the earlier text/plain type, so the intent is sent as image/jpeg.
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			// This replaces the earlier text/plain type, so the intent is sent as image/png.
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 
