@@ -55,7 +55,7 @@ public class TutorialScript : MonoBehaviour {
 
     int GivenCoins;
 
-    void Enable ()
+    void OnEnable ()
     {
         MessageID = 0;
     }
@@ -184,7 +184,7 @@ public class TutorialScript : MonoBehaviour {
         Transform effect = Reward.Token.gameObject.transform.Spawn();
         effect.GetComponent<RemoveSelf>().enabled = true;
         effect.localScale = new Vector3(1, 1, 1);
-        effect.localPosition = Reward.Coin.gameObject.transform.localPosition;
+        effect.localPosition = Reward.Token.gameObject.transform.localPosition;
         Animator fadeout = effect.GetComponent<Animator>();
         fadeout.SetTrigger("Play");
         effect.SetParent(Reward.Token.gameObject.transform.parent, false);
