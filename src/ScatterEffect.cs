@@ -11,6 +11,8 @@ public class ScatterEffect : MonoBehaviour {
         //will be random left or right
         randomDirection = Random.Range(-(Screen.height / 200), Screen.height / 200);
         amount = 50f;
+        timer = 0f;
+        reverse = false;
     }
 	// Update is called once per frame
 	void Update () {
