@@ -29,7 +29,7 @@ public class ScrollableList : MonoBehaviour
         float height = width * rowCount;
         
         rect.offsetMin = new Vector2(-height / 2, rect.offsetMin.y);
-        rect.offsetMax = new Vector2(height / 2, rect.offsetMin.y);
+        rect.offsetMax = new Vector2(height / 2, rect.offsetMax.y);
 
         int rowi = 0;
         for (int i = 0; i < itemCount; i++)
