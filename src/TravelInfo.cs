@@ -138,8 +138,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.ChinaCost += ES.ChinaCostAdd;
                 PlayerPrefs.SetInt("ES.ChinaInfo", ES.ChinaCost);
-                PlayerState.location = PlayerState.Location.china;
             }
+            PlayerState.location = PlayerState.Location.china;
         }
         else if (WhichCountryID == 2)
         {
@@ -147,8 +147,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.EgyptCost += ES.EgyptCostAdd;
                 PlayerPrefs.SetInt("ES.EgyptInfo", ES.EgyptCost);
-                PlayerState.location = PlayerState.Location.egypt;
             }
+            PlayerState.location = PlayerState.Location.egypt;
         }
         else if (WhichCountryID == 3)
         {
@@ -156,8 +156,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.SpainCost += ES.SpainCostAdd;
                 PlayerPrefs.SetInt("ES.SpainInfo", ES.SpainCost);
-                PlayerState.location = PlayerState.Location.spain;
             }
+            PlayerState.location = PlayerState.Location.spain;
         }
         else if (WhichCountryID == 4)
         {
@@ -165,8 +165,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.EnglandCost += ES.EnglandCostAdd;
                 PlayerPrefs.SetInt("ES.EnglandInfo", ES.EnglandCost);
-                PlayerState.location = PlayerState.Location.england;
             }
+            PlayerState.location = PlayerState.Location.england;
         }
         else if (WhichCountryID == 5)
         {
@@ -174,8 +174,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.AmericaCost += ES.AmericaCostAdd;
                 PlayerPrefs.SetInt("ES.AmericaInfo", ES.AmericaCost);
-                PlayerState.location = PlayerState.Location.america;
             }
+            PlayerState.location = PlayerState.Location.america;
         }
         else if (WhichCountryID == 6)
         {
@@ -183,8 +183,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.RussiaCost += ES.RussiaCostAdd;
                 PlayerPrefs.SetInt("ES.RussiaInfo", ES.RussiaCost);
-                PlayerState.location = PlayerState.Location.russia;
             }
+            PlayerState.location = PlayerState.Location.russia;
         }
         else if (WhichCountryID == 7)
         {
@@ -192,8 +192,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.PeruCost += ES.PeruCostAdd;
                 PlayerPrefs.SetInt("ES.PeruInfo", ES.PeruCost);
-                PlayerState.location = PlayerState.Location.peru;
             }
+            PlayerState.location = PlayerState.Location.peru;
         }
         else if (WhichCountryID == 8)
         {
@@ -201,8 +201,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.GreeceCost += ES.GreeceCostAdd;
                 PlayerPrefs.SetInt("ES.GreeceInfo", ES.GreeceCost);
-                PlayerState.location = PlayerState.Location.greece;
             }
+            PlayerState.location = PlayerState.Location.greece;
         }
         else if (WhichCountryID == 9)
         {
@@ -210,8 +210,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.ItalyCost += ES.ItalyCostAdd;
                 PlayerPrefs.SetInt("ES.ItalyInfo", ES.ItalyCost);
-                PlayerState.location = PlayerState.Location.italy;
             }
+            PlayerState.location = PlayerState.Location.italy;
         }
         else if (WhichCountryID == 10)
         {
@@ -219,8 +219,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.SkullCost += ES.SkullCostAdd;
                 PlayerPrefs.SetInt("ESC.SkullInfo", ES.SkullCost);
-                PlayerState.location = PlayerState.Location.skull;
             }
+            PlayerState.location = PlayerState.Location.skull;
         }
         else if (WhichCountryID == 11)
         {
@@ -228,8 +228,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.DinoCost += ES.DinoCostAdd;
                 PlayerPrefs.SetInt("ESC.DinoInfo", ES.DinoCost);
-                PlayerState.location = PlayerState.Location.dino;
             }
+            PlayerState.location = PlayerState.Location.dino;
         }
         else if (WhichCountryID == 12)
         {
@@ -237,8 +237,8 @@ public class TravelInfo : MonoBehaviour {
             {
                 ES.RetroCost += ES.RetroCostAdd;
                 PlayerPrefs.SetInt("ESC.RetroInfo", ES.RetroCost);
-                PlayerState.location = PlayerState.Location.retro;
             }
+            PlayerState.location = PlayerState.Location.retro;
         }
        
     }
