@@ -99,8 +99,8 @@ public class LockedScreenInfo : MonoBehaviour { // Used for the Locked Screen, n
             MuseumValueLeft = WBC.MuseumValueRequirement - GameManager.MuseumValue; // How much value the Museum needs left
             
 
-            barper = (ArtifactsLeft / WBC.ItemsAmountRequirement)*100;
-            museumper =  (MuseumValueLeft / WBC.MuseumValueRequirement) *100;
+            barper = Mathf.Max((ArtifactsLeft / WBC.ItemsAmountRequirement)*100, 0); // a requirement already met counts as none missing
+            museumper =  Mathf.Max((MuseumValueLeft / WBC.MuseumValueRequirement) *100, 0);
 
             EarlyAccessBarCost = Mathf.Round ((barper + museumper)/2);
 
