@@ -126,8 +126,9 @@ public static partial class GameScene
 		lockedScreen.reqColor = new[] { Color.green, Color.red };
 		lockedScreen.ArtifactRequirementText = Part<Text>("Artifacts", lockedScreen.transform, typeof(Animator));
 		lockedScreen.MuseumValueRequirementText = Part<Text>("Value", lockedScreen.transform, typeof(Animator));
+		lockedScreen.ArtifactRequirementLeftText = Part<Text>("ArtifactsLeft", lockedScreen.transform, typeof(flicker));
 		lockedScreen.MuseumValueRequirementLeftText = Part<Text>("ValueLeft", lockedScreen.transform, typeof(flicker));
-		foreach (Text blinking in new[] { cm.AttemptsText, cm.FoundItemAmountText.GetComponent<Text>(), lockedScreen.MuseumValueRequirementLeftText }) blinking.GetComponent<flicker>().red = Color.red;
+		foreach (Text blinking in new[] { cm.AttemptsText, cm.FoundItemAmountText.GetComponent<Text>(), lockedScreen.ArtifactRequirementLeftText, lockedScreen.MuseumValueRequirementLeftText }) blinking.GetComponent<flicker>().red = Color.red;
 		lockedScreen.UnlockButton = Part<Button>("Unlock", lockedScreen.transform);
 		lockedScreen.BarUnlock = Part<Button>("BarUnlock", lockedScreen.transform);
 		foreach (string error in new[] { "GeneralErrorText", "ArtifactsErrorText", "ValueErrorText" })

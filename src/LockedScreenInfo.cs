@@ -120,12 +120,12 @@ public class LockedScreenInfo : MonoBehaviour { // Used for the Locked Screen, n
             if (ArtifactsLeft>0)
             {
                 ArtifactRequirementLeftText.text = "(" + CurrencyConverter.Instance.GetCurrencyIntoString(ArtifactsLeft, false, true) + " to get)";
-                MuseumValueRequirementLeftText.GetComponent<flicker>().enabled = true;
+                ArtifactRequirementLeftText.GetComponent<flicker>().enabled = true;
             }
             else
             {
                 ArtifactRequirementLeftText.text = string.Empty;
-                MuseumValueRequirementLeftText.GetComponent<flicker>().enabled = false;
+                ArtifactRequirementLeftText.GetComponent<flicker>().enabled = false;
 
             }
 
