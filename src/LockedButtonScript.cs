@@ -54,9 +54,8 @@ public class LockedButtonScript : MonoBehaviour {
 
         PM = GameManager.GMGO.GetComponent<PermitsManager>();
 
-        myButton.onClick.AddListener(() =>  {                   // Makes the button press work when attached to a different object 
-            PushButton();
-        });
+        myButton.onClick.RemoveListener(PushButton);            // Startup runs again at each enable, so the earlier listener goes first
+        myButton.onClick.AddListener(PushButton);               // Makes the button press work when attached to a different object 
 
         LB = this; //So I can refer to it inside LockedScreenContinue
 
