@@ -147,7 +147,7 @@ public class WorldButtonsCheck : MonoBehaviour {
         // Example: needing 10 items with 4 found leaves 6, so barper is 60. Needing 1000 museum
         // value with 1500 reached leaves −500, which clamps museumper to 0, so barpercentage is
         // round(30) = 30. A requirement of 0 divides by zero: a negative remainder gives negative
-        // infinity, clamped to 0, but a zero remainder gives NaN, which the clamp lets through.
+        // infinity, clamped to 0, and a zero remainder gives NaN, which the clamp sets to 0 too.
         ItemsAmountRequirementLeft = ItemsAmountRequirement - ItemsFound.ItemsAmount;
 
         MuseumValueRequirementLeft = MuseumValueRequirement - GameManager.MuseumValue;
@@ -155,12 +155,12 @@ public class WorldButtonsCheck : MonoBehaviour {
         barper = (ItemsAmountRequirementLeft / ItemsAmountRequirement) * 100f;
         museumper = (MuseumValueRequirementLeft / MuseumValueRequirement) * 100f;
 
-        if(museumper < 0)
+        if(museumper < 0 || float.IsNaN(museumper))
         {
             museumper = 0;
         }
 
-        if(barper < 0)
+        if(barper < 0 || float.IsNaN(barper))
         {
             barper = 0;
         }
