@@ -99,8 +99,8 @@ public class LockedScreenInfo : MonoBehaviour { // Used for the Locked Screen, n
             MuseumValueLeft = WBC.MuseumValueRequirement - GameManager.MuseumValue; // How much value the Museum needs left
             
 
-            barper = (ArtifactsLeft / WBC.ItemsAmountRequirement)*100;
-            museumper =  (MuseumValueLeft / WBC.MuseumValueRequirement) *100;
+            barper = Mathf.Max((ArtifactsLeft / WBC.ItemsAmountRequirement)*100, 0); // a requirement already met counts as none missing
+            museumper =  Mathf.Max((MuseumValueLeft / WBC.MuseumValueRequirement) *100, 0);
 
             EarlyAccessBarCost = Mathf.Round ((barper + museumper)/2);
 
@@ -120,12 +120,12 @@ public class LockedScreenInfo : MonoBehaviour { // Used for the Locked Screen, n
             if (ArtifactsLeft>0)
             {
                 ArtifactRequirementLeftText.text = "(" + CurrencyConverter.Instance.GetCurrencyIntoString(ArtifactsLeft, false, true) + " to get)";
-                MuseumValueRequirementLeftText.GetComponent<flicker>().enabled = true;
+                ArtifactRequirementLeftText.GetComponent<flicker>().enabled = true;
             }
             else
             {
                 ArtifactRequirementLeftText.text = string.Empty;
-                MuseumValueRequirementLeftText.GetComponent<flicker>().enabled = false;
+                ArtifactRequirementLeftText.GetComponent<flicker>().enabled = false;
 
             }
 
