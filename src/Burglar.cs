@@ -53,7 +53,7 @@ public class Burglar : MonoBehaviour
                     break;
                 case 1:
                     pathingTarget = Entrance;
-                    if (Vector2.Distance(transform.position, pathingTarget.position) < .1f)
+                    if (Vector2.Distance(transform.position, pathingTarget.position) < .1f && !IsInvoking("Check"))
                     {
                         Invoke("Check", Random.Range(5, 10));
                         randomChance = Random.Range(1, 3);
@@ -61,9 +61,12 @@ public class Burglar : MonoBehaviour
                     WalkSpeed = 10;
                     break;
                 case 2:
-                    pathingTarget = targets[Random.Range(0, targets.Count)];
+                    if (pathingTarget == Entrance)
+                    {
+                        pathingTarget = targets[Random.Range(0, targets.Count)];
+                    }
                     WalkSpeed = 10;
-                    if (Vector2.Distance(transform.position, pathingTarget.position) < .1f)
+                    if (Vector2.Distance(transform.position, pathingTarget.position) < .1f && !IsInvoking("Steal"))
                     {
                         Invoke("Steal", 2f);
                     }
@@ -133,6 +136,7 @@ public class Burglar : MonoBehaviour
     {
         Stealing = true;
         Behaviour = 3;
+        pathingTarget = ResetPosition;
         Move();
     }
 

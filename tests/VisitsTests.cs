@@ -35,6 +35,15 @@ public class VisitsTests : GameTest
 	}
 
 	[Fact]
+	public void ABurglarWhoStealsGoesStraightBackOut()
+	{
+		GameManager gm = StartMuseum(2f);
+		Assert.True(RunUntil(() => Burglar.Stealing, 300f));
+		Assert.True(RunUntil(() => !gm.Burglar.activeSelf, 3f));
+		AssertNoErrors();
+	}
+
+	[Fact]
 	public void ABurglarCaughtInnocentLowersKarmaAndCostsATenthOfTheCoins()
 	{
 		GameManager gm = StartMuseum(2f, 1000f);
