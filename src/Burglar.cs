@@ -6,7 +6,7 @@ public class Burglar : MonoBehaviour
 {
     private int Behaviour;
     private Transform pathingTarget;
-    private List<Vector2> path;
+    private List<Vector2> path = new List<Vector2>();
     private int WalkSpeed;
     private bool BeenCaught, BeenCaughtFail;
     private int randomChance;
