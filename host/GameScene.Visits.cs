@@ -83,7 +83,7 @@ public static partial class GameScene
 		dog.DialogueScreen = VisitPanel("DogDialogue", hud);
 		dog.DialogueText = Make("Text", dog.DialogueScreen.transform, typeof(Text)).GetComponent<Text>();
 		dog.textotshow = new[] { "Dog talk 1", "Dog talk 2", "Dog talk 3" };
-		dog.textotshowFoundDog = new[] { "Dog found 1", "Dog found 2", "Dog found 3" };
+		dog.textotshowFoundDog = new[] { "Dog found 1", "Dog found 2" };
 		dog.dog = VisitPanel("Dog", street);
 
 		// Temple quest: the dialogue, the temple's book and shard slots, its door and token, the island it opens.

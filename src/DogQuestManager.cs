@@ -77,7 +77,7 @@ public class DogQuestManager : MonoBehaviour {
     }
     public void NextText()
     {
-        if (DiaID < textotshow.Length - 1)
+        if (DiaID < (FoundDog == 0 ? textotshow : textotshowFoundDog).Length - 1)
         {
             DiaID++;
         }

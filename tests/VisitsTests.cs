@@ -303,13 +303,13 @@ public class VisitsTests : GameTest
 		AssertNoErrors();
 	}
 
-	/// <summary>Opens a dialogue, checks its first line and pages through its three lines to the end.</summary>
-	static void Talk(Action open, Action next, Text text, GameObject screen, string firstLine)
+	/// <summary>Opens a dialogue, checks its first line and pages through its lines to the end.</summary>
+	static void Talk(Action open, Action next, Text text, GameObject screen, string firstLine, int lines = 3)
 	{
 		open();
 		Run(0.1f);
 		Assert.Equal(firstLine, text.text);
-		for (int i = 0; i < 3; i++) { next(); Run(0.1f); }
+		for (int i = 0; i < lines; i++) { next(); Run(0.1f); }
 		Assert.False(screen.activeSelf);
 	}
 
@@ -328,7 +328,7 @@ public class VisitsTests : GameTest
 		Run(0.1f);
 		Assert.True(dog.dog.activeSelf);
 		Assert.Equal(0, DogQuestManager.DogActivated);
-		Talk(dog.OpenDialogue, dog.NextText, dog.DialogueText, dog.DialogueScreen, "Dog found 1");
+		Talk(dog.OpenDialogue, dog.NextText, dog.DialogueText, dog.DialogueScreen, "Dog found 1", 2);
 		Run(1.5f);
 
 		Assert.Equal(5f, GameManager.currencyVariables[1]);
