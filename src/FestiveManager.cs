@@ -125,6 +125,7 @@ public class FestiveManager : MonoBehaviour
 			this.ResetEaster();
 			this.ResetValentines();
 			FestiveManager.CollectedReward = 0;
+			PlayerPrefs.SetInt("CollectedReward", 0);
 		}
 		if (FestiveManager.CollectedReward == 1)
 		{

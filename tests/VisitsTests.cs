@@ -243,7 +243,7 @@ public class VisitsTests : GameTest
 	}
 
 	[Fact]
-	public void TenFestiveItemsFoundOpenTheRewardAndItIsPaidOnce()
+	public void TenFestiveItemsFoundOpenTheRewardAndItIsPaidOnceASeason()
 	{
 		FestiveManager festive = StartSeason(new DateTime(2026, 12, 18));
 		GameManager gm = GameManager.GM;
@@ -267,6 +267,12 @@ public class VisitsTests : GameTest
 		Assert.Equal("10/10", festive.FestiveItemAmount.text);
 		Assert.False(festive.Collectioningame[0].gameObject.activeSelf);
 		Assert.False(GameManager.GM.MenuButtons[29].activeSelf);
+
+		Engine.Quit();
+		StartSeason(new DateTime(2027, 1, 10));
+		Engine.Quit();
+		festive = StartSeason(new DateTime(2027, 2, 14));
+		Assert.True(festive.Collectioningame[0].gameObject.activeSelf);
 	}
 
 	[Fact]
