@@ -419,7 +419,9 @@ public class FestiveManager : MonoBehaviour
 	}
 
 	public void RewardBar () {
-		base.Invoke ("delayBarReward", 2f);
+		if (!base.IsInvoking ("delayBarReward")) {
+			base.Invoke ("delayBarReward", 2f);
+		}
 	}
 
 	private void delayBarReward ()
