@@ -125,6 +125,7 @@ public class FestiveManager : MonoBehaviour
 			this.ResetEaster();
 			this.ResetValentines();
 			FestiveManager.CollectedReward = 0;
+			PlayerPrefs.SetInt("CollectedReward", 0);
 		}
 		if (FestiveManager.CollectedReward == 1)
 		{
@@ -418,7 +419,9 @@ public class FestiveManager : MonoBehaviour
 	}
 
 	public void RewardBar () {
-		base.Invoke ("delayBarReward", 2f);
+		if (!base.IsInvoking ("delayBarReward")) {
+			base.Invoke ("delayBarReward", 2f);
+		}
 	}
 
 	private void delayBarReward ()

@@ -34,6 +34,15 @@ public class VisitsTests : GameTest
 		AssertNoErrors();
 	}
 
+	[Fact]
+	public void ABurglarWhoStealsGoesStraightBackOut()
+	{
+		GameManager gm = StartMuseum(2f);
+		Assert.True(RunUntil(() => Burglar.Stealing, 300f));
+		Assert.True(RunUntil(() => !gm.Burglar.activeSelf, 3f));
+		AssertNoErrors();
+	}
+
 	[Theory]
 	[InlineData(1000f, "- 100", 100f)]
 	[InlineData(1e10f, "- 1.000b", 1e9f)]
@@ -236,7 +245,7 @@ public class VisitsTests : GameTest
 	}
 
 	[Fact]
-	public void TenFestiveItemsFoundOpenTheRewardAndItIsPaidOnce()
+	public void TenFestiveItemsFoundOpenTheRewardAndItIsPaidOnceASeason()
 	{
 		FestiveManager festive = StartSeason(new DateTime(2026, 12, 18));
 		GameManager gm = GameManager.GM;
@@ -260,6 +269,12 @@ public class VisitsTests : GameTest
 		Assert.Equal("10/10", festive.FestiveItemAmount.text);
 		Assert.False(festive.Collectioningame[0].gameObject.activeSelf);
 		Assert.False(GameManager.GM.MenuButtons[29].activeSelf);
+
+		Engine.Quit();
+		StartSeason(new DateTime(2027, 1, 10));
+		Engine.Quit();
+		festive = StartSeason(new DateTime(2027, 2, 14));
+		Assert.True(festive.Collectioningame[0].gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -296,13 +311,13 @@ public class VisitsTests : GameTest
 		AssertNoErrors();
 	}
 
-	/// <summary>Opens a dialogue, checks its first line and pages through its three lines to the end.</summary>
-	static void Talk(Action open, Action next, Text text, GameObject screen, string firstLine)
+	/// <summary>Opens a dialogue, checks its first line and pages through its lines to the end.</summary>
+	static void Talk(Action open, Action next, Text text, GameObject screen, string firstLine, int lines = 3)
 	{
 		open();
 		Run(0.1f);
 		Assert.Equal(firstLine, text.text);
-		for (int i = 0; i < 3; i++) { next(); Run(0.1f); }
+		for (int i = 0; i < lines; i++) { next(); Run(0.1f); }
 		Assert.False(screen.activeSelf);
 	}
 
@@ -321,7 +336,7 @@ public class VisitsTests : GameTest
 		Run(0.1f);
 		Assert.True(dog.dog.activeSelf);
 		Assert.Equal(0, DogQuestManager.DogActivated);
-		Talk(dog.OpenDialogue, dog.NextText, dog.DialogueText, dog.DialogueScreen, "Dog found 1");
+		Talk(dog.OpenDialogue, dog.NextText, dog.DialogueText, dog.DialogueScreen, "Dog found 1", 2);
 		Run(1.5f);
 
 		Assert.Equal(5f, GameManager.currencyVariables[1]);
