@@ -162,13 +162,13 @@ namespace UnityEngine
 		public Vector2 offsetMin
 		{
 			get { return anchoredPosition - Vector2.Scale(sizeDeltaField, pivot); }
-			set { Vector2 max = offsetMax; SetOffsets(value, max); }
+			set { SetOffsets(value, offsetMax); }
 		}
 
 		public Vector2 offsetMax
 		{
 			get { return anchoredPosition + Vector2.Scale(sizeDeltaField, Vector2.one - pivot); }
-			set { Vector2 min = offsetMin; SetOffsets(min, value); }
+			set { SetOffsets(offsetMin, value); }
 		}
 
 		void SetOffsets(Vector2 min, Vector2 max)
