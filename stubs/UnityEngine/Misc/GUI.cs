@@ -10,7 +10,7 @@ namespace UnityEngine
         // Stand-in only: the label texts of the last OnGUI pass, in the order drawn.
         public static readonly List<string> Labels = new List<string>();
 
-        internal static void BeginPass() { Labels.Clear(); GUILayout.slider = 0; }
+        internal static void BeginPass() { Labels.Clear(); GUILayout.nextSlider = 0; }
 
         internal static void Reset() { Labels.Clear(); GUILayout.dragged.Clear(); }
 
@@ -19,7 +19,7 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        internal static int slider;
+        internal static int nextSlider;
         internal static readonly Dictionary<int, float> dragged = new Dictionary<int, float>();
 
         // Stand-in only: a person drags the index-th slider of the next pass (counted from 0) to value.
@@ -32,8 +32,8 @@ namespace UnityEngine
         public static float HorizontalSlider(float value, float leftValue, float rightValue)
         {
             float to;
-            if (!dragged.TryGetValue(slider++, out to)) return value;
-            dragged.Remove(slider - 1);
+            if (!dragged.TryGetValue(nextSlider++, out to)) return value;
+            dragged.Remove(nextSlider - 1);
             return Mathf.Clamp(to, Mathf.Min(leftValue, rightValue), Mathf.Max(leftValue, rightValue));
         }
     }
