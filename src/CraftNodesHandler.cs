@@ -177,9 +177,9 @@ public class CraftNodesHandler : MonoBehaviour
             // Passing false keeps the local position and scale set above instead of converting
             // them from world space.
             g.SetParent(Reward.Coin.gameObject.transform.parent, false);
-            Animator anim3 = g.GetComponent<Animator>();
+            Animator anim = g.GetComponent<Animator>();
 
-            anim3.SetTrigger("Play");
+            anim.SetTrigger("Play");
 
         
         GameObject.Find("GemRewardAudio").GetComponent<AudioSource>().Play();
@@ -204,9 +204,9 @@ public class CraftNodesHandler : MonoBehaviour
             g.localScale = new Vector3(1, 1, 1);
             g.localPosition = Reward.Coin.gameObject.transform.localPosition;
             g.SetParent(Reward.Coin.gameObject.transform.parent, false);
-            Animator anim3 = g.GetComponent<Animator>();
+            Animator anim = g.GetComponent<Animator>();
 
-            anim3.SetTrigger("Play");
+            anim.SetTrigger("Play");
 
         
         GameObject.Find("Pickups").GetComponent<AudioSource>().Play();
