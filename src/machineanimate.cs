@@ -2,25 +2,25 @@ using UnityEngine;
 
 public class machineanimate : MonoBehaviour
 {
-    private Animator a;
-    private AudioSource ass;
+    private Animator anim;
+    private AudioSource audioSource;
     // Start is called before the first frame update
     void Start()
     {
-        a = gameObject.GetComponent<Animator>();
-        ass = gameObject.GetComponent<AudioSource>();
+        anim = gameObject.GetComponent<Animator>();
+        audioSource = gameObject.GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
     void Update()
     {
         if (ResearchVariables.PowerNodeInserted == 1) {
-            a.enabled = true;
-            ass.enabled = true;
+            anim.enabled = true;
+            audioSource.enabled = true;
         }else
         {
-            a.enabled = false;
-            ass.enabled = false;
+            anim.enabled = false;
+            audioSource.enabled = false;
         }
     }
 }
