@@ -168,15 +168,15 @@ public class MegaButton : MonoBehaviour {
         GameManager.currencyVariables[0] += RandomCoinAmount;
         GameManager.GM.WithheldCoinAmount(GameManager.currencyVariables[0]);
 
-        Transform Pimp = CoinManic.Spawn(R.SpawnPos.position + (Vector3)UnityEngine.Random.insideUnitCircle * 300); // spawns the popups around a selected place.
+        Transform popup = CoinManic.Spawn(R.SpawnPos.position + (Vector3)UnityEngine.Random.insideUnitCircle * 300); // spawns the popups around a selected place.
         
-            Pimp.gameObject.SetActive(true);
-            Pimp.SetParent(R.ParentGO);
-            Pimp.localScale = new Vector3(1, 1, 1);
+            popup.gameObject.SetActive(true);
+            popup.SetParent(R.ParentGO);
+            popup.localScale = new Vector3(1, 1, 1);
 
-            Text JCOINS = Pimp.GetComponent<Text>();
-            JCOINS.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(RandomCoinAmount, false, false);
-            JCOINS.color = Color.white;
+            Text popupText = popup.GetComponent<Text>();
+            popupText.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(RandomCoinAmount, false, false);
+            popupText.color = Color.white;
         
       
 
