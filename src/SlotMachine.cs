@@ -196,31 +196,31 @@ public class SlotMachine : MonoBehaviour {
         // + 1) × 10 tokens, so id 2 pays 30, and higher ids pay nothing.
         if (Slot1ID == 0)
         {
-            int Temp1 = 10;
-            GameManager.GM.MegaTokens += Temp1;
+            int tokens = 10;
+            GameManager.GM.MegaTokens += tokens;
             PlayerPrefs.SetInt("MegaTokens", GameManager.GM.MegaTokens);
-            RewardHandler.RewardMegaToken(Temp1);
+            RewardHandler.RewardMegaToken(tokens);
         }
         else if (Slot1ID == 1)
         {
-            int Temp1 = 20;
-            GameManager.GM.MegaTokens += Temp1;
+            int tokens = 20;
+            GameManager.GM.MegaTokens += tokens;
             PlayerPrefs.SetInt("MegaTokens", GameManager.GM.MegaTokens);
-            RewardHandler.RewardMegaToken(Temp1);
+            RewardHandler.RewardMegaToken(tokens);
         }
         else if (Slot1ID == 2)
         {
-            int Temp1 = 30;
-            GameManager.GM.MegaTokens += Temp1;
+            int tokens = 30;
+            GameManager.GM.MegaTokens += tokens;
             PlayerPrefs.SetInt("MegaTokens", GameManager.GM.MegaTokens);
-            RewardHandler.RewardMegaToken(Temp1); 
+            RewardHandler.RewardMegaToken(tokens); 
         }
         else if (Slot1ID == 3)
         {
-            int Temp1 = 40;
-            GameManager.GM.MegaTokens += Temp1;
+            int tokens = 40;
+            GameManager.GM.MegaTokens += tokens;
             PlayerPrefs.SetInt("MegaTokens", GameManager.GM.MegaTokens);
-            RewardHandler.RewardMegaToken(Temp1);
+            RewardHandler.RewardMegaToken(tokens);
         }
 
 
