@@ -13,7 +13,7 @@ public class LootCrateManager : MonoBehaviour
     public Sprite OpenCrate;
     public Sprite ClosedCrate;
 
-    flickerSprite LootCrateGO;
+    flickerSprite LootCrateFlicker;
     public Image LootCrateImage;
     public Text Error;
 
@@ -25,7 +25,7 @@ public class LootCrateManager : MonoBehaviour
 
         LootCrateUsed = PlayerPrefs.GetInt(this + "LootCrateUsed");
 
-        LootCrateGO = LootCrateImage.gameObject.GetComponent<flickerSprite>();
+        LootCrateFlicker = LootCrateImage.gameObject.GetComponent<flickerSprite>();
     }
 
     // Update is called once per frame
@@ -33,17 +33,17 @@ public class LootCrateManager : MonoBehaviour
     {
         if (LootCrateUsed == 1)
         {
-            LootCrateGO.enabled = false;
+            LootCrateFlicker.enabled = false;
             LootCrateImage.sprite = OpenCrate;
             calculateTimeDifference();
         }
         else if (GameManager.GM.LootCrateKeys > 0)
         {
-            LootCrateGO.enabled = true;
+            LootCrateFlicker.enabled = true;
         }
         else
         {
-            LootCrateGO.enabled = false;
+            LootCrateFlicker.enabled = false;
             LootCrateImage.sprite = ClosedCrate;
         }
     }
