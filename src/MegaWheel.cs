@@ -333,10 +333,10 @@ public class MegaWheel : MonoBehaviour
     /// template. It then adds the amount to currencyVariables[1] and saves the whole currency
     /// array.
     /// </summary>
-    void RewardMegaBar(int i)
+    void RewardMegaBar(int amount)
     {
         Text t = Reward.BarText.GetComponent<Text>();
-        t.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(i);
+        t.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(amount);
         t.color = Color.white;
         Transform Pickup = Reward.Bar.gameObject.transform.Spawn();
         Pickup.GetComponent<RemoveSelf>().enabled = true;
@@ -349,7 +349,7 @@ public class MegaWheel : MonoBehaviour
         // With worldPositionStays false, the local position and unit scale set above are kept
         // under the template's parent, so the pickup appears where the template sits.
         Pickup.SetParent(Reward.Bar.gameObject.transform.parent, false);
-        GameManager.currencyVariables[1] += i;
+        GameManager.currencyVariables[1] += amount;
         PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
 
         GameObject.Find("Pickups2").GetComponent<AudioSource>().Play();
