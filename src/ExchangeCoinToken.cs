@@ -49,7 +49,7 @@ public class ExchangeCoinToken : MonoBehaviour
     {
        
         Text text = Reward.TokenText.GetComponent<Text>();
-        text.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString((float)amount);
+        text.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(amount);
         text.color = Color.white;
 
        
