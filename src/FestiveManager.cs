@@ -247,11 +247,7 @@ public class FestiveManager : MonoBehaviour
 				FestiveManager.ItemsCollected = FestiveManager.ValentinesItemsCollected;
 				break;
 			}
-			this.FestiveItemAmount.text = string.Concat(new object[]
-			{
-				FestiveManager.ItemsCollected,
-				"/10"
-			});
+			this.FestiveItemAmount.text = FestiveManager.ItemsCollected + "/10";
 		}
 		if (FestiveManager.check)
 		{
