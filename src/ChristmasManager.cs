@@ -6,7 +6,7 @@ public class ChristmasManager : MonoBehaviour
     private Animator LoadScreenAnim;
     public Transform Parent;
     private SwipePanels SP;
-    private Transform CameraGO;
+    private Transform CameraTransform;
     public float yPos;
     // Use this for initialization
 
@@ -14,17 +14,17 @@ public class ChristmasManager : MonoBehaviour
     {
         LoadScreenAnim = GameObject.Find("LoadScreen").GetComponent<Animator>();
         SP = GameManager.GMGO.GetComponent<SwipePanels>();
-        CameraGO = GameObject.Find("Main Camera").transform;
+        CameraTransform = GameObject.Find("Main Camera").transform;
     }
 
     private void OnEnable()
     {
-        CameraGO.position = new Vector2(Parent.position.x, Parent.position.y - yPos);
+        CameraTransform.position = new Vector2(Parent.position.x, Parent.position.y - yPos);
     }
     private void Update()
     {
         
-        CameraGO.position = new Vector2(Parent.position.x, Parent.position.y - yPos);
+        CameraTransform.position = new Vector2(Parent.position.x, Parent.position.y - yPos);
     }
     public void Museum()
     {
