@@ -5,72 +5,72 @@ public class FestiveTutorial : MonoBehaviour
 {
 	private void Start()
 	{
-		this.i = base.GetComponent<Image>();
-		if (!this.i)
+		this.image = base.GetComponent<Image>();
+		if (!this.image)
 		{
-			this.s = base.GetComponent<SpriteRenderer>();
+			this.spriteRenderer = base.GetComponent<SpriteRenderer>();
 		}
 		if (base.GetComponent<Animator>())
 		{
-			this.a = base.GetComponent<Animator>();
+			this.anim = base.GetComponent<Animator>();
 		}
 		if (FestiveManager.whichFestive != FestiveManager.Festive.Normal)
 		{
-			if (this.a)
+			if (this.anim)
 			{
-				this.a.enabled = false;
+				this.anim.enabled = false;
 			}
 		}
-		else if (this.i)
+		else if (this.image)
 		{
-			this.i.sprite = this.festives[0];
+			this.image.sprite = this.festives[0];
 		}
 		else
 		{
-			this.s.sprite = this.festives[0];
+			this.spriteRenderer.sprite = this.festives[0];
 		}
 		if (FestiveManager.whichFestive == FestiveManager.Festive.Halloween)
 		{
-			if (this.i)
+			if (this.image)
 			{
-				this.i.sprite = this.festives[1];
+				this.image.sprite = this.festives[1];
 			}
 			else
 			{
-				this.s.sprite = this.festives[1];
+				this.spriteRenderer.sprite = this.festives[1];
 			}
 		}
 		if (FestiveManager.whichFestive == FestiveManager.Festive.Christmas)
 		{
-			if (this.i)
+			if (this.image)
 			{
-				this.i.sprite = this.festives[2];
+				this.image.sprite = this.festives[2];
 			}
 			else
 			{
-				this.s.sprite = this.festives[2];
+				this.spriteRenderer.sprite = this.festives[2];
 			}
 		}
 		if (FestiveManager.whichFestive == FestiveManager.Festive.Valentines)
 		{
-			if (this.i)
+			if (this.image)
 			{
-				this.i.sprite = this.festives[0];
+				this.image.sprite = this.festives[0];
 			}
 			else
 			{
-				this.s.sprite = this.festives[0];
+				this.spriteRenderer.sprite = this.festives[0];
 			}
 		}
 		if (FestiveManager.whichFestive == FestiveManager.Festive.Easter)
 		{
-			if (this.i)
+			if (this.image)
 			{
-				this.i.sprite = this.festives[0];
+				this.image.sprite = this.festives[0];
 			}
 			else
 			{
-				this.s.sprite = this.festives[0];
+				this.spriteRenderer.sprite = this.festives[0];
 			}
 		}
 	}
@@ -81,8 +81,8 @@ public class FestiveTutorial : MonoBehaviour
 
 	public Sprite[] festives;
 
-	private Image i;
-	private SpriteRenderer s;
+	private Image image;
+	private SpriteRenderer spriteRenderer;
 
-	private Animator a;
+	private Animator anim;
 }
