@@ -8,19 +8,19 @@ using UnityEngine.UI;
 public class DiscountBanner : MonoBehaviour
 {
 
-    private Image i;
+    private Image image;
     public Sprite[] s;
     // Use this for initialization
     void Start()
     {
-        i = GetComponent<Image>();
+        image = GetComponent<Image>();
         if (FestiveManager.whichFestive != 0)
         {
-            i.sprite = s[1];
+            image.sprite = s[1];
         }
         else
         {
-            i.sprite = s[0];
+            image.sprite = s[0];
         }
     }
 
