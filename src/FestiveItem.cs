@@ -6,8 +6,8 @@ public class FestiveItem : MonoBehaviour
 	private void Start()
 	{
 		this.AS = GameObject.Find("HorrorAudio").GetComponent<AudioSource>();
-		this.b = base.GetComponent<Button>();
-		this.b.onClick.AddListener(delegate()
+		this.button = base.GetComponent<Button>();
+		this.button.onClick.AddListener(delegate()
 		{
 			this.press();
 		});
@@ -20,7 +20,7 @@ public class FestiveItem : MonoBehaviour
 		base.gameObject.SetActive(false);
 	}
 
-	private Button b;
+	private Button button;
 
 	private AudioSource AS;
 }
