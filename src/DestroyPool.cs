@@ -14,11 +14,11 @@ public class DestroyPool : MonoBehaviour {
 	void Update () {
         
 
-        int vic = transform.childCount;
+        int childCount = transform.childCount;
         Debug.Log(transform.childCount);
-        for (int i = 0; i < vic; i++)
+        for (int i = 0; i < childCount; i++)
         {
-            if (vic - i > 300)
+            if (childCount - i > 300)
             {
                 Destroy(transform.GetChild(i).gameObject);
             }
