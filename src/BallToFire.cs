@@ -4,12 +4,12 @@ using UnityEngine.UI;
 public class BallToFire : MonoBehaviour
 {
 	public bool pulling;
-	public static BallToFire pa;
-	public static GameObject pago;
+	public static BallToFire instance;
+	public static GameObject instanceObject;
 	public Transform CirclePrefabAiming;
 	public static Vector3 offset;
 	public static Vector3 home;
-	public Transform[] argo;
+	public Transform[] aimingCircles;
 	public float AimingSize;
 	public Transform TempBody;
 	public Transform Ball;
@@ -29,8 +29,8 @@ public class BallToFire : MonoBehaviour
 	void Start()
 	{
 		cam =  GameObject.Find ("Main Camera").GetComponent<Camera>();
-		pago = gameObject;
-		pa = pago.GetComponent<BallToFire>();
+		instanceObject = gameObject;
+		instance = instanceObject.GetComponent<BallToFire>();
 		CreateAiming();
 		ShowHideIndicators(false);
 	}
@@ -47,8 +47,6 @@ public class BallToFire : MonoBehaviour
 		float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 		transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 
-		Quaternion rot = Quaternion.AngleAxis(angle, Vector3.forward);
-
 		if (Vector3.Distance(Ball.position,TempBody.position) > 1) {
 			TempBody.position = Ball.position;
 		}
@@ -59,7 +57,7 @@ public class BallToFire : MonoBehaviour
 		for( int i = 0; i < samples; i++)
 		{
 			//set the images to visibile (to see the aiming) if show is true
-			argo[i].GetComponent<Image>().enabled = show;
+			aimingCircles[i].GetComponent<Image>().enabled = show;
 		}
 	}
 	//put my ball back to it's position (after releasing the ball)
@@ -72,13 +70,13 @@ public class BallToFire : MonoBehaviour
 	//spawn each arrow sigment (with the spawning extensions script)
 	void CreateAiming()
 	{
-		argo = new Transform[samples];
+		aimingCircles = new Transform[samples];
 		for (int i = 0; i < samples; i++) {
 			Transform tempPart = CirclePrefabAiming.Spawn <Transform>();
 			AimingSize = Random.Range (.3f, .7f);
 			tempPart.transform.localScale = new Vector3 (AimingSize, AimingSize, AimingSize);
 			tempPart.SetParent(transform.parent);
-			argo [i] = tempPart;
+			aimingCircles [i] = tempPart;
 		}
 
 	}
@@ -121,7 +119,7 @@ public class BallToFire : MonoBehaviour
 	}
 		
 	void FixedUpdate () {
-		if (argo.Length > 0) {
+		if (aimingCircles.Length > 0) {
 			simulatePath ();
 		}
 	}
@@ -167,7 +165,7 @@ public class BallToFire : MonoBehaviour
 
 		for (int i = 0; i < samples; i++) {
 			//make the arrow
-			argo [i].position = positions [i];
+			aimingCircles [i].position = positions [i];
 		}
 	}
 }

@@ -332,7 +332,7 @@ public class EffectsTests : GameTest
 		Input.mousePosition = new Vector3(540f, 1160f, 0f);
 		Run(0.1f);
 		Assert.Equal(90f, ball.transform.eulerAngles.z, 3);
-		Assert.All(ball.argo, a => Assert.False(a.GetComponent<Image>().enabled));
+		Assert.All(ball.aimingCircles, a => Assert.False(a.GetComponent<Image>().enabled));
 
 		ball.SendMessage("OnMouseDown");
 		Input.mousePosition = new Vector3(240f, 760f, 0f);
@@ -340,13 +340,13 @@ public class EffectsTests : GameTest
 		Run(0.1f);
 		Vector3 pulled = Camera.main.ScreenToWorldPoint(new Vector3(240f, 760f, 0f));
 		Assert.Equal(pulled, ball.transform.position);
-		Assert.Equal(default(Vector3), ball.argo[0].position);
-		Assert.True(ball.argo[ball.samples - 1].position.y < 0f);
-		Assert.All(ball.argo, a => Assert.True(a.GetComponent<Image>().enabled));
+		Assert.Equal(default(Vector3), ball.aimingCircles[0].position);
+		Assert.True(ball.aimingCircles[ball.samples - 1].position.y < 0f);
+		Assert.All(ball.aimingCircles, a => Assert.True(a.GetComponent<Image>().enabled));
 
 		ball.SendMessage("OnMouseUp");
 		Assert.Equal(default(Vector3), ball.transform.position);
-		Assert.All(ball.argo, a => Assert.False(a.GetComponent<Image>().enabled));
+		Assert.All(ball.aimingCircles, a => Assert.False(a.GetComponent<Image>().enabled));
 		AssertNoErrors();
 	}
 
