@@ -11,7 +11,7 @@ public class AdjustWidth : MonoBehaviour {
 	public Text countertext;
 	int charlength;
 	public float rectWidth;
-	public RectTransform t;
+	public RectTransform itemRect;
 
 	// Use this for initialization
 	void Start () {
@@ -23,7 +23,7 @@ public class AdjustWidth : MonoBehaviour {
 		if (!counter) {
 			childrenactive = ChildCountActive(ItemstoFindParent);
 			if (childrenactive > 0) {
-				width = t.sizeDelta.x * (childrenactive + 1);
+				width = itemRect.sizeDelta.x * (childrenactive + 1);
 			} else {
 				width = 0;
 			}

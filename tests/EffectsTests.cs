@@ -217,7 +217,7 @@ public class EffectsTests : GameTest
 		width.ItemstoFindParent = Make("Items", null).transform;
 		for (int i = 0; i < 3; i++) Make("Item" + i, width.ItemstoFindParent);
 		width.ItemstoFindParent.GetChild(2).gameObject.SetActive(false);
-		width.t = Make("Item", null).GetComponent<RectTransform>();
+		width.itemRect = Make("Item", null).GetComponent<RectTransform>();
 		var capped = Make("Capped", null, typeof(LayoutElementMaxSize)).GetComponent<LayoutElementMaxSize>();
 		capped.controllWidth = true;
 		capped.maxWidth = 200f;
