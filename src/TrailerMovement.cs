@@ -9,7 +9,7 @@ public class TrailerMovement : MonoBehaviour
     public Transform Target1;
     public float speed;
     public float timer;
-	public Text speechb;
+	public Text speechBubble;
 	Camera cam;
 
     public float timetowait = 4;
@@ -38,7 +38,7 @@ public class TrailerMovement : MonoBehaviour
                 timer += Time.deltaTime;
             } else
             {
-                speechb.text = "welcome to MEGA MUSEUM!";
+                speechBubble.text = "welcome to MEGA MUSEUM!";
                 transform.position = Vector2.MoveTowards(transform.position, new Vector2(Target1.position.x, Target1.position.y), speed* Time.deltaTime);
                 if(cam.orthographicSize < 85)
                 {

@@ -305,14 +305,14 @@ public class EffectsTests : GameTest
 		trailer.Target1 = Make("Museum", null).transform;
 		trailer.Target1.position = new Vector3(20f, 5f, 0f);
 		trailer.speed = 5f;
-		trailer.speechb = Make("Speech", null, typeof(Text)).GetComponent<Text>();
+		trailer.speechBubble = Make("Speech", null, typeof(Text)).GetComponent<Text>();
 		Run(3.9f);
 		Assert.Equal(new Vector3(30f, 5f, 0f), trailer.transform.position);
 		Assert.Equal(24f, trailer.GetComponent<Camera>().orthographicSize);
-		Assert.Equal("", trailer.speechb.text);
+		Assert.Equal("", trailer.speechBubble.text);
 
 		Run(2.1f);
-		Assert.NotEqual("", trailer.speechb.text);
+		Assert.NotEqual("", trailer.speechBubble.text);
 		Assert.InRange(trailer.GetComponent<Camera>().orthographicSize, 80f, 85f);
 		Assert.Equal(20f, trailer.transform.position.x, 0);
 		Assert.True(RunUntil(() => trailer.transform.position.x == 20f && trailer.GetComponent<Camera>().orthographicSize >= 85f, 1f));
