@@ -7,10 +7,6 @@ using UnityEngine.UI;
 
 public class GOSpin : MonoBehaviour
 {
-    public GOSpin()
-    {
-    }
-
     private void Start()
     {
     }
