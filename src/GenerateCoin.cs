@@ -90,14 +90,14 @@ public class GenerateCoin : MonoBehaviour {
                     // the new parent.
                     go.transform.SetParent(ParentGO, false);
                     // Each coin is reset to opaque white, whatever colour it had before.
-                    go.GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,1);
+                    go.GetComponent<UnityEngine.UI.Image>().color = Color.white;
                 }
                 else
                 {
                     Actor goActor = go.gameObject.GetComponent<Actor>();
                     goActor.DoPositionTween(go.position, Target.position, 2, 0, LeanTweenType.easeInOutExpo);
                     go.transform.SetParent(ParentGO, false);
-                    go.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
+                    go.GetComponent<UnityEngine.UI.Image>().color = Color.white;
                 }
 
             }
@@ -112,13 +112,13 @@ public class GenerateCoin : MonoBehaviour {
                     Actor goActor =  go.gameObject.AddComponent<Actor>();
                     // Bars take 1 second on an ease-in curve, starting from the spawn point
                     // plus an offset of up to 30.
-                    goActor.DoPositionTween((Vector3)screenPos + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
+                    goActor.DoPositionTween(screenPos + Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
                     go.transform.SetParent(ParentGO, false);
                 }
                 else
                 {
                     Actor goActor = go.gameObject.GetComponent<Actor>();
-                    goActor.DoPositionTween((Vector3)screenPos + (Vector3)Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
+                    goActor.DoPositionTween(screenPos + Random.insideUnitCircle * 30, Target2.position, 1, 0, LeanTweenType.easeInExpo);
                     go.transform.SetParent(ParentGO, false);
                 }
             }
