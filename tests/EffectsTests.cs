@@ -217,7 +217,7 @@ public class EffectsTests : GameTest
 		width.ItemstoFindParent = Make("Items", null).transform;
 		for (int i = 0; i < 3; i++) Make("Item" + i, width.ItemstoFindParent);
 		width.ItemstoFindParent.GetChild(2).gameObject.SetActive(false);
-		width.t = Make("Item", null).GetComponent<RectTransform>();
+		width.itemRect = Make("Item", null).GetComponent<RectTransform>();
 		var capped = Make("Capped", null, typeof(LayoutElementMaxSize)).GetComponent<LayoutElementMaxSize>();
 		capped.controllWidth = true;
 		capped.maxWidth = 200f;
@@ -305,14 +305,14 @@ public class EffectsTests : GameTest
 		trailer.Target1 = Make("Museum", null).transform;
 		trailer.Target1.position = new Vector3(20f, 5f, 0f);
 		trailer.speed = 5f;
-		trailer.speechb = Make("Speech", null, typeof(Text)).GetComponent<Text>();
+		trailer.speechBubble = Make("Speech", null, typeof(Text)).GetComponent<Text>();
 		Run(3.9f);
 		Assert.Equal(new Vector3(30f, 5f, 0f), trailer.transform.position);
 		Assert.Equal(24f, trailer.GetComponent<Camera>().orthographicSize);
-		Assert.Equal("", trailer.speechb.text);
+		Assert.Equal("", trailer.speechBubble.text);
 
 		Run(2.1f);
-		Assert.NotEqual("", trailer.speechb.text);
+		Assert.NotEqual("", trailer.speechBubble.text);
 		Assert.InRange(trailer.GetComponent<Camera>().orthographicSize, 80f, 85f);
 		Assert.Equal(20f, trailer.transform.position.x, 0);
 		Assert.True(RunUntil(() => trailer.transform.position.x == 20f && trailer.GetComponent<Camera>().orthographicSize >= 85f, 1f));
@@ -332,7 +332,7 @@ public class EffectsTests : GameTest
 		Input.mousePosition = new Vector3(540f, 1160f, 0f);
 		Run(0.1f);
 		Assert.Equal(90f, ball.transform.eulerAngles.z, 3);
-		Assert.All(ball.argo, a => Assert.False(a.GetComponent<Image>().enabled));
+		Assert.All(ball.aimingCircles, a => Assert.False(a.GetComponent<Image>().enabled));
 
 		ball.SendMessage("OnMouseDown");
 		Input.mousePosition = new Vector3(240f, 760f, 0f);
@@ -340,13 +340,13 @@ public class EffectsTests : GameTest
 		Run(0.1f);
 		Vector3 pulled = Camera.main.ScreenToWorldPoint(new Vector3(240f, 760f, 0f));
 		Assert.Equal(pulled, ball.transform.position);
-		Assert.Equal(default(Vector3), ball.argo[0].position);
-		Assert.True(ball.argo[ball.samples - 1].position.y < 0f);
-		Assert.All(ball.argo, a => Assert.True(a.GetComponent<Image>().enabled));
+		Assert.Equal(default(Vector3), ball.aimingCircles[0].position);
+		Assert.True(ball.aimingCircles[ball.samples - 1].position.y < 0f);
+		Assert.All(ball.aimingCircles, a => Assert.True(a.GetComponent<Image>().enabled));
 
 		ball.SendMessage("OnMouseUp");
 		Assert.Equal(default(Vector3), ball.transform.position);
-		Assert.All(ball.argo, a => Assert.False(a.GetComponent<Image>().enabled));
+		Assert.All(ball.aimingCircles, a => Assert.False(a.GetComponent<Image>().enabled));
 		AssertNoErrors();
 	}
 
