@@ -79,39 +79,39 @@ public class LockedButtonScript : MonoBehaviour {
             switch (WBC.gameObject.name)
             {
                 case "ChinaInfo":
-                    LockedCountries.chinalocked = 1;
+                    LockedCountries.chinaunlocked = 1;
                     break;
 
                 case "EgyptInfo":
-                    LockedCountries.Egyptlocked = 1;
+                    LockedCountries.Egyptunlocked = 1;
                     break;
 
                 case "SpainInfo":
-                    LockedCountries.Spainlocked = 1;
+                    LockedCountries.Spainunlocked = 1;
                     break;
 
                 case "EnglandInfo":
-                    LockedCountries.Englandlocked = 1;
+                    LockedCountries.Englandunlocked = 1;
                     break;
 
                 case "AmericaInfo":
-                    LockedCountries.Americalocked = 1;
+                    LockedCountries.Americaunlocked = 1;
                     break;
 
                 case "RussiaInfo":
-                    LockedCountries.Russialocked = 1;
+                    LockedCountries.Russiaunlocked = 1;
                     break;
 
                 case "PeruInfo":
-                    LockedCountries.Perulocked = 1;
+                    LockedCountries.Peruunlocked = 1;
                     break;
 
                 case "GreeceInfo":
-                    LockedCountries.Greecelocked = 1;
+                    LockedCountries.Greeceunlocked = 1;
                     break;
 
                 case "ItalyInfo":
-                    LockedCountries.Italylocked = 1;
+                    LockedCountries.Italyunlocked = 1;
                     break;
                 default:
                     break;

@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class LockedCountries : MonoBehaviour
 {
-    public static int chinalocked;
-    public static int Egyptlocked;
-    public static int Spainlocked;
-    public static int Englandlocked;
-    public static int Americalocked;
-    public static int Russialocked;
-    public static int Perulocked;
-    public static int Greecelocked;
-    public static int Italylocked;
+    public static int chinaunlocked;
+    public static int Egyptunlocked;
+    public static int Spainunlocked;
+    public static int Englandunlocked;
+    public static int Americaunlocked;
+    public static int Russiaunlocked;
+    public static int Peruunlocked;
+    public static int Greeceunlocked;
+    public static int Italyunlocked;
 
     public GameObject[] LockedCountriesGO;
 
@@ -23,40 +23,40 @@ public class LockedCountries : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (chinalocked == 1)
+        if (chinaunlocked == 1)
         {
             LockedCountriesGO[0].SetActive(false);
         }
 
-        if (Egyptlocked == 1)
+        if (Egyptunlocked == 1)
         {
             LockedCountriesGO[1].SetActive(false);
         }
-        if (Spainlocked == 1)
+        if (Spainunlocked == 1)
         {
             LockedCountriesGO[2].SetActive(false);
         }
-        if (Englandlocked == 1)
+        if (Englandunlocked == 1)
         {
             LockedCountriesGO[3].SetActive(false);
         }
-        if (Americalocked == 1)
+        if (Americaunlocked == 1)
         {
             LockedCountriesGO[4].SetActive(false);
         }
-        if (Russialocked == 1)
+        if (Russiaunlocked == 1)
         {
             LockedCountriesGO[5].SetActive(false);
         }
-        if (Perulocked == 1)
+        if (Peruunlocked == 1)
         {
             LockedCountriesGO[6].SetActive(false);
         }
-        if (Greecelocked == 1)
+        if (Greeceunlocked == 1)
         {
             LockedCountriesGO[7].SetActive(false);
         }
-        if (Italylocked == 1)
+        if (Italyunlocked == 1)
         {
             LockedCountriesGO[8].SetActive(false);
         }
