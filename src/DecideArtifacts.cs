@@ -41,16 +41,16 @@ public class DecideArtifacts : MonoBehaviour
                         int r = Random.Range(0, 10);
                         if (r > 2)
                         {
-                            SettingUpCards2(2);
+                            SettingUpBottomCards(2);
                         }
                         else
                         {
-                            SettingUpCards2(19);
+                            SettingUpBottomCards(19);
                         }
                     }
                     else
                     {
-                        SettingUpCards2(2);
+                        SettingUpBottomCards(2);
                     }
                     break;
                 case 5:
@@ -60,13 +60,13 @@ public class DecideArtifacts : MonoBehaviour
                     }
                     else
                     {
-                        SettingUpCards2(1);
+                        SettingUpBottomCards(1);
                     }
                     break;
                 case 6:
                     if (!MagGlassHandler.NodeUpgrade)
                     {
-                        SettingUpCards2(1);
+                        SettingUpBottomCards(1);
                     }
                     else
                     {
@@ -76,11 +76,11 @@ public class DecideArtifacts : MonoBehaviour
                 case 7:
                     if (!MagGlassHandler.GemUpgrade)
                     {
-                        SettingUpCards2(0);
+                        SettingUpBottomCards(0);
                     }
                     else
                     {
-                        SettingUpCards2(2);
+                        SettingUpBottomCards(2);
                     }
                     break;
                 case 8:
@@ -89,16 +89,16 @@ public class DecideArtifacts : MonoBehaviour
                         int r = 5;
                         if (r == 5)
                         {
-                            SettingUpCards2(21);
+                            SettingUpBottomCards(21);
                         }
                         else
                         {
-                            SettingUpCards2(0);
+                            SettingUpBottomCards(0);
                         }
                     }
                     else
                     {
-                        SettingUpCards2(0);
+                        SettingUpBottomCards(0);
                     }
                     break;
                 case 9:
@@ -211,7 +211,7 @@ public class DecideArtifacts : MonoBehaviour
         }
         else
         {
-            SettingUpCards2(1);
+            SettingUpBottomCards(1);
         }
     }
 
@@ -284,27 +284,27 @@ public class DecideArtifacts : MonoBehaviour
         int i = Random.Range(0, 1000);
         if (i >= 150 && i < 850)
         {
-            SettingUpCards2(14);
+            SettingUpBottomCards(14);
         }
         else if (i >= 850 && i < 930)
         {
-            SettingUpCards2(15);
+            SettingUpBottomCards(15);
         }
         else if (i >= 930 && i < 990)
         {
-            SettingUpCards2(16);
+            SettingUpBottomCards(16);
         }
         else if (i >= 990 && i < 999)
         {
-            SettingUpCards2(17);
+            SettingUpBottomCards(17);
         }
         else if (i >= 999 && i <= 1000)
         {
-            SettingUpCards2(18);
+            SettingUpBottomCards(18);
         }
         else
         {
-            SettingUpCards2(id);
+            SettingUpBottomCards(id);
         }
     }
 
@@ -314,7 +314,7 @@ public class DecideArtifacts : MonoBehaviour
         CardManager.CM.ArtifactsChosen[choosingcardStage - 1].sprite = CardManager.CM.ItemsToFind[CardManager.ItemID];
         CardManager.CM.ArtifactsChosen[choosingcardStage - 1].GetComponent<TopBarCard>().ID = CardManager.ItemID;
     }
-    private void SettingUpCards2(int id)
+    private void SettingUpBottomCards(int id)
     {
         CardManager.CM.ChoosingBottomCards(id, CardManager.ChoosingArtifactsStage);
     }
@@ -452,7 +452,7 @@ public class DecideArtifacts : MonoBehaviour
                 int n = Random.Range(0, 100);
                 if (n >= 0 && n < CardManager.TokenChance)
                 {
-                    SettingUpCards2(0);
+                    SettingUpBottomCards(0);
                 }
                 else
                 {
@@ -461,12 +461,12 @@ public class DecideArtifacts : MonoBehaviour
             }
             else
             {
-                SettingUpCards2(0);
+                SettingUpBottomCards(0);
             }
         }
         else
         {
-            SettingUpCards2(0);
+            SettingUpBottomCards(0);
         }
     }
 
@@ -482,21 +482,21 @@ public class DecideArtifacts : MonoBehaviour
                     {
                         if (TempleQuestManager.ShardID[0] == 0)
                         {
-                            SettingUpCards2(26);
+                            SettingUpBottomCards(26);
                         }
                         else
                         {
-                            SettingUpCards2(0);
+                            SettingUpBottomCards(0);
                         }
                     }
                     else
                     {
-                        SettingUpCards2(0);
+                        SettingUpBottomCards(0);
                     }
                 }
                 else
                 {
-                    SettingUpCards2(22);
+                    SettingUpBottomCards(22);
                 }
 
                 break;
@@ -507,21 +507,21 @@ public class DecideArtifacts : MonoBehaviour
                     {
                         if (TempleQuestManager.ShardID[1] == 0)
                         {
-                            SettingUpCards2(27);
+                            SettingUpBottomCards(27);
                         }
                         else
                         {
-                            SettingUpCards2(0);
+                            SettingUpBottomCards(0);
                         }
                     }
                     else
                     {
-                        SettingUpCards2(0);
+                        SettingUpBottomCards(0);
                     }
                 }
                 else
                 {
-                    SettingUpCards2(23);
+                    SettingUpBottomCards(23);
                 }
                 break;
             case 2:
@@ -531,21 +531,21 @@ public class DecideArtifacts : MonoBehaviour
                     {
                         if (TempleQuestManager.ShardID[2] == 0)
                         {
-                            SettingUpCards2(28);
+                            SettingUpBottomCards(28);
                         }
                         else
                         {
-                            SettingUpCards2(0);
+                            SettingUpBottomCards(0);
                         }
                     }
                     else
                     {
-                        SettingUpCards2(0);
+                        SettingUpBottomCards(0);
                     }
                 }
                 else
                 {
-                    SettingUpCards2(24);
+                    SettingUpBottomCards(24);
                 }
                 break;
             case 3:
@@ -555,21 +555,21 @@ public class DecideArtifacts : MonoBehaviour
                     {
                         if (TempleQuestManager.ShardID[3] == 0)
                         {
-                            SettingUpCards2(29);
+                            SettingUpBottomCards(29);
                         }
                         else
                         {
-                            SettingUpCards2(0);
+                            SettingUpBottomCards(0);
                         }
                     }
                     else
                     {
-                        SettingUpCards2(0);
+                        SettingUpBottomCards(0);
                     }
                 }
                 else
                 {
-                    SettingUpCards2(25);
+                    SettingUpBottomCards(25);
                 }
                 break;
         }
