@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class CheckingHowMuch : MonoBehaviour
 {
-    private Text selfimage;
+    private Text selftext;
     public bool Mega;
     public bool RoomStats;
     public static bool check;
@@ -20,9 +20,9 @@ public class CheckingHowMuch : MonoBehaviour
     // Use this for initialization
         void Awake(){
         CM = GameObject.Find("WorldMenuCanvas").GetComponent<CountryMegas>();
-    selfimage = GetComponent<Text>();
+    selftext = GetComponent<Text>();
 
-    selfimage.color = Color.white;
+    selftext.color = Color.white;
     Invoke("FirstCheck", 0.3f);
         }
 private void FirstCheck()
@@ -40,31 +40,31 @@ private void FirstCheck()
         return result;
     }
 private void CheckLocked(){
-intamount = IntParseFast(selfimage.text);
+intamount = IntParseFast(selftext.text);
 if (Mega == true)
 {
     MegaAchieved = true;
 }
 if (intamount >= 0 && intamount < 5){
-    selfimage.color = Color.white;
+    selftext.color = Color.white;
 }
 else if (intamount >= 5 && intamount < 15){
-selfimage.color = ItemsFound.IF.AmountColours[0];
+selftext.color = ItemsFound.IF.AmountColours[0];
 }
 else if (intamount >= 15 && intamount < 20){
-selfimage.color = ItemsFound.IF.AmountColours[1];
+selftext.color = ItemsFound.IF.AmountColours[1];
 }
 else if (intamount >= 20 && intamount < 25){
-    selfimage.color = ItemsFound.IF.AmountColours[2];
+    selftext.color = ItemsFound.IF.AmountColours[2];
 }
 else if (intamount >= 25 && intamount < 30){
-    selfimage.color = ItemsFound.IF.AmountColours[3];
+    selftext.color = ItemsFound.IF.AmountColours[3];
 }
 else if (intamount >= 30 && intamount < 40){
-    selfimage.color = ItemsFound.IF.AmountColours[4];
+    selftext.color = ItemsFound.IF.AmountColours[4];
 } else if (intamount >= 40 && intamount < 50)
 {
-    selfimage.color = ItemsFound.IF.AmountColours[5];
+    selftext.color = ItemsFound.IF.AmountColours[5];
 }
 if (RoomStats == false && MegaAchieved == true)
 {
