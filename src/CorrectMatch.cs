@@ -27,52 +27,52 @@ public class CorrectMatch : MonoBehaviour {
             CardManager.CM.foundamount++;
             CardManager.CM.FoundArtifacts[CardManager.CM.foundamount].sprite = CardManager.CM.ItemsToFind[CardManager.CM.SecondCard.cardIndex];
 
-            var a = CardManager.CM.FoundArtifactsText[CardManager.CM.foundamount].GetComponentInChildren<UnityEngine.UI.Text>();
+            var rarityText = CardManager.CM.FoundArtifactsText[CardManager.CM.foundamount].GetComponentInChildren<UnityEngine.UI.Text>();
             switch (CardManager.CM.SecondCard.cardIndex)
             {
                 case 3:
-                    a.text = "COMMON";
-                    a.color = CardManager.CM.rarityColor[0];
+                    rarityText.text = "COMMON";
+                    rarityText.color = CardManager.CM.rarityColor[0];
                     break;
                 case 4:
-                    a.text = "COMMON";
-                    a.color = CardManager.CM.rarityColor[0];
+                    rarityText.text = "COMMON";
+                    rarityText.color = CardManager.CM.rarityColor[0];
                     break;
                 case 5:
-                    a.text = "COMMON";
-                    a.color = CardManager.CM.rarityColor[0];
+                    rarityText.text = "COMMON";
+                    rarityText.color = CardManager.CM.rarityColor[0];
                     break;
                 case 6:
-                    a.text = "COMMON";
-                    a.color = CardManager.CM.rarityColor[0];
+                    rarityText.text = "COMMON";
+                    rarityText.color = CardManager.CM.rarityColor[0];
                     break;
                 case 7:
-                    a.text = "RARE";
-                    a.color = CardManager.CM.rarityColor[1];
+                    rarityText.text = "RARE";
+                    rarityText.color = CardManager.CM.rarityColor[1];
                     break;
                 case 8:
-                    a.text = "LEGENDARY";
-                    a.color = CardManager.CM.rarityColor[2];
+                    rarityText.text = "LEGENDARY";
+                    rarityText.color = CardManager.CM.rarityColor[2];
                     break;
                 case 9:
-                    a.text = "LEGENDARY";
-                    a.color = CardManager.CM.rarityColor[2];
+                    rarityText.text = "LEGENDARY";
+                    rarityText.color = CardManager.CM.rarityColor[2];
                     break;
                 case 10:
-                    a.text = "MEGA";
-                    a.color = CardManager.CM.rarityColor[3];
+                    rarityText.text = "MEGA";
+                    rarityText.color = CardManager.CM.rarityColor[3];
                     break;
                 case 12:
-                    a.text = "FESTIVE";
-                    a.color = Color.white;
+                    rarityText.text = "FESTIVE";
+                    rarityText.color = Color.white;
                     break;
                 case 13:
-                    a.text = "FESTIVE";
-                    a.color = Color.white;
+                    rarityText.text = "FESTIVE";
+                    rarityText.color = Color.white;
                     break;
                 case 20:
-                    a.text = "FESTIVE";
-                    a.color = Color.white;
+                    rarityText.text = "FESTIVE";
+                    rarityText.color = Color.white;
                     break;
             }
 
