@@ -113,10 +113,10 @@ public class ExplorerExperience : MonoBehaviour
 		}
 	}
 
-	public void RewardMegaBar (int i) {
+	public void RewardMegaBar (int amount) {
 		var textEffect = Reward.BarText.GetComponent<Text>();
 
-		textEffect.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(i);
+		textEffect.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(amount);
 		textEffect.color = Color.white;
 		var emitter = Reward.Bar.gameObject.transform.Spawn();
 		emitter.GetComponent<RemoveSelf>().enabled = true;
@@ -127,7 +127,7 @@ public class ExplorerExperience : MonoBehaviour
 		emitterAnim.SetTrigger ("Play");
 
 		// Reward
-		GameManager.currencyVariables[1] += i;
+		GameManager.currencyVariables[1] += amount;
 		PlayerPrefsX.SetFloatArray("CurrencyVariables", GameManager.currencyVariables);
 
 		emitter.SetParent(Reward.Bar.gameObject.transform.parent, false);
