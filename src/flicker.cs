@@ -7,7 +7,7 @@ public class flicker : MonoBehaviour {
 	Text t;
 	public Color red;
 	
-	bool o;
+	bool highlighted;
 	float timer;
 	
 	// Use this for initialization
@@ -20,13 +20,13 @@ public class flicker : MonoBehaviour {
 	{
 		if (timer > 0.5f)
 		{
-			o =  !o;
+			highlighted =  !highlighted;
 			timer = 0.0f;
 		}
 		else
 			timer += Time.deltaTime;
 		
-		if (o == true)
+		if (highlighted == true)
 			t.color = red;
 		else
 			t.color = Color.white;

@@ -9,7 +9,7 @@ public class flickerSprite : MonoBehaviour {
 	public Sprite Highlighted;
 	Image SpritetoChange;
 	
-	bool o;
+	bool highlighted;
 	float timer;
 	
 	// Use this for initialization
@@ -22,13 +22,13 @@ public class flickerSprite : MonoBehaviour {
 	{
 		if (timer > 0.5f)
 		{
-			o =  !o;
+			highlighted =  !highlighted;
 			timer = 0.0f;
 		}
 		else
 			timer += Time.deltaTime;
 		
-		if (o == true)
+		if (highlighted == true)
 			SpritetoChange.sprite = Highlighted;
 		else
 			SpritetoChange.sprite = original;
