@@ -6,26 +6,26 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class CloseButton : MonoBehaviour {
-    private Text t;
-    private FontManager GM;
+    private Text label;
+    private FontManager fonts;
     // Use this for initialization
     void Start()
     {
-        GM = GameObject.Find("GameManager").GetComponent<FontManager>();
+        fonts = GameObject.Find("GameManager").GetComponent<FontManager>();
         if (transform.GetComponentInChildren<Text>())
         {
-            t = transform.GetComponentInChildren<Text>();
+            label = transform.GetComponentInChildren<Text>();
             // A label reading exactly "BACK" becomes "<<" and any other text becomes "X"; without
             // a child Text nothing changes.
-            if (t.text != "BACK")
+            if (label.text != "BACK")
             {
-                t.text = "X";
-                t.font = GM.close;
+                label.text = "X";
+                label.font = fonts.close;
             }
             else
             {
-                t.text = "<<";
-                t.font = GM.close;
+                label.text = "<<";
+                label.font = fonts.close;
             }
         }
        

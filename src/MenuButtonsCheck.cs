@@ -5,7 +5,7 @@ public class MenuButtonsCheck : MonoBehaviour {
 
 	public GameManager GM;
 	GameObject[] MenuButtons;
-	Animator selfImage;
+	Animator selfAnimator;
 
 	Color alpha;
 
@@ -16,7 +16,7 @@ public class MenuButtonsCheck : MonoBehaviour {
 
 	void Start () 
     {
-		selfImage = GetComponent<Animator> ();	
+		selfAnimator = GetComponent<Animator> ();	
 
         GetComponent<Button>().onClick.AddListener(() => // Forces the same function if there's 2 buttons in a panel
                 {
@@ -33,13 +33,13 @@ public class MenuButtonsCheck : MonoBehaviour {
             if (MenusOpen == false)  // tells the background darkness not to show if the menu is off
             {
                 GameManager.ShowingMenu = false;
-                selfImage.SetBool("OnMenu", false);
+                selfAnimator.SetBool("OnMenu", false);
 
             }
             else
             {
                 GameManager.ShowingMenu = true;
-                selfImage.SetBool("OnMenu", true);
+                selfAnimator.SetBool("OnMenu", true);
 
             }
 
@@ -55,7 +55,7 @@ public class MenuButtonsCheck : MonoBehaviour {
     {
         if (!GameManager.Exploring)
         {
-            selfImage.SetBool("OnMenu", false);
+            selfAnimator.SetBool("OnMenu", false);
         }
 
 	}

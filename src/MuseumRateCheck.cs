@@ -3,17 +3,17 @@ using UnityEngine.UI;
 
 public class MuseumRateCheck : MonoBehaviour {
 
-    Text textGO;
+    Text valueText;
 
     void Awake()
     {
-        textGO = transform.GetChild(0).GetComponent<Text>();
+        valueText = transform.GetChild(0).GetComponent<Text>();
     }
 
 
 	void Update () 
     {
         
-        textGO.text = GameManager.MuseumValue.ToString(); // updates text to money
+        valueText.text = GameManager.MuseumValue.ToString(); // updates text to money
 	}
 }

@@ -4,20 +4,20 @@ using UnityEngine.UI;
 public class ScrollbarHandler : MonoBehaviour
 {
 
-    private Slider sb;
+    private Slider slider;
     public bool sound;
 
     // Use this for initialization
     void Start()
     {
-        sb = gameObject.GetComponent<Slider>();
+        slider = gameObject.GetComponent<Slider>();
         if (sound)
         {
-            sb.value = AudioHandler.SoundEffectsVol * 10;
+            slider.value = AudioHandler.SoundEffectsVol * 10;
         }
         else
         {
-            sb.value = AudioHandler.MusicVol * 10;
+            slider.value = AudioHandler.MusicVol * 10;
         }
     }
 
@@ -31,11 +31,11 @@ public class ScrollbarHandler : MonoBehaviour
     {
         if (sound)
         {
-            AudioHandler.SoundEffectsVol = sb.value/10;
+            AudioHandler.SoundEffectsVol = slider.value/10;
         }
         else
         {
-            AudioHandler.MusicVol = sb.value / 10;
+            AudioHandler.MusicVol = slider.value / 10;
         }
         AudioHandler.Check = true;
     }

@@ -16,40 +16,40 @@ public class updateValue : MonoBehaviour {
 	/// named GameManager.
 	/// </summary>
 	private RoomSummary RS;
-	private Slider s;
-	private Image slidercolours;
+	private Slider slider;
+	private Image sliderImage;
 	private Color slidCol;
 	private int CoinsPerMinToGive;
 	private int AddAmount;
 	public int ArtifactIDinList;
 
 	void Awake () {
-		s = GetComponent<Slider>();
+		slider = GetComponent<Slider>();
 		RS = GameObject.Find("GameManager").GetComponent<RoomSummary>();
-		slidercolours = GetComponent<Slider>().image;
+		sliderImage = GetComponent<Slider>().image;
 	}
 
 	void Update () {
-		s.maxValue = MuseumUpgradeManager.ArtifactMaxAmount;
+		slider.maxValue = MuseumUpgradeManager.ArtifactMaxAmount;
 		// The slider follows the digits in the text, not a stored count.
 		amount =ParseFast(target.text);
-		s.value = amount;
+		slider.value = amount;
 		// The bands are under 10, 10–14, 15–19, 20–24, 25–34, 35–49 and 50 or more, mapping to
 		// colours 0–6. For example, 27 gives colour 4.
-		if (s.value < 10) {
-			slidercolours.color = RS.rarityColours[0];
+		if (slider.value < 10) {
+			sliderImage.color = RS.rarityColours[0];
 		}else if(amount >= 10 &&  amount < 15){
-			slidercolours.color = RS.rarityColours [1];
+			sliderImage.color = RS.rarityColours [1];
 		}else if(amount >= 15 && amount < 20){
-			slidercolours.color = RS.rarityColours [2];
+			sliderImage.color = RS.rarityColours [2];
 		}else if(amount >= 20 && amount < 25){
-			slidercolours.color = RS.rarityColours [3];
+			sliderImage.color = RS.rarityColours [3];
 		}else if(amount >= 25 && amount < 35){
-			slidercolours.color = RS.rarityColours [4];
+			sliderImage.color = RS.rarityColours [4];
 		}else if(amount >= 35 && amount < 50){
-			slidercolours.color = RS.rarityColours [5];
+			sliderImage.color = RS.rarityColours [5];
 		}else{ 
-			slidercolours.color = RS.rarityColours [6];
+			sliderImage.color = RS.rarityColours [6];
 		}
 		targetcpm.text = (CoinsPerMinToGive*30).ToString() + (" (MAX)").ToString();
 		CheckCountry ();
