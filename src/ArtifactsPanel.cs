@@ -5,8 +5,8 @@ using UnityEngine.UI;
 public class ArtifactsPanel : MonoBehaviour {
 	public GameObject shine;
 	public Color[] ribbonsColor;
-	Image i;
-	Button b;
+	Image image;
+	Button button;
 	public string description;
 	public string ArtifactName;
 	int saved;
@@ -22,11 +22,11 @@ public class ArtifactsPanel : MonoBehaviour {
 
 	void Awake(){
 		//get image component (image of the artifact)
-		i = gameObject.GetComponent<Image>();
+		image = gameObject.GetComponent<Image>();
 		//get the button component (button to show the description of the artifact)
-		b = gameObject.GetComponentInChildren<Button>();
+		button = gameObject.GetComponentInChildren<Button>();
 		//add listener for the button to show description of the artifact
-		b.onClick.AddListener(()=> {ShowInfo();});
+		button.onClick.AddListener(()=> {ShowInfo();});
 		//acces child object -- text of how many artifacts you have (0, 1 ,2..)
 		childtext = gameObject.transform.GetChild(0).GetComponent<Text>();
 	}
@@ -110,7 +110,7 @@ public class ArtifactsPanel : MonoBehaviour {
 		}
 
 		//set the artifact image
-		i.sprite = GeneralSpritesArray[ArtifactID - 3];
+		image.sprite = GeneralSpritesArray[ArtifactID - 3];
 		//artifact id - 2, beacuse chapterID 2 is the first artifact, and artifactID 1 and 2 are the items
 		amount = artifactarray[ArtifactID - 2];
 		//the text we see on the artifact prefab - amount of aritifacts we have
@@ -119,14 +119,14 @@ public class ArtifactsPanel : MonoBehaviour {
 		if (amount != 0) {
 			saved = 1;
 			//the color of the artifact prefab
-			i.color = ribbonsColor [1];
+			image.color = ribbonsColor [1];
 			//description view - user can tap on the prefab and it will pull up the artifact name, artifact sprite, artifact description
-			b.interactable = true;
+			button.interactable = true;
 		} else {
 			//if we have not aquired the artifact yet
-			i.color = ribbonsColor [0];
+			image.color = ribbonsColor [0];
 			//disable description for now - there is nothing to show
-			b.interactable = false;
+			button.interactable = false;
 		}
 	}
 
@@ -135,10 +135,10 @@ public class ArtifactsPanel : MonoBehaviour {
 	{
 		GameManager.GM.ArtifactsDescriptions.SetActive (true);
 		ArtifactsInfo.aquired = saved;
-		ArtifactsInfo.Badge = i.sprite;
+		ArtifactsInfo.Badge = image.sprite;
 		ArtifactsInfo.description = description;
 		ArtifactsInfo.title = ArtifactName;
-		ArtifactsInfo.badgecolor = i.color;
+		ArtifactsInfo.badgecolor = image.color;
 		ArtifactsInfo.url = url;
 	}
 }

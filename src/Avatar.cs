@@ -5,13 +5,13 @@ public class Avatar : MonoBehaviour {
 
 	public enum BodyPart{Face, Hair, Eyes, Beard, Hat};
 	public BodyPart whichPart;
-	Image i;
+	Image image;
 	//gets sprite from array located in the avatar manager script
 
 
 	void Start(){
 		//grabs image component
-		i = gameObject.GetComponent<Image> ();
+		image = gameObject.GetComponent<Image> ();
 
 	}
 
@@ -19,19 +19,19 @@ public class Avatar : MonoBehaviour {
 
 		switch (whichPart){
 		case BodyPart.Hair:
-			i.sprite = AvatarManager.HairChosen;
+			image.sprite = AvatarManager.HairChosen;
 			break;
 		case BodyPart.Face:
-			i.sprite = AvatarManager.FaceChosen;
+			image.sprite = AvatarManager.FaceChosen;
 			break;
 		case BodyPart.Eyes:
-			i.sprite = AvatarManager.EyesChosen;
+			image.sprite = AvatarManager.EyesChosen;
 			break;
 		case BodyPart.Beard:
-			i.sprite = AvatarManager.BeardChosen;
+			image.sprite = AvatarManager.BeardChosen;
 			break;
 		case BodyPart.Hat:
-			i.sprite = AvatarManager.HatChosen;
+			image.sprite = AvatarManager.HatChosen;
 			break;
 		}
 	}

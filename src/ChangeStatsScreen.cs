@@ -3,14 +3,14 @@ using UnityEngine.UI;
 
 public class ChangeStatsScreen : MonoBehaviour
 {
-    Dropdown dd;
+    Dropdown dropdown;
     public GameObject[] StatScreens;
 
 
     // Start is called before the first frame update
     void Start()
     {
-        dd = GetComponent<Dropdown>();
+        dropdown = GetComponent<Dropdown>();
         UpdateScreen();
     }
 
@@ -21,7 +21,7 @@ public class ChangeStatsScreen : MonoBehaviour
             StatScreens[i].SetActive(false);
         }
 
-        StatScreens[dd.value].SetActive(true);
+        StatScreens[dropdown.value].SetActive(true);
     }
 
 }

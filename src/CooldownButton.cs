@@ -7,11 +7,11 @@ using UnityEngine.UI;
 public class CooldownButton : MonoBehaviour {
 
 	float timer;
-	Button bttn;
+	Button button;
 	bool countdown;
 	// Use this for initialization
 	void Start () {
-		bttn = GetComponent<Button> ();
+		button = GetComponent<Button> ();
 	
 	}
 	
@@ -21,9 +21,9 @@ public class CooldownButton : MonoBehaviour {
 		if (countdown) {
 			if (timer > 0) {
 				timer -= Time.deltaTime;
-				bttn.interactable = false;
+				button.interactable = false;
 			} else {
-				bttn.interactable = true;
+				button.interactable = true;
 				countdown = false;
 			}
 		}

@@ -11,14 +11,14 @@ public class Credits : MonoBehaviour
 
     public string hyperlink;
     public bool ingame;
-    private Button mybutton;
+    private Button button;
 
     // Use this for initialization
     void Start()
     {
-        mybutton = GetComponent<Button>();
+        button = GetComponent<Button>();
 
-        mybutton.onClick.AddListener(() => { OpenLink(); });
+        button.onClick.AddListener(() => { OpenLink(); });
     }
 
     public void OpenLink()

@@ -3,19 +3,19 @@ using UnityEngine;
 
 public class LoadScreenHandler
 {
-    public static IEnumerator Enter(GameObject g, bool Entering)
+    public static IEnumerator Enter(GameObject screen, bool entering)
     {
         GameObject.Find("LoadScreen").GetComponent<Animator>().SetTrigger("ShowWhite");
         GameManager.HearMusic = false;
         yield return new WaitForSeconds(2);
 
-        if (Entering)
+        if (entering)
         {
-            g.SetActive(true);
+            screen.SetActive(true);
         }
         else
         {
-            g.SetActive(false);
+            screen.SetActive(false);
         }
 
         GameObject.Find("LoadScreen").GetComponent<Animator>().SetTrigger("HideWhite");
@@ -27,10 +27,10 @@ public class LoadScreen : MonoBehaviour
 {
     public GameObject GameObjectOpenedUp;
 
-    public void EnterScreen(GameObject g)
+    public void EnterScreen(GameObject screen)
     {
-        StartCoroutine(LoadScreenHandler.Enter(g, true));
-        GameObjectOpenedUp = g;
+        StartCoroutine(LoadScreenHandler.Enter(screen, true));
+        GameObjectOpenedUp = screen;
     }
 
     public void LeaveScreen()

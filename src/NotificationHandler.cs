@@ -29,11 +29,11 @@ public class NotificationHandler : MonoBehaviour
         // currencyVariables[2] is above zero.
         if(GameManager.Notifications == 1 && GameManager.currencyVariables[2] > 0)
         {
-            NotificationsID(0);
-            NotificationsID(1);
-            NotificationsID(2);
-            NotificationsID(3);
-            NotificationsID(4);
+            ScheduleNotification(0);
+            ScheduleNotification(1);
+            ScheduleNotification(2);
+            ScheduleNotification(3);
+            ScheduleNotification(4);
         }
 
     }
@@ -65,7 +65,7 @@ public class NotificationHandler : MonoBehaviour
         }
     }
 
-    void NotificationsID(int ID)
+    void ScheduleNotification(int ID)
     {
         string caption = string.Empty;
 

@@ -26,15 +26,15 @@ public class OpenArtifactScreen : MonoBehaviour
     }
 
     public WhichCountry country;
-    Button b;
+    Button button;
 
     public WhichCountryDesc WCD;
 
     void Start()
     {
-        b = GetComponentInChildren<Button>();
+        button = GetComponentInChildren<Button>();
 
-        b.onClick.AddListener(()=> { ShowScreen(); });
+        button.onClick.AddListener(()=> { ShowScreen(); });
 
 
     }

@@ -9,12 +9,12 @@ public class OpenStats : MonoBehaviour
 {
     public int RoomID;
 
-    Button mybutton;
+    Button button;
 
     void Awake()
     {
-        mybutton = GetComponent<Button>();
-        mybutton.onClick.AddListener(() => {  press(); });
+        button = GetComponent<Button>();
+        button.onClick.AddListener(() => {  press(); });
     }
 
     public void press()

@@ -27,10 +27,10 @@ public class Screenshot : MonoBehaviour {
 
 
 
-    private GeneralSharing GS;
+    private GeneralSharing sharing;
     void Awake()
     {
-        GS = this.GetComponent<GeneralSharing>();
+        sharing = this.GetComponent<GeneralSharing>();
         
     }
 

@@ -44,7 +44,7 @@ public class TutorialScript : MonoBehaviour {
     public Button TutButton;
     Animator anim;
     public Animator[] HighlightKeyStuff;
-    Reward R;
+    Reward reward;
 
 
     bool SpeechBubbleSwitch;
@@ -65,7 +65,7 @@ public class TutorialScript : MonoBehaviour {
         
         textComp.text = string.Empty;
 
-        R = GameManager.GMGO.GetComponent<Reward>();
+        reward = GameManager.GMGO.GetComponent<Reward>();
 
         TutorialStage9 = PlayerPrefs.GetInt("TutorialStage9");
 
