@@ -28,10 +28,10 @@ public class ArtifactsInfo : MonoBehaviour {
 		badgeIcon.color = badgecolor;
 		//if we HAVE aquired the badge
 		if (aquired == 1) {
-			descriptiontext.text = description.ToString().ToUpper();
+			descriptiontext.text = description.ToUpper();
 		} else {
 			//if we have NOT yet aquired the badge
-			descriptiontext.text = "ARTIFACT NOT YET FOUND!".ToString().ToUpper();
+			descriptiontext.text = "ARTIFACT NOT YET FOUND!".ToUpper();
 		}
 	}
 }

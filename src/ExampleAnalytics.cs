@@ -22,11 +22,9 @@ public class ExampleAnalytics : MonoBehaviour {
 
         Analytics.CustomEvent("Beginning Check", d);
 
-        Gender gen = Gender.Female;
-        Analytics.SetUserGender(gen);
+        Analytics.SetUserGender(Gender.Female);
 
-        int year = 2014;
-        Analytics.SetUserBirthYear(year);
+        Analytics.SetUserBirthYear(2014);
     }
 
 	

@@ -51,7 +51,7 @@ public class updateValue : MonoBehaviour {
 		}else{ 
 			sliderImage.color = RS.rarityColours [6];
 		}
-		targetcpm.text = (CoinsPerMinToGive*30).ToString() + (" (MAX)").ToString();
+		targetcpm.text = (CoinsPerMinToGive*30).ToString() + " (MAX)";
 		CheckCountry ();
 		CheckArtifactID ();
 
