@@ -10,28 +10,28 @@ using UnityEngine.UI;
 
 public class SpeechBubble : MonoBehaviour
 {
-    private SpeechManager sm;
+    private SpeechManager speechManager;
     public Text ChildText;
     private float timer;
     public GameObject SpeechGO;
-    private Canvas c;
-    private int rndNum;
+    private Canvas bubbleCanvas;
+    private int nextSpeechDelay;
     private bool change;
     private float temptimer;
-    private CharacterMovement WTM;
+    private CharacterMovement movement;
 
     // Start is called before the first frame update
     void Start()
     {
-        WTM = this.GetComponent<CharacterMovement>();
-        sm = GameObject.Find("GameManager").GetComponent<SpeechManager>();
+        movement = this.GetComponent<CharacterMovement>();
+        speechManager = GameObject.Find("GameManager").GetComponent<SpeechManager>();
         // The first remark comes 20 to 59 seconds in; later gaps use 10 to 39.
-        rndNum = Random.Range(20,60);
+        nextSpeechDelay = Random.Range(20,60);
         SpeechGO.SetActive(false);
         // The Canvas on SpeechGO's parent is toggled together with SpeechGO, so both must be on
         // for the bubble to show.
-        c = SpeechGO.transform.parent.GetComponent<Canvas>();
-        c.enabled =false;
+        bubbleCanvas = SpeechGO.transform.parent.GetComponent<Canvas>();
+        bubbleCanvas.enabled =false;
     }
 
     // Update is called once per frame
@@ -42,7 +42,7 @@ public class SpeechBubble : MonoBehaviour
             if(MegaButton.megabuttonactivated)
             {
                 SpeechGO.SetActive(true);
-                c.enabled = true;
+                bubbleCanvas.enabled = true;
                 // Queued once per visitor, when its curious line first comes up or when none is
                 // pending, in place of a routine hide still pending; the first call, three seconds
                 // later, clears the shared static flag for every visitor.
@@ -56,13 +56,13 @@ public class SpeechBubble : MonoBehaviour
                 {
                     // Random.Range with int bounds excludes the top, so any element can be picked;
                     // an empty list would throw.
-                    ChildText.text = sm.CuriousSpeechList[Random.Range(0,sm.CuriousSpeechList.Length)];
+                    ChildText.text = speechManager.CuriousSpeechList[Random.Range(0,speechManager.CuriousSpeechList.Length)];
                     change = true;
                 }
 
                 if(timer >= 5)
                 {
-                    ChildText.text = sm.CuriousSpeechList[Random.Range(0,sm.CuriousSpeechList.Length)];
+                    ChildText.text = speechManager.CuriousSpeechList[Random.Range(0,speechManager.CuriousSpeechList.Length)];
                     timer = 0;
                 }
                 else
@@ -78,56 +78,56 @@ public class SpeechBubble : MonoBehaviour
                 if(change)
                 {
                     SpeechGO.SetActive(false);
-                    c.enabled =false;
+                    bubbleCanvas.enabled =false;
                     change = false;
                 }
                 
-                if(timer >= rndNum)
+                if(timer >= nextSpeechDelay)
                 {
                     // Behaviour 1 uses EnteringList, 2 uses SpeechList and 3 uses LeavingList,
                     // with the disappointed lists when fewer than five items are found; any other
                     // value reshows the previous text.
-                    if(WTM.Behaviour == 1)
+                    if(movement.Behaviour == 1)
                     {
-                        ChildText.text = sm.EnteringList[Random.Range(0,sm.EnteringList.Length)];
+                        ChildText.text = speechManager.EnteringList[Random.Range(0,speechManager.EnteringList.Length)];
                     }
                 
-                    else if(WTM.Behaviour == 2)
+                    else if(movement.Behaviour == 2)
                     {
                         if(ItemsFound.ItemsAmount < 5)
                         {
-                             ChildText.text = sm.DissapointedList[Random.Range(0,sm.DissapointedList.Length)];
+                             ChildText.text = speechManager.DissapointedList[Random.Range(0,speechManager.DissapointedList.Length)];
                         }
 
                         else
                         {
-                            ChildText.text = sm.SpeechList[Random.Range(0,sm.SpeechList.Length)];
+                            ChildText.text = speechManager.SpeechList[Random.Range(0,speechManager.SpeechList.Length)];
                         }
                     }
 
                         
                     
-                    else if(WTM.Behaviour == 3)
+                    else if(movement.Behaviour == 3)
                     {
                         if(ItemsFound.ItemsAmount < 5)
                         {
-                            ChildText.text = sm.LeavingDissapointedList[Random.Range(0,sm.LeavingDissapointedList.Length)];
+                            ChildText.text = speechManager.LeavingDissapointedList[Random.Range(0,speechManager.LeavingDissapointedList.Length)];
                         }
 
                         else
                         {
-                            ChildText.text = sm.LeavingList[Random.Range(0,sm.LeavingList.Length)];
+                            ChildText.text = speechManager.LeavingList[Random.Range(0,speechManager.LeavingList.Length)];
                         }
                     }
 
                 
 
                     SpeechGO.SetActive(true);
-                    c.enabled = true;
+                    bubbleCanvas.enabled = true;
                     timer = 0;
                     // Hides this line after five seconds unless a burglar is stealing by then.
                     Invoke("TurnOFF",5);
-                    rndNum = Random.Range(10,40);
+                    nextSpeechDelay = Random.Range(10,40);
 
                 }
                 else
@@ -140,17 +140,17 @@ public class SpeechBubble : MonoBehaviour
             else
             {
                 SpeechGO.SetActive(true);
-                c.enabled = true;
+                bubbleCanvas.enabled = true;
 
                 if(!change)
                 {
-                    ChildText.text = sm.ScaredSpeechList[Random.Range(0,sm.ScaredSpeechList.Length)];
+                    ChildText.text = speechManager.ScaredSpeechList[Random.Range(0,speechManager.ScaredSpeechList.Length)];
                     change = true;
                 }
 
                 if(timer >= 5)
                 {
-                    ChildText.text = sm.ScaredSpeechList[Random.Range(0,sm.ScaredSpeechList.Length)];
+                    ChildText.text = speechManager.ScaredSpeechList[Random.Range(0,speechManager.ScaredSpeechList.Length)];
                     timer = 0;
                 }
                 else
@@ -172,7 +172,7 @@ public class SpeechBubble : MonoBehaviour
         if(!Burglar.Stealing)
             {
             SpeechGO.SetActive(false);
-            c.enabled = false;
+            bubbleCanvas.enabled = false;
             }
         MegaButton.megabuttonactivated =false;
     }
