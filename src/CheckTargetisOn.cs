@@ -8,11 +8,11 @@ using UnityEngine.UI;
 public class CheckTargetisOn : MonoBehaviour
 {
     public GameObject TargetGO;
-    private Button b;
+    private Button button;
     // Use this for initialization
     void Start()
     {
-        b = GetComponent<Button>();
+        button = GetComponent<Button>();
     }
 
     // Update is called once per frame
@@ -20,11 +20,11 @@ public class CheckTargetisOn : MonoBehaviour
     {
         if (TargetGO.activeInHierarchy)
         {
-            b.enabled = true;
+            button.enabled = true;
         }
         else
         {
-            b.enabled = false;
+            button.enabled = false;
         }
     }
 }

@@ -8,16 +8,16 @@ using UnityEngine.UI;
 public class CopyColours : MonoBehaviour
 {
 
-    private Image i;
+    private Image image;
     // Use this for initialization
     void Start()
     {
-        i = GetComponent<Image>();
+        image = GetComponent<Image>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        i.color = RoofColours.roofColor;
+        image.color = RoofColours.roofColor;
     }
 }

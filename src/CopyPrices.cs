@@ -6,16 +6,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class CopyPrices : MonoBehaviour {
-    private Text t;
+    private Text label;
 	// Use this for initialization
 	void Start () {
-        t = GetComponent<Text>();
+        label = GetComponent<Text>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
         
-            t.text = CurrencyConverter.Instance.GetCurrencyIntoString(DownstairsRoomManager.generalCost, false, false);
+            label.text = CurrencyConverter.Instance.GetCurrencyIntoString(DownstairsRoomManager.generalCost, false, false);
         
 	}
 }

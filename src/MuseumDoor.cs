@@ -5,20 +5,20 @@ public class MuseumDoor : MonoBehaviour {
     
     public Sprite[] DoorSprite;
 
-    Image s;
-    float t;
+    Image doorImage;
+    float timer;
     public Animator selfanim;
     GameObject Shine;
 
 	void Start () 
     {
-        s = GetComponent<Image>();
+        doorImage = GetComponent<Image>();
         Shine = selfanim.transform.GetChild(0).gameObject;
 	}
  
 	void Update () 
     {
-        if (t > .1f)
+        if (timer > .1f)
         {
             if (GameManager.MuseumClosed)
             {
@@ -26,16 +26,16 @@ public class MuseumDoor : MonoBehaviour {
                 Shine.SetActive(false);
                 if (GuestCount.CurrentGuestAmount > 0)
                 {
-                    s.sprite = DoorSprite[0];
+                    doorImage.sprite = DoorSprite[0];
                 }
                 else
                 {
-                    s.sprite = DoorSprite[1];
+                    doorImage.sprite = DoorSprite[1];
                 }
             }
             else
             {
-                s.sprite = DoorSprite[0];
+                doorImage.sprite = DoorSprite[0];
                 selfanim.SetBool("open", true);
                 Shine.SetActive(true);
             }
@@ -43,7 +43,7 @@ public class MuseumDoor : MonoBehaviour {
         }
         else
         {
-            t += Time.deltaTime;
+            timer += Time.deltaTime;
         }
 	}
 }

@@ -7,12 +7,12 @@ using UnityEngine.UI;
 
 public class copystring : MonoBehaviour
 {
-    private Text t;
+    private Text label;
     public bool total;
     // Use this for initialization
     void Start()
     {
-        t = GetComponent<Text>();
+        label = GetComponent<Text>();
     }
 
     // Update is called once per frame
@@ -20,11 +20,11 @@ public class copystring : MonoBehaviour
     {
         if (total)
         {
-            t.text = GuestCount.TotalGuestAmount[0].ToString();
+            label.text = GuestCount.TotalGuestAmount[0].ToString();
         }
         else
         {
-            t.text = GuestCount.CurrentGuestAmount.ToString();
+            label.text = GuestCount.CurrentGuestAmount.ToString();
         }
     }
 }

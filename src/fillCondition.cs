@@ -5,12 +5,12 @@ public class fillCondition : MonoBehaviour
 {
 	private void Start()
 	{
-		this.s = base.GetComponent<Slider>();
+		this.slider = base.GetComponent<Slider>();
 	}
 
 	private void Update()
 	{
-		if (this.s.value <= 7f)
+		if (this.slider.value <= 7f)
 		{
 			this.fill.enabled = false;
 		}
@@ -22,5 +22,5 @@ public class fillCondition : MonoBehaviour
 
 	public Image fill;
 
-	private Slider s;
+	private Slider slider;
 }

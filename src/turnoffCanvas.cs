@@ -9,11 +9,11 @@ using UnityEngine.UI;
     public class turnoffCanvas : MonoBehaviour
     {
 
-        private Canvas c;
+        private Canvas canvas;
         // Use this for initialization
         void Start()
         {
-            c = GetComponent<Canvas>();
+            canvas = GetComponent<Canvas>();
         }
         // Update is called once per frame
         void Update()
@@ -21,11 +21,11 @@ using UnityEngine.UI;
             //If user is in the other buildings turn off to make them not active and blocking real mode
             if (GameManager.Exploring == true || DownstairsRoomManager.amDownstairs == true)
             {
-                c.enabled = false;
+                canvas.enabled = false;
             }
             else
             {
-                c.enabled = true;
+                canvas.enabled = true;
             }
         }
     }
