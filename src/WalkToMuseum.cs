@@ -57,7 +57,7 @@ public class WalkToMuseum : MonoBehaviour
     private WalkCycleScript WCS;
 
     // How long to stay in the museum, chosen between determining upperlimit point in the start/awake function
-    private float rndnum;
+    private float stayLength;
     private int maximum;
 
     // Track if a panel is open for only spawning in the correct guests
@@ -75,7 +75,7 @@ public class WalkToMuseum : MonoBehaviour
     /// <summary>
     /// Seconds between roaming retargets in WalkCycle, rolled in StartEvent.
     /// </summary>
-    private float rndwalkroam;
+    private float roamRetargetTime;
 
     public bool alreadyinside;
     /// <summary>
@@ -130,7 +130,7 @@ public class WalkToMuseum : MonoBehaviour
         roomID = SwipePanels.RoomsOpen;
 
         // Determine how long to stay in museum, shorter because of day night speed
-        rndnum = Random.Range(20, 40);
+        stayLength = Random.Range(20, 40);
 
         // Because the pool requires a delay to record the position correctly, then Start the event for celebrity walk using welcmed guests
         Invoke("StartEvent", 1f);
@@ -143,7 +143,7 @@ public class WalkToMuseum : MonoBehaviour
         // The int Random.Range excludes its top value, so speed is 5 to 10 units per second and
         // the roam retarget interval is 2 to 5 seconds.
         WalkSpeed = Random.Range(5, 11);
-        rndwalkroam = Random.Range(2, 6);
+        roamRetargetTime = Random.Range(2, 6);
         // Update Walker Targets
         UpdatingWalkTargets();
 
@@ -243,7 +243,7 @@ public class WalkToMuseum : MonoBehaviour
                 {
                     WalkCycle();
                     // Determine length to stay in museum
-                    if (roamingTimer >= rndnum)
+                    if (roamingTimer >= stayLength)
                     {
                         // rnd is 0 to 3, so after each stay a guest leaves with a 1 in 4 chance.
                         // Otherwise init picks a new target and stay length, and StartEvent
@@ -356,19 +356,19 @@ public class WalkToMuseum : MonoBehaviour
         GameManager.currencyVariables[0]++;
         GameManager.GM.WithheldCoinAmount(GameManager.currencyVariables[0]);
 
-        Text rText = Reward.CoinText.GetComponent<Text>();
-        rText.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(1, false, false);
-        rText.color = Color.white;
+        Text coinText = Reward.CoinText.GetComponent<Text>();
+        coinText.text = "+" + CurrencyConverter.Instance.GetCurrencyIntoString(1, false, false);
+        coinText.color = Color.white;
 
-        Transform newText = ObjectPoolExtensions.Spawn(Reward.Coin.gameObject.transform);
-        newText.GetComponent<RemoveSelf>().enabled = true;
-        newText.localScale = new Vector3(1, 1, 1);
-        newText.localPosition = Reward.Coin.gameObject.transform.localPosition;
+        Transform coin = ObjectPoolExtensions.Spawn(Reward.Coin.gameObject.transform);
+        coin.GetComponent<RemoveSelf>().enabled = true;
+        coin.localScale = new Vector3(1, 1, 1);
+        coin.localPosition = Reward.Coin.gameObject.transform.localPosition;
 
-        Animator coinText = newText.GetComponent<Animator>();
-        coinText.SetTrigger("Play");
+        Animator coinAnimator = coin.GetComponent<Animator>();
+        coinAnimator.SetTrigger("Play");
 
-        newText.SetParent(Reward.Coin.gameObject.transform.parent, false);
+        coin.SetParent(Reward.Coin.gameObject.transform.parent, false);
     }
 
     /// <summary>
@@ -419,7 +419,7 @@ public class WalkToMuseum : MonoBehaviour
         // Flip Sprites to fit the direction
         if (Vector2.Distance(transform.position, TargetPosition.position) > 0.1f)
         {
-            // Roaming moves at a fixed 4 units per second whatever WalkSpeed is. Every rndwalkroam
+            // Roaming moves at a fixed 4 units per second whatever WalkSpeed is. Every roamRetargetTime
             // seconds the point is re-rolled within 2 units of the current position, so the guest
             // drifts around instead of returning to the room target.
             transform.position = (Vector2)Vector2.MoveTowards(transform.position, new Vector3(TargetPosition.position.x, TargetPosition.position.y, 10), 4f * Time.deltaTime);
@@ -434,7 +434,7 @@ public class WalkToMuseum : MonoBehaviour
             }
         }
         // Move them to a new location while they are waiting a couple seconds
-        if (walkTimer > rndwalkroam)
+        if (walkTimer > roamRetargetTime)
         {
             TargetPosition.position = transform.position + (Vector3)Random.insideUnitCircle * 2;
             walkTimer = 0;
