@@ -17,7 +17,7 @@ public class CharacterMovement : MonoBehaviour
     bool AllowMove;
     bool GiftOnce;
     bool SetMove;
-    float rndnum;
+    float stayTime;
     public SpriteRenderer childsprite;
 
     float roamingTimer;
@@ -44,7 +44,7 @@ public class CharacterMovement : MonoBehaviour
         WalkTarget = tempTarget.transform;
         Behaviour = 1;
         roamingTimer = 0;
-        rndnum = Random.Range(1, 10);
+        stayTime = Random.Range(1, 10);
         WalkSpeed = Random.Range(5, 11);
         GiftOnce = false;
     }
@@ -171,7 +171,7 @@ public class CharacterMovement : MonoBehaviour
     {
         if (Vector2.Distance(transform.position, tempTarget.transform.position) < 0.2f)
         {
-            if (roamingTimer >= rndnum)
+            if (roamingTimer >= stayTime)
             {
                 int randomChance = Random.Range(0, 3);
                 if (randomChance == 0)
