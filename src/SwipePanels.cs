@@ -10,8 +10,8 @@ public class SwipePanels : MonoBehaviour {
     bool swiping = false;
     public float speed;
 
-    Vector2 fp;
-    Vector2 lp;
+    Vector2 touchStartPos;
+    Vector2 touchEndPos;
     public static int CamPosID = 3, maxRoomID = 2;
 	public int camposid;
 	Vector2 firstPressPos = new Vector2(0, 0);
@@ -177,14 +177,14 @@ public class SwipePanels : MonoBehaviour {
                 //Check for the begining of a touch
                 if (Input.touches[i].phase == TouchPhase.Began)
                 {
-                    fp = Input.touches[i].position;
-                    lp = Input.touches[i].position;
+                    touchStartPos = Input.touches[i].position;
+                    touchEndPos = Input.touches[i].position;
                 }
 
                 // Handle continuous movement
                 if (Input.touches[i].phase == TouchPhase.Moved)
                 {
-                    lp = Input.touches[i].position;
+                    touchEndPos = Input.touches[i].position;
                     //Update the endpoint as the touch moves
 
                 }
@@ -225,7 +225,6 @@ public class SwipePanels : MonoBehaviour {
 		} else {
 			firstPressPos = new Vector2(0, 0);
 			secondPressPos = new Vector2(0, 0);
-			float dragx = 0;
 		}
 
 
