@@ -21,7 +21,7 @@ public class CheckLeft : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        CheckingNextRoom();
+        CheckingPrevRoom();
         CheckLocked();
     }
 
@@ -49,7 +49,7 @@ public class CheckLeft : MonoBehaviour
         return null;
     }
 
-    void CheckingNextRoom()
+    void CheckingPrevRoom()
     {
         PrevRoom = GetPrev();
     }
