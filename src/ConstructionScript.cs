@@ -57,7 +57,7 @@ public class ConstructionScript : MonoBehaviour
     /// </summary>
     public CountryRoom countryroom;
 
-    private Stats s;
+    private Stats stats;
     private UnderContruction uc;
 
     #endregion
@@ -66,7 +66,7 @@ public class ConstructionScript : MonoBehaviour
     {
         // Both components are looked up on the object named GameManager, so that object must exist
         // with both attached when this Awake runs.
-        s = GameObject.Find("GameManager").GetComponent<Stats>();
+        stats = GameObject.Find("GameManager").GetComponent<Stats>();
         uc = GameObject.Find("GameManager").GetComponent<UnderContruction>();
     }
 
@@ -147,7 +147,7 @@ public class ConstructionScript : MonoBehaviour
 
             uc.PlayerPrefsCheck();
             uc.SmokePuff.Spawn(transform.position); // Spawn some smoke
-            s.UpdateAmounts();
+            stats.UpdateAmounts();
         }
         else
         {
@@ -172,7 +172,7 @@ public class ConstructionScript : MonoBehaviour
 
                 uc.PlayerPrefsCheck();
                 uc.SmokePuff.Spawn(transform.position); // Spawn some smoke
-                s.UpdateAmounts();
+                stats.UpdateAmounts();
             }
         }
         else

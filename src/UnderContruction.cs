@@ -10,11 +10,11 @@ public class UnderContruction : MonoBehaviour {
     public int[] temprooms;
     public Transform SmokePuff;
     public GameObject ConstructionSoundGO;
-    Stats s;
+    Stats stats;
     public GameObject[] RoomsOpen;
     // Use this for initialization
     void Awake () {
-        s = GameObject.Find("GameManager").GetComponent<Stats>();
+        stats = GameObject.Find("GameManager").GetComponent<Stats>();
         Invoke("PlayerPrefsCheck", 0.2f);
         if (PlayerPrefs.HasKey("RoomConstructionStatus"))
             RoomConstructionStatus = PlayerPrefsX.GetIntArray("RoomConstructionStatus");
@@ -60,7 +60,7 @@ public class UnderContruction : MonoBehaviour {
                 AchievementHandler.WhichAchievement(21);
             }
         }
-        s.UpdateAmounts();
+        stats.UpdateAmounts();
     }
 
     void OnApplicationQuit()
