@@ -273,12 +273,11 @@ public class GameManager : MonoBehaviour
 
         HearMusic = true;
 
-        CoinsToShow = Mathf.Round((float)currencyVariables[0]);
+        CoinsToShow = Mathf.Round(currencyVariables[0]);
 
         if(TutorialScript.TutorialStage6 == 0)
         {
-            var pc = PlayerPrefs.GetInt("timesplayed");
-            if (pc > 2 && ItemsFound.ItemsAmount > 3)
+            if (PlayerPrefs.GetInt("timesplayed") > 2 && ItemsFound.ItemsAmount > 3)
             {
                 ShowTutorial(6);
             }
@@ -515,8 +514,7 @@ public class GameManager : MonoBehaviour
                 }
                 else
                 {
-                    int tempc = (int)ItemsFound.CoinsPerMinuteTotal * 2;
-                    CoinsPerMinDisplay.text = CurrencyConverter.Instance.GetCurrencyIntoString(tempc, false, false);
+                    CoinsPerMinDisplay.text = CurrencyConverter.Instance.GetCurrencyIntoString((int)ItemsFound.CoinsPerMinuteTotal * 2, false, false);
                 }
 
             }

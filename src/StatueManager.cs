@@ -69,7 +69,7 @@ public class StatueManager : MonoBehaviour
     {
         // Float division keeps progress fractional. For example, 30 out of 120 gives 25, which
         // selects sprite index 1.
-        percentage = ((float)StatueHealth/(float)StatueHealthMax)*100;
+        percentage = ((float)StatueHealth/StatueHealthMax)*100;
         ProgressBar.valueMax = StatueHealthMax;
 
         // Clamping here also caps the value given to the bar below.

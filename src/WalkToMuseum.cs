@@ -306,9 +306,9 @@ public class WalkToMuseum : MonoBehaviour
         if (!roaming && path != null && path.Count != 0)
         {
             // Steps toward the first waypoint, drops it once within 0.1 units and faces the sprite
-            // toward the next one. The Vector2 cast means the assigned position always has a z of
-            // 0.
-            transform.position = (Vector2)Vector2.MoveTowards(new Vector3(transform.position.x, transform.position.y, 1), path[0], WalkSpeed * Time.deltaTime);
+            // toward the next one. MoveTowards gives a Vector2, so the assigned position always has
+            // a z of 0.
+            transform.position = Vector2.MoveTowards(new Vector3(transform.position.x, transform.position.y, 1), path[0], WalkSpeed * Time.deltaTime);
 
             if (Vector2.Distance(transform.position, path[0]) < 0.1f)
             {
@@ -422,7 +422,7 @@ public class WalkToMuseum : MonoBehaviour
             // Roaming moves at a fixed 4 units per second whatever WalkSpeed is. Every roamRetargetTime
             // seconds the point is re-rolled within 2 units of the current position, so the guest
             // drifts around instead of returning to the room target.
-            transform.position = (Vector2)Vector2.MoveTowards(transform.position, new Vector3(TargetPosition.position.x, TargetPosition.position.y, 10), 4f * Time.deltaTime);
+            transform.position = Vector2.MoveTowards(transform.position, new Vector3(TargetPosition.position.x, TargetPosition.position.y, 10), 4f * Time.deltaTime);
 
             if (transform.position.x > TargetPosition.position.x)
             {
